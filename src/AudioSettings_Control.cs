@@ -9,7 +9,7 @@ using Microsoft.Extensions.DependencyInjection;
 using SkiaSharp;
 using WeifenLuo.WinFormsUI.Docking;
 using ZenriVel.Sequence;
-using ZenriVel.Sequence.AudioData;
+using static ZenriVel.Sequence.AudioData;
 using ZenriVel.Sequencer.Colormaps;
 using ZenriVel.CommonControls;
 using ZenriVel.CommonControls.ColorPicker;

@@ -1,4 +1,4 @@
-using ZenriVel.DotNetShared.Global;
+using static ZenriVel.DotNetShared.Global;
 using System;
 using System.IO;
 

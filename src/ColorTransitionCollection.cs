@@ -1,6 +1,7 @@
 namespace ZenriVel.Sequencer
 {
     using ZenriVel.DotNetShared;
+    using ZenriVel.DotNetShared.OS.Interfaces;
     using Microsoft.Extensions.Logging;
     using SkiaSharp;
     using System;

@@ -1,4 +1,5 @@
-using ZenriVel.DotNetShared.Global;
+using static ZenriVel.DotNetShared.Global;
+using ZenriVel.DotNetShared;
 using ZenriVel.Preview;
 using Microsoft.Extensions.Logging;
 using System;

@@ -1,6 +1,6 @@
 using ZenriVel.Sequence;
 using ZenriVel.Sequence.MotionEffects;
-using ZenriVel.Sequence.SequenceCollections;
+using static ZenriVel.Sequence.SequenceCollections;
 using SkiaSharp;
 using ZenriVel.CommonControls;
 using ZenriVel.DotNetShared;

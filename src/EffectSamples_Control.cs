@@ -16,6 +16,7 @@ using ZenriVel.Sequence.MotionEffects;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using SkiaSharp;
+using SkiaSharp.Views.Desktop;
 using System.Windows.Forms.VisualStyles;
 using WeifenLuo.WinFormsUI.Docking;
 

@@ -101,6 +101,9 @@ namespace ZenriVel.Sequencer
             return mediaPlayer;
         }
 
+        /// <summary>True when the sequence has a media file that is there to play.</summary>
+        internal bool CheckOpenMedia(SequenceClass sequence) => !sequence.IsAnimation && sequence.MediaFileExists;
+
         /// <summary>
         /// Adds a sequence to the UI as a child window.
         /// </summary>
@@ -879,6 +882,319 @@ namespace ZenriVel.Sequencer
 
             this.EnableMenuItems();
             this.InvalidatePlaybackPreview();
+        }
+
+        private CommClient? CommClient { get; set; }
+
+        /// <summary>File holding the dock layout between runs.</summary>
+        private static string LayoutFile => Path.Combine(Global.LORPath.GetDirectory(PathIds.UserSettings), "SequencerLayout.xml");
+
+        private void Form1_Load(object? sender, EventArgs e)
+        {
+            // Window bounds from the last run, kept only when they still fall on a screen.
+            var key = SeqRegistry.Instance.WindowLocationKey;
+            var bounds = new System.Drawing.Rectangle(LORRegistry.GetIntegerValue(key, "Left", Left), LORRegistry.GetIntegerValue(key, "Top", Top),
+                LORRegistry.GetIntegerValue(key, "Width", Width), LORRegistry.GetIntegerValue(key, "Height", Height));
+            if (Screen.AllScreens.Any(s => s.WorkingArea.IntersectsWith(bounds)))
+            {
+                Bounds = bounds;
+            }
+
+            if (LORRegistry.GetIntegerValue(key, "Maximized", 0) != 0)
+            {
+                WindowState = FormWindowState.Maximized;
+            }
+
+            if (SeqRegistry.Instance.DefaultWindowsAtStart || !File.Exists(LayoutFile) || !this.LoadLayout())
+            {
+                this.SetDefaultLayout();
+            }
+        }
+
+        private async void Form1_ShownAsync(object? sender, EventArgs e)
+        {
+            this.splash = null;
+            try
+            {
+                ZenriVel.Preview.PreviewCollections.Load();
+                this.PreviewMgmtWindow?.LoadListOfPreviews();
+
+                this.effectSamplesWindow.Init(string.Empty);
+                if (this.EffectFavorites.FileExists())
+                {
+                    _ = await this.EffectFavorites.LoadAsync(new Progress<int>(), CancellationToken.None);
+                }
+                this.effectSamplesWindow.ReloadEffectTreeFavs(this.EffectFavorites);
+
+                this.CommClient = new CommClient();
+                this.CommClient.ConnectionFailure += this.CommClient_ConnectionFailure;
+                SharedOutput.Init(this.CommClient);
+                SharedOutput.Instance.SetMasterLightController(this.controlLightsWindow);
+
+                var userDir = Global.LORPath.GetDirectory(PathIds.UserSettings);
+                this.fileSystemWatcherCommonData = new FileSystemWatcher(userDir, "*.xml") { SynchronizingObject = this };
+                this.fileSystemWatcherCommonData.Changed += this.FileSystemWatcherCommonData_Changed;
+                this.fileSystemWatcherCommonData.EnableRaisingEvents = true;
+
+                KeyMaps.Instance.Load();
+                this.telemetry = await Telemetry.GetInstanceAsync();
+            }
+            catch (Exception ex)
+            {
+                this.DisplayAndLogException("A problem occurred while starting the sequencer:", ex, nameof(Form1_ShownAsync));
+            }
+
+            this.UpdateMRUMenu();
+            this.EnableMenuItems();
+            this.UpdateStatusBar(-1, -1, -1, null, false);
+            this.WarnAboutBeta();
+            this.ProcessCommandLineArgs(Environment.GetCommandLineArgs().Skip(1));
+        }
+
+        /// <summary>Keeps the main window's bounds in the registry and the dock layout in the user folder.</summary>
+        private void SaveFormLocations()
+        {
+            var key = SeqRegistry.Instance.WindowLocationKey;
+            var bounds = this.WindowState == FormWindowState.Normal ? this.Bounds : this.RestoreBounds;
+            LORRegistry.SetIntegerValue(key, "Left", bounds.Left);
+            LORRegistry.SetIntegerValue(key, "Top", bounds.Top);
+            LORRegistry.SetIntegerValue(key, "Width", bounds.Width);
+            LORRegistry.SetIntegerValue(key, "Height", bounds.Height);
+            LORRegistry.SetIntegerValue(key, "Maximized", this.WindowState == FormWindowState.Maximized ? 1 : 0);
+            this.dockPanel1.SaveAsXml(LayoutFile);
+        }
+
+        /// <summary>Places the dock windows as saved; false when the saved layout cannot be used.</summary>
+        private bool LoadLayout()
+        {
+            var windows = new IDockContent?[] { this.startPage, this.previewPlaybackWindow, this.PreviewMgmtWindow, this.controlLightsWindow,
+                this.effectSamplesWindow, this.audioSettingsWindow };
+            try
+            {
+                this.dockPanel1.LoadFromXml(LayoutFile, persist => windows.FirstOrDefault(w => w != null && w.GetType().ToString() == persist));
+                return true;
+            }
+            catch (Exception ex)
+            {
+                logger.LogWarning("LoadLayout: {0}", ex.Message);
+                return false;
+            }
+        }
+
+        /// <summary>The start page as a document, previews and effect samples on the left, playback and lights on the right, audio settings below.</summary>
+        private void SetDefaultLayout()
+        {
+            this.startPage?.Show(this.dockPanel1, DockState.Document);
+            this.PreviewMgmtWindow?.Show(this.dockPanel1, DockState.DockLeft);
+            this.effectSamplesWindow.Show(this.dockPanel1, DockState.DockLeft);
+            this.previewPlaybackWindow.Show(this.dockPanel1, DockState.DockRight);
+            this.controlLightsWindow.Show(this.dockPanel1, DockState.DockRight);
+            this.audioSettingsWindow.Show(this.dockPanel1, DockState.DockBottomAutoHide);
+        }
+
+        internal void TogglePreviewWindow()
+        {
+            ToggleWindowVisibility(this.previewPlaybackWindow);
+        }
+
+        internal void MakeVisibleEffectSamples()
+        {
+            MakeWindowVisible(this.effectSamplesWindow);
+        }
+
+        internal void ShowAudioSettingsWindow()
+        {
+            MakeWindowVisible(this.audioSettingsWindow);
+        }
+
+        private void ViewSequenceFolderToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var path = this.CurrentSeqCtl?.Sequence?.Filepath;
+            if (!string.IsNullOrEmpty(path) && File.Exists(path))
+            {
+                NetworkUtils.OpenFolder(Path.GetDirectoryName(path)!);
+            }
+        }
+
+        private void ConvertMediaToWavFileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("Convert the current sequence's media file to a WAV file beside it and switch the sequence to it.");
+        }
+
+        private void ManageRGBAggregatesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("List the current sequence's RGB aggregates for editing and deleting.");
+        }
+
+        private void ManagePictureEffectsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("List the picture effects of the current sequence and the image files they use, for replacing or removing.");
+        }
+
+        /// <summary>Sets how strongly runs of effects are merged into fades; the menu buckets are 0, 1-2, 3-4 and 5 up.</summary>
+        private void SetMergeEffectsDelta(int delta)
+        {
+            var seq = this.CurrentSeqCtl?.Sequence;
+            if (seq != null && seq.MergeEffectsDelta != delta)
+            {
+                seq.MergeEffectsDelta = delta;
+                seq.UnsavedChanges = true;
+            }
+        }
+
+        private void NoneToolStripMenuItem_Click(object sender, EventArgs e) => this.SetMergeEffectsDelta(0);
+
+        private void MildToolStripMenuItem_Click(object sender, EventArgs e) => this.SetMergeEffectsDelta(1);
+
+        private void ModerateToolStripMenuItem_Click(object sender, EventArgs e) => this.SetMergeEffectsDelta(3);
+
+        private void AggressiveToolStripMenuItem_Click(object sender, EventArgs e) => this.SetMergeEffectsDelta(5);
+
+        private void SetSmoothToFadesDefaultToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var seq = this.CurrentSeqCtl?.Sequence;
+            if (seq != null)
+            {
+                SeqRegistry.Instance.SmoothToFadesLevel = seq.MergeEffectsDelta;
+            }
+        }
+
+        private void KeyboardPreferencesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("Edit the keyboard maps (KeyMaps.Instance): choose, copy and change key bindings of KeyAction values.");
+        }
+
+        /// <summary>Offers the three themes; DockPanelSuite only takes a new theme before windows are shown, so it applies at the next start.</summary>
+        private void ThemeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var menu = new ContextMenuStrip();
+            foreach (Themes theme in Enum.GetValues(typeof(Themes)))
+            {
+                var item = new ToolStripMenuItem(theme.ToString()) { Checked = SeqRegistry.Instance.Theme == theme };
+                item.Click += (_, _) =>
+                {
+                    if (SeqRegistry.Instance.Theme != theme)
+                    {
+                        SeqRegistry.Instance.Theme = theme;
+                        _ = FlexibleMessageBox.Show(this, "The new theme is used the next time the sequencer starts.", "Theme");
+                    }
+                };
+                menu.Items.Add(item);
+            }
+
+            menu.Closed += (_, _) => this.BeginInvoke(new MethodInvoker(menu.Dispose));
+            menu.Show(Cursor.Position);
+        }
+
+        private void FloatCurrentWindowToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var content = this.dockPanel1.ActiveContent;
+            if (content != null && content.DockHandler.DockAreas.HasFlag(DockAreas.Float))
+            {
+                content.DockHandler.DockState = DockState.Float;
+            }
+        }
+
+        private void ResetWindowLayoutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            foreach (var window in new DockContent?[] { this.startPage, this.PreviewMgmtWindow, this.effectSamplesWindow, this.previewPlaybackWindow,
+                this.controlLightsWindow, this.audioSettingsWindow })
+            {
+                window?.DockHandler.Hide();
+            }
+
+            this.SetDefaultLayout();
+        }
+
+        /// <summary>
+        /// Runs the keyboard map: keys bound in the current map (plus the default map when the
+        /// current one includes it) run their actions, unless a text or number field has the focus.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            return (!FocusedControlTakesText() && this.ProcessKey(keyData)) || base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>Runs the actions the keyboard map binds to the key; false when none is bound. Other windows (the media window) hand their keys here.</summary>
+        public bool ProcessKey(Keys keyData)
+        {
+            var actions = GetKeyActions(keyData);
+            foreach (var action in actions)
+            {
+                this.ProcessKeyAction(action);
+            }
+
+            return actions.Count > 0;
+        }
+
+        private static List<KeyAction> GetKeyActions(Keys keyData)
+        {
+            var maps = KeyMaps.Instance;
+            var current = maps.CurrentMap ?? maps.DefaultMap;
+            var entry = current.Mapping.FirstOrDefault(m => m.Key == keyData);
+            if (entry == null && current != maps.DefaultMap && current.IncludeDefaults)
+            {
+                entry = maps.DefaultMap.Mapping.FirstOrDefault(m => m.Key == keyData);
+            }
+
+            return entry?.KeyActions.ToList() ?? new List<KeyAction>();
+        }
+
+        private bool FocusedControlTakesText()
+        {
+            Control? c = this.ActiveControl;
+            while (c is ContainerControl cc && cc.ActiveControl != null)
+            {
+                c = cc.ActiveControl;
+            }
+
+            return c is TextBoxBase || c is UpDownBase || (c is ComboBox cb && cb.DropDownStyle != ComboBoxStyle.DropDownList);
+        }
+
+        /// <summary>Main-window actions are run here; the others go to the current sequence tab.</summary>
+        private void ProcessKeyAction(KeyAction action)
+        {
+            switch (action)
+            {
+                case KeyAction.File_New_Musical: this.CreateSequenceMusic(null); break;
+                case KeyAction.File_New_Animation: this.CreateSequenceAnim(null); break;
+                case KeyAction.File_Open: this.OpenFile(); break;
+                case KeyAction.File_Save: this.SaveFile(); break;
+                case KeyAction.File_Save_As: this.SaveFileAs(); break;
+                case KeyAction.File_Save_Copy: this.SaveFileCopy(); break;
+                case KeyAction.File_Close: this.CloseCurrentSequence(); break;
+                case KeyAction.File_Close_All: this.CloseAllAndUpdateMRU(); break;
+                case KeyAction.File_Export_Legacy: this.ExportAsLegacy(); break;
+                case KeyAction.Exit_Program: this.Close(); break;
+                case KeyAction.Help: HelpFile.ShowHelpTopic(HelpFile.Topics.main); break;
+                case KeyAction.Sequencer_Preferences: this.UpdatePreferences(); break;
+                case KeyAction.Toggle_Playback_Window: this.TogglePreviewWindow(); break;
+                case KeyAction.Playback_Stop: this.StopPlayback(false); break;
+                case KeyAction.Motion_Effect_Generator: this.ShowMotionEffectDialog(); break;
+                case KeyAction.Next_Sequence_Tab: this.ActivateSequenceTab(1); break;
+                case KeyAction.Previous_Sequence_Tab: this.ActivateSequenceTab(-1); break;
+                default:
+                    var seq = this.CurrentSeqCtl;
+                    if (seq != null && seq.ReadyToProcessKey)
+                    {
+                        seq.ProcessKeyAction(action);
+                    }
+
+                    break;
+            }
+        }
+
+        /// <summary>Activates the next (1) or previous (-1) sequence tab, wrapping around.</summary>
+        private void ActivateSequenceTab(int step)
+        {
+            var tabs = this.OpenSequences.ToList();
+            if (tabs.Count < 2)
+            {
+                return;
+            }
+
+            var index = tabs.IndexOf(this.CurrentSeqCtl!);
+            tabs[((index + step) % tabs.Count + tabs.Count) % tabs.Count].Activate();
         }
     }
 }

@@ -861,6 +861,121 @@ namespace ZenriVel.Sequencer {
             ResumeLayout(false);
             PerformLayout();
         }
-        #endregion
+                #endregion
+
+        /// <summary>
+        ///     Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        ///     Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing) {
+            if (disposing && (components != null)) {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private System.Windows.Forms.OpenFileDialog openFileDialogSeq;
+        private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem newToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem musicalSequenceToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem animationSequenceToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem openToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem recentFilesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem file1ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem file2ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem file3ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem file4ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem file5ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem file6ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem file7ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem file8ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem saveToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem saveAsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem saveCopyToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem exportAsS4ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem exportAsProtectedToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem exportFSEQFileToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem v1UncompressedToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem v2UncompressedToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem closeToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem closeAllToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem sequenceToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem sequenceInformationToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem fileReferencesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem viewSequenceFolderToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem mediaFileToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem convertMediaToWAVFileToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem convertToAnimationToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem changeSequenceLengthToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem skewToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem windowsCommandToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem openDesignViewToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem assignPreviewToSequenceToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem manageArchivedPropsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem manageRGBAggregatesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem managePictureEffectsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem deleteGridRowsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addNewToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addLoopLevelToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addEmptyBeatChannelToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addSubsequenceToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addRGBAggregateToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem smoothToFadesLevelToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem noneToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem mildToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem moderateToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem aggressiveToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
+        private System.Windows.Forms.ToolStripMenuItem makeSelectionTheDefaultForNewSequencesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem gridConfigToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem exportToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem importToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem effectGeneratorToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripMenuItem beatWizardToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem mIDIWizardToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tapperWizardToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem vUWizardToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
+        private System.Windows.Forms.ToolStripMenuItem sequencerPreferencesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem keyboardPreferencesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem themeToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem zoomPreferencesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem saveZoomPreferencesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem applySavedPreferencesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem applySystemDefaultsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem windowsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem viewStartPageToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem playbackWindowToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem previewsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem controlLightsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem viewCurrentEffectWindowToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem viewAudioSettingsWindowToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparatorWindow;
+        private System.Windows.Forms.ToolStripMenuItem floatCurrentWindowToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem resetWindowLayoutToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem viewHelpToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem indexToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem searchToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem shortcutKeysToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ToolStripMenuItem visitZenriVelOnTheWebToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem upgradeZenriVelToolStripMenuItem;
+        private WeifenLuo.WinFormsUI.Docking.DockPanel dockPanel1;
+        private System.Windows.Forms.Timer timerFileWatcher;
+        private System.Windows.Forms.StatusStrip statusStrip1;
+        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelLeft;
+        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelFiller;
+        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelControlLights;
     }
 }

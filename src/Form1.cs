@@ -26,6 +26,522 @@ namespace ZenriVel.Sequencer
     /// </summary>
     public partial class Form1 : FormBaseSequencer, IProcessKey
     {
+        #region Construction and shared state
+
+        /// <summary>
+        /// Put in front of a tab's text while its sequence has unsaved changes. GetFilename
+        /// assumes it is two characters long.
+        /// </summary>
+        internal const string UnsavedPrefix = "* ";
+
+        private const string DemoModeNoSave =
+            "This sequence uses features that your license level does not include, so it cannot be saved.";
+
+        /// <summary>Most recent files kept in the File menu's recent list.</summary>
+        private const int MaxRecentFiles = 8;
+
+        private delegate void StatusChangeDelegate(SequenceTab_Control sequenceControl, SequenceClass seq);
+
+        /// <summary>Used by the dock windows to marshal a background worker's completion onto the UI thread.</summary>
+        internal delegate void WorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e);
+
+        /// <summary>The motion effect last picked for preview playback, with what it plays on.</summary>
+        private sealed class CurrentEffectInfo
+        {
+            internal CurrentEffectInfo(EffectMixParms effect, PropOrGroupBase propOrGroup, object intensityData, int startTick, int durationTicks)
+            {
+                Effect = effect;
+                PropOrGroup = propOrGroup;
+                IntensityData = intensityData;
+                StartTick = startTick;
+                DurationTicks = durationTicks;
+            }
+
+            internal EffectMixParms Effect { get; }
+            internal PropOrGroupBase PropOrGroup { get; }
+            internal object IntensityData { get; }
+            internal int StartTick { get; }
+            internal int DurationTicks { get; }
+        }
+
+        private readonly ILogger logger = LogFactory.CreateLogger<Form1>();
+        private readonly ILORActivation lorActivation;
+        private readonly ISettings? settings;
+        private readonly IPostInstall? postInstall;
+        private readonly ISystemInfo? systemInfo;
+        private readonly ShellCommands shellCommands;
+        private readonly RecentFileList mruFiles;
+        private readonly List<string> startPageFiles = new();
+        private readonly FormCloseFileWait closeFileWait = new();
+        private readonly List<int> timingClipboard = new();
+        private FormSplash? splash;
+        private Telemetry? telemetry;
+        private FileSystemWatcher? fileSystemWatcherCommonData;
+        private CurrentEffectInfo? currentEffect;
+        private SequenceTab_Control? lastActiveSequenceControl;
+        private bool closeAllCancelled;
+        private int sequenceOpenCount;
+        private DateTime startTime = DateTime.UtcNow;
+
+        // Dock windows, created in the constructor and placed by Form1_Load.
+        private StartPage_Control? startPage;
+        private PreviewPlayback_Control previewPlaybackWindow;
+        private ControlLights_Control controlLightsWindow;
+        private EffectSamples_Control effectSamplesWindow;
+        private AudioSettings_Control audioSettingsWindow;
+
+        /// <summary>Tool strip items of the A/B comparison toolbar; emptied while the window closes.</summary>
+        private readonly List<ToolStripItem> ABToolbar = new();
+
+        /// <summary>Points F1 help at the sequencer's help file.</summary>
+        private HelpProvider HelpProvider { get; } = new();
+
+        /// <summary>The program's folders (declared here so the name is not ambiguous with the LORPath type).</summary>
+        private static ILORPath LORPath => Global.LORPath;
+
+        public Form1(FormSplash? splash)
+        {
+            this.splash = splash;
+            lorActivation = Services.GetService<ILORActivation>() ?? new LORActivationDemoMode();
+            settings = Services.GetService<ISettings>();
+            postInstall = Services.GetService<IPostInstall>();
+            systemInfo = Services.GetService<ISystemInfo>();
+
+            InitializeComponent();
+            InitContent();
+
+            var userDir = LORPath.GetDirectory(PathIds.UserSettings);
+            shellCommands = new ShellCommands(Path.Combine(userDir, "ShellCommands.xml"));
+            mruFiles = new RecentFileList(SeqRegistry.Instance.RecentFilesKey, MaxRecentFiles);
+            EffectFavorites = new FavTreeModel(logger, "Favorites") { FileName = Path.Combine(userDir, "EffectFavorites.xml") };
+            HelpProvider.HelpNamespace = HelpFile.HelpFilePath;
+
+            // DockPanelSuite needs its theme before any content is shown.
+            dockPanel1.Theme = SeqRegistry.Instance.Theme switch
+            {
+                Themes.Blue => new VS2015BlueThemeExt(),
+                Themes.Dark => new VS2015DarkThemeExt(),
+                _ => new VS2015LightThemeExt(),
+            };
+
+            startPage = new StartPage_Control();
+            startPage.FileSelected += (_, path) => OpenMRU(path);
+            previewPlaybackWindow = new PreviewPlayback_Control { Volume = SeqRegistry.Instance.PlaybackVolume };
+            previewPlaybackWindow.VolumeChanged += (_, _) => SeqRegistry.Instance.PlaybackVolume = previewPlaybackWindow.Volume;
+            PreviewMgmtWindow = new ManagePreviews_Control();
+            controlLightsWindow = new ControlLights_Control();
+            effectSamplesWindow = new EffectSamples_Control();
+            audioSettingsWindow = new AudioSettings_Control();
+            effectSamplesWindow.ThumbnailClicked += (_, _) => CurrentSeqCtl?.ProcessMotionSampleClick();
+            effectSamplesWindow.ThumbnailDoubleClicked += (_, _) => CurrentSeqCtl?.ProcessMotionSampleClick();
+            effectSamplesWindow.ColorClicked += (_, e) => CurrentSeqCtl?.ProcessColorSampleClick(e.StartColor, e.EndColor);
+            effectSamplesWindow.SequenceMotionEffectsClicked += (_, _) =>
+            {
+                var tree = CurrentSeqCtl?.GetMotionEffects(EffectSamples_Control.FolderClosed);
+                if (tree != null)
+                {
+                    effectSamplesWindow.LoadMotionEffectsSequence(tree);
+                }
+            };
+            IntensityRangeCollection.DataUpdated += IntensityRangeCollection_DataUpdated;
+        }
+
+        /// <summary>Opens the files and runs the options given on a command line (without the program's own path).</summary>
+        internal void ProcessCommandLineArgs(IEnumerable<string> commandLine)
+        {
+            var parser = new CommandLine.Parser(s => { s.HelpWriter = null; s.IgnoreUnknownArguments = true; });
+            CommandLine.ParserResultExtensions.WithParsed(parser.ParseArguments<EditSequenceOptions>(commandLine), options =>
+            {
+                foreach (var file in options.Filepaths ?? Enumerable.Empty<string>())
+                {
+                    OpenFile(Path.GetFullPath(file));
+                }
+
+                if (options.Musical)
+                {
+                    CreateSequenceMusic(null);
+                }
+
+                if (options.Animation)
+                {
+                    CreateSequenceAnim(null);
+                }
+            });
+        }
+
+        /// <summary>The sequence tab that is the active document, if any.</summary>
+        internal SequenceTab_Control? CurrentSeqCtl => dockPanel1.ActiveDocument as SequenceTab_Control;
+
+        /// <summary>Every open sequence tab, in the order the tabs were opened.</summary>
+        internal IEnumerable<SequenceTab_Control> OpenSequences => dockPanel1.Documents.OfType<SequenceTab_Control>();
+
+        internal ManagePreviews_Control? PreviewMgmtWindow { get; private set; }
+
+        internal FavTreeModel EffectFavorites { get; }
+
+        /// <summary>True while a motion-effect dialog is open; playback and popups wait for it.</summary>
+        internal bool EffectDialogVisible { get; private set; }
+
+        /// <summary>True while first-run setup runs; closing then skips the unsaved-changes prompts.</summary>
+        private bool DoingInitialSetup { get; set; }
+
+        private string AppVersionText => postInstall?.AppVersionText ?? Application.ProductVersion;
+
+        internal bool HasCurrentMotionEffect => currentEffect != null;
+
+        internal EffectMixParms? CurrentMotionEffect => currentEffect?.Effect;
+
+        internal EffectMixParms? EffectSamplesMotionEffect => effectSamplesWindow.SelectedMotionEffect;
+
+        /// <summary>The prop the effect samples draw their thumbnails on.</summary>
+        internal PropOrGroupBase CurrentThumbnailProp
+        {
+            set => effectSamplesWindow.ThumbnailPropOrGroup = value;
+        }
+
+        internal IEnumerable<int> TimingClipboardValues => timingClipboard;
+
+        internal int TimingClipboardCount => timingClipboard.Count;
+
+        /// <summary>Keeps copied timing marks (offsets from the first mark) for pasting into any tab.</summary>
+        internal void TimingClipboardCopy(IEnumerable<int> values)
+        {
+            timingClipboard.Clear();
+            timingClipboard.AddRange(values);
+        }
+
+        /// <summary>Names of the paste clipboards the open tabs use.</summary>
+        internal List<string> GetClipboardsInUse() =>
+            OpenSequences.Select(s => s.ClipboardName).Where(n => !string.IsNullOrEmpty(n)).Distinct().ToList();
+
+        internal void DisplayAndLogMessage(string msg, string where)
+        {
+            logger.LogWarning("{where}: {msg}", where, msg);
+            FlexibleMessageBox.Show(this, msg, Application.ProductName);
+        }
+
+        internal void DisplayAndLogException(string msg, Exception ex, string where)
+        {
+            LogUtils.Instance.SendErrorToLOR(logger, ex, where);
+            FlexibleMessageBox.Show(this, msg + Environment.NewLine + ex.Message, Application.ProductName);
+        }
+
+        /// <summary>Asks for a sequence file and opens it.</summary>
+        private void OpenFile()
+        {
+            var dir = SeqRegistry.Instance.LastDirectory;
+            openFileDialogSeq.InitialDirectory = !string.IsNullOrEmpty(dir) && Directory.Exists(dir) ? dir : LORPath.GetDirectory(PathIds.Sequences);
+            openFileDialogSeq.Filter = "Sequences (*.loredit;*.lorprot;*.lms;*.las)|*.loredit;*.lorprot;*.lms;*.las|All files (*.*)|*.*";
+            openFileDialogSeq.Multiselect = true;
+            openFileDialogSeq.Title = "Open Sequence";
+            if (openFileDialogSeq.ShowDialog(this) != DialogResult.OK)
+            {
+                return;
+            }
+
+            SeqRegistry.Instance.LastDirectory = Path.GetDirectoryName(openFileDialogSeq.FileName) ?? string.Empty;
+            foreach (var file in openFileDialogSeq.FileNames)
+            {
+                OpenFile(file);
+            }
+        }
+
+        /// <summary>Opens a file from the recent list; a file that is gone is offered for removal from the list.</summary>
+        private void OpenMRU(string? lorpath)
+        {
+            if (string.IsNullOrEmpty(lorpath))
+            {
+                return;
+            }
+
+            if (!File.Exists(lorpath))
+            {
+                if (FlexibleMessageBox.Show(this, "This file no longer exists:\n\n" + lorpath + "\n\nRemove it from the recent files list?",
+                    Application.ProductName, MessageBoxButtons.YesNo) == DialogResult.Yes)
+                {
+                    mruFiles.RemoveFile(lorpath!);
+                    mruFiles.Save();
+                    UpdateMRUMenu();
+                }
+
+                return;
+            }
+
+            OpenFile(lorpath!);
+        }
+
+        /// <summary>Saves the current sequence: in place, or through Save New when it has never been saved.</summary>
+        internal void SaveFile()
+        {
+            StopPlayback(false);
+            var cur = CurrentSeqCtl;
+            if (cur == null || cur.Sequence == null)
+            {
+                return;
+            }
+
+            if (cur.DemoFeatureUsed)
+            {
+                DisplayAndLogMessage(DemoModeNoSave, nameof(SaveFile));
+                return;
+            }
+
+            if (cur.SaveAsNew || string.IsNullOrEmpty(cur.Sequence.Filepath))
+            {
+                SaveFileNew();
+                return;
+            }
+
+            if (cur.SaveFile(string.Empty, false))
+            {
+                mruFiles.AddFile(cur.Sequence.Filepath);
+                mruFiles.Save();
+                UpdateMRUMenu();
+            }
+        }
+
+        /// <summary>Stops playback in every open tab and any current-effect preview.</summary>
+        internal void StopPlayback(bool selectPlayColumn)
+        {
+            foreach (var seq in OpenSequences)
+            {
+                seq.StopLocalPlayback(selectPlayColumn);
+            }
+
+            StopCurrentEffect();
+        }
+
+        /// <summary>Remembers the effect to preview in the playback window and shows its name there.</summary>
+        internal void SetCurrentEffect(EffectMixParms effect, PropOrGroupBase propOrGroup, object intensityData, int startTick, int durationTicks)
+        {
+            currentEffect = new CurrentEffectInfo(effect, propOrGroup, intensityData, startTick, durationTicks);
+            UpdateCurrentEffectLabel();
+            CurrentSeqCtl?.UpdatePlaybackWindowStatus(HasCurrentMotionEffect);
+            InvalidatePlaybackPreview();
+        }
+
+        internal void StopCurrentEffect()
+        {
+            previewPlaybackWindow.StopEffect();
+        }
+
+        private void SetPlaybackWindowText(string text) => previewPlaybackWindow.EffectText = text;
+
+        internal void SetPreviewPlaybackLabel(string text) => previewPlaybackWindow.StatusText = text;
+
+        internal void InvalidatePlaybackPreview() => previewPlaybackWindow.InvalidatePreview();
+
+        /// <summary>Shows the playback window's toolbar for the current tab's preview.</summary>
+        internal void UpdatePlaybackWindowToolbar()
+        {
+            var preview = CurrentSeqCtl?.Sequence?.Preview;
+            previewPlaybackWindow.PreviewName = preview?.Name;
+        }
+
+        /// <summary>Left status text plus the sequence length and selection times; -1 clears a field.</summary>
+        internal void UpdateStatusBar(int totalCSec, int startCSec, int endCSec, string? text, bool showSelection)
+        {
+            toolStripStatusLabelLeft.Text = text ?? string.Empty;
+            var parts = new List<string>();
+            if (totalCSec >= 0)
+            {
+                parts.Add("Length " + LORTime.FormatCSec(totalCSec));
+            }
+
+            if (showSelection && startCSec >= 0 && endCSec >= 0)
+            {
+                parts.Add("Selection " + LORTime.FormatCSec(startCSec) + " - " + LORTime.FormatCSec(endCSec) +
+                          " (" + LORTime.FormatCSec(endCSec - startCSec) + ")");
+            }
+
+            toolStripStatusLabelFiller.Text = string.Join("   ", parts);
+        }
+
+        /// <summary>Enables the menu items that need an open sequence.</summary>
+        internal void EnableMenuItems()
+        {
+            var cur = CurrentSeqCtl;
+            var hasSeq = cur?.Sequence != null;
+            foreach (var item in new ToolStripItem[] { saveToolStripMenuItem, saveAsToolStripMenuItem, saveCopyToolStripMenuItem,
+                exportAsS4ToolStripMenuItem, exportAsProtectedToolStripMenuItem, exportFSEQFileToolStripMenuItem, closeToolStripMenuItem,
+                closeAllToolStripMenuItem })
+            {
+                item.Enabled = hasSeq;
+            }
+
+            sequenceToolStripMenuItem.Enabled = hasSeq;
+        }
+
+        /// <summary>
+        /// Checks once that OpenGL can be used, which every sequence tab needs; tells the user
+        /// when it cannot.
+        /// </summary>
+        private bool CheckOpenGLOk()
+        {
+            OpenglVersion ??= ZenriVel.OpenGL.OpenGLUtils.QueryVersion();
+            if (OpenglVersion != null)
+            {
+                return true;
+            }
+
+            DisplayAndLogMessage("OpenGL is not available on this computer, so sequences cannot be displayed.", nameof(CheckOpenGLOk));
+            return false;
+        }
+
+        private ZenriVel.OpenGL.OpenGLVersion? OpenglVersion { get; set; }
+
+        /// <summary>Names of the common data files changed on disk by another program since they were loaded.</summary>
+        private IEnumerable<string> CheckCommonDataFiles()
+        {
+            if (EffectFavorites.FileExists() && File.GetLastWriteTimeUtc(EffectFavorites.FileName) > EffectFavorites.LastWriteTimeUtc)
+            {
+                yield return EffectFavorites.FileName;
+            }
+        }
+
+        /// <summary>Writes the current previews collection to disk.</summary>
+        internal void SavePreviewFile()
+        {
+            try
+            {
+                PreviewCollections.Save();
+            }
+            catch (Exception ex)
+            {
+                DisplayAndLogException("A problem occurred while saving the previews:", ex, nameof(SavePreviewFile));
+            }
+        }
+
+        /// <summary>
+        /// The motion effect generator on its own: edits the current motion effect (or the
+        /// selected sample), which then becomes the current effect on the same prop.
+        /// </summary>
+        private void ShowMotionEffectDialog()
+        {
+            var prop = currentEffect?.PropOrGroup ?? effectSamplesWindow.ThumbnailPropOrGroup;
+            var result = RunMotionEffectDialog(CurrentMotionEffect ?? EffectSamplesMotionEffect, "Motion Effect Generator");
+            if (result != null && prop != null)
+            {
+                SetCurrentEffect(result, prop, currentEffect?.IntensityData!, currentEffect?.StartTick ?? 0, currentEffect?.DurationTicks ?? 0);
+            }
+        }
+
+        /// <summary>
+        /// The motion-effect editor for a row and time range, opened on effect (null: a new
+        /// effect); gives the edited effect, or null when the user cancels.
+        /// </summary>
+        internal Task<EffectMixParms?> ShowMotionEffectDialog(ISeqEventCollectionEffects collection, EffectMixParms? effect, int startCSec, int endCSec)
+        {
+            var title = "Motion Effect " + LORTime.FormatCSec(startCSec) + " - " + LORTime.FormatCSec(endCSec);
+            return Task.FromResult(RunMotionEffectDialog(effect, title));
+        }
+
+        /// <summary>Shows the motion effect editor modally; EffectDialogVisible is set while it is open.</summary>
+        private EffectMixParms? RunMotionEffectDialog(EffectMixParms? effect, string title)
+        {
+            StopPlayback(false);
+            EffectDialogVisible = true;
+            try
+            {
+                using var form = new FormMotionEffect(effect) { Text = title };
+                return form.ShowDialog(this) == DialogResult.OK ? form.Result : null;
+            }
+            finally
+            {
+                EffectDialogVisible = false;
+            }
+        }
+
+        /// <summary>Starts a new musical sequence on the given preview (asked for when null), as long as the chosen media file.</summary>
+        internal void CreateSequenceMusic(PreviewClass? preview)
+        {
+            StopPlayback(false);
+            preview ??= SelectPreview("New Musical Sequence");
+            if (preview == null || !MediaUtils.PromptForMediaFile(this, null, out string mediaFile, out int mediaCSec))
+            {
+                return;
+            }
+
+            var seq = NewSequence(preview, false);
+            seq.ChangeMusicFile(mediaFile);
+            seq.SetTotalCentiseconds(mediaCSec);
+            OpenNewSequence(seq);
+        }
+
+        /// <summary>Starts a new animation sequence on the given preview (asked for when null), with a length the user enters.</summary>
+        internal void CreateSequenceAnim(PreviewClass? preview)
+        {
+            StopPlayback(false);
+            preview ??= SelectPreview("New Animation Sequence");
+            if (preview == null)
+            {
+                return;
+            }
+
+            using var form = new FormChangeSeqLength { Text = "New Animation Sequence", Label = "Enter the length of the new animation:", StringValue = LORTime.FormatCSec(6000) };
+            if (form.ShowDialog(this) != DialogResult.OK)
+            {
+                return;
+            }
+
+            var seq = NewSequence(preview, true);
+            seq.SetTotalCentiseconds(form.TimeValue);
+            OpenNewSequence(seq);
+        }
+
+        /// <summary>Asks which preview a new sequence uses; null when cancelled or when there is none.</summary>
+        private PreviewClass? SelectPreview(string title)
+        {
+            if (PreviewCollections.Previews.Count == 0)
+            {
+                DisplayAndLogMessage("There are no previews yet. Create a preview in the Previews window first.", title);
+                return null;
+            }
+
+            using var form = new FormSelectPreview { Text = title };
+            return form.ShowDialog(this) == DialogResult.OK ? form.SelectedPreview : null;
+        }
+
+        /// <summary>An empty, never-saved sequence on the preview, with the default author and smoothing level.</summary>
+        private SequenceClass NewSequence(PreviewClass preview, bool isAnimation) =>
+            new SequenceClass(null, SeqRegistry.Instance.SplitRGB, lorActivation)
+            {
+                IsAnimation = isAnimation,
+                Author = GetDefaultAuthor(),
+                MergeEffectsDelta = SeqRegistry.Instance.SmoothToFadesLevel,
+                SaveAsNew = true,
+                Preview = preview,
+            };
+
+        private void OpenNewSequence(SequenceClass seq)
+        {
+            seq.FinishLoad();
+            seq.UndoRedo.ClearUndoRedo();
+            seq.UnsavedChanges = true;
+            AddSequenceControl(seq, "noname", AudioWizards.NONE);
+        }
+
+        /// <summary>Edits the sequencer preferences and applies them to the open tabs.</summary>
+        private void UpdatePreferences()
+        {
+            StopPlayback(false);
+            using var form = new FormPreferences();
+            if (form.ShowDialog(this) != DialogResult.OK)
+            {
+                return;
+            }
+
+            foreach (var seq in OpenSequences)
+            {
+                seq.UpdateTheme();
+                seq.Invalidate(true);
+            }
+
+            UpdateMRUMenu();
+        }
+
+        #endregion
+
         #region Private functions
 
         /// <summary>

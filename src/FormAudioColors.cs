@@ -42,16 +42,16 @@ namespace ZenriVel.Sequencer
         {
             InitializeComponent();
 
-            WaveBackColor = DotNetShared.LORRegistry.Instance.CustomBackColor;
-            WaveForeColor = DotNetShared.LORRegistry.Instance.CustomForeColor;
-            WaveMarkerColor = DotNetShared.LORRegistry.Instance.CustomMarkerColor;
+            WaveBackColor = SeqRegistry.Instance.CustomBackColor.ToColor();
+            WaveForeColor = SeqRegistry.Instance.CustomForeColor.ToColor();
+            WaveMarkerColor = SeqRegistry.Instance.CustomMarkerColor.ToColor();
 
             var schemes = Spectrogram.Colormap.ColormapNames;
 
-            mSpectrogramColor.Checked = DotNetShared.LORRegistry.Instance.UseSpectrogramColors;
+            mSpectrogramColor.Checked = SeqRegistry.Instance.UseSpectrogramColors;
             mSpectrogramScheme.Items.AddRange(schemes.OfType<object>().ToArray());
 
-            var name = DotNetShared.LORRegistry.Instance.SpectrogramColorScheme;
+            var name = SeqRegistry.Instance.SpectrogramColorScheme;
 
             var index = Array.FindIndex(schemes, n => n.Equals(name, StringComparison.OrdinalIgnoreCase));
 
@@ -170,7 +170,7 @@ namespace ZenriVel.Sequencer
             var name = mSpectrogramScheme.SelectedItem as String;
             // The Cancel button has no Click handler. Settings are saved only here, and the
             // colormap is refreshed only after the save.
-            DotNetShared.LORRegistry.Instance.SaveWaveColors(WaveForeColor, WaveBackColor, WaveMarkerColor, mSpectrogramColor.Checked, name);
+            SeqRegistry.Instance.SaveWaveColors(WaveForeColor.ToSKColor(), WaveBackColor.ToSKColor(), WaveMarkerColor.ToSKColor(), mSpectrogramColor.Checked, name);
             SpectrogramGenerator.UpdateColormap();
         }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ZenriVel.CommonControls;
 using ZenriVel.DotNetShared;
-using ZenriVel.DotNetShared.Collections;
 using ZenriVel.DotNetShared.NameIdCollection;
 using ZenriVel.Sequence;
 using ZenriVel.Sequence.MotionEffects;
@@ -132,7 +131,7 @@ public partial class FormPaletteManagement : FormBaseSequencer
 
 		// Selection is switched off while the list is rebuilt and the previous mode is restored
 		// afterwards.
-		listBoxPalette.SelectionMode = SelectionMode.None;
+		listBoxPalette.SelectionMode = System.Windows.Forms.SelectionMode.None;
 		LoadPalette();
 		listBoxPalette.SelectionMode = selectionMode;
 	}
@@ -186,7 +185,7 @@ public partial class FormPaletteManagement : FormBaseSequencer
 		string name;
 		// Keeps prompting until a name with non-whitespace text is entered; only Cancel returns
 		// null.
-		while (InputBox.ShowDialog(hint, Resources.Save_Title, out name, InputBoxResultType.FileName) != DialogResult.Cancel)
+		while (InputBox.ShowDialog(Resources.Save_Title, hint, out name, InputBoxResultType.FileName) != DialogResult.Cancel)
 		{
 			if (!string.IsNullOrEmpty(name) && name.Trim().Length != 0)
 			{

@@ -324,7 +324,7 @@ namespace ZenriVel.Sequencer
             for (int i = 0; i < dataGridView1.RowCount && !missingName; i++)
             {
                 var item = Convert.ToBoolean(dataGridView1[0, i].Value);
-                var name = dataGridView1[3, i].Value.ToString() ?? string.Empty;
+                var name = dataGridView1[3, i].Value?.ToString() ?? string.Empty;
                 // A name made only of whitespace counts as blank for a ticked row. Unticked rows
                 // may keep blank names.
                 var isWhiteSpace = string.IsNullOrEmpty(name) || name.Trim().Length == 0;
@@ -348,7 +348,7 @@ namespace ZenriVel.Sequencer
                     {
                         // The name is trimmed before it is applied, so leading and trailing spaces
                         // typed into the grid are not stored.
-                        string name = (dataGridView1[3, i].Value.ToString() ?? string.Empty).Trim();
+                        string name = (dataGridView1[3, i].Value?.ToString() ?? string.Empty).Trim();
                         // Rows whose Tag is neither a grid nor a channel are ticked but neither
                         // imported nor counted.
                         switch (dataGridView1.Rows[i].Tag)

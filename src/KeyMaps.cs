@@ -1,4 +1,4 @@
-using ZenriVel.DotNetShared.Global;
+using static ZenriVel.DotNetShared.Global;
 using ZenriVel.DotNetShared.OS.Interfaces;
 using System;
 using System.Collections.Generic;

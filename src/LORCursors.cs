@@ -85,12 +85,12 @@ internal static class LORCursors
             {
                 using Bitmap scaledBitmap = new(workingBitmap, cursorSize);
                 var upperLeft = upperRight ? scaledBitmap.Width - 1 : 0;
-                retVal = NativeMethods.CreateCursor(scaledBitmap, upperLeft, 0);
+                retVal = CommonControls.NativeMethods.CreateCursor(scaledBitmap, upperLeft, 0);
             }
             else
             {
                 var upperLeft = upperRight ? workingBitmap.Width - 1 : 0;
-                retVal = NativeMethods.CreateCursor(workingBitmap, upperLeft, 0);
+                retVal = CommonControls.NativeMethods.CreateCursor(workingBitmap, upperLeft, 0);
             }
         }
         catch (Exception ex)
@@ -117,7 +117,7 @@ internal static class LORCursors
             // Width is used for the Y position as well; the cursor is square, so the result is the
             // same.
             var yPos = Convert.ToInt32(cursorSize.Width * hotSpotY);
-            retVal = NativeMethods.CreateCursor(resizeBitmap, xPos, yPos);
+            retVal = CommonControls.NativeMethods.CreateCursor(resizeBitmap, xPos, yPos);
         }
         catch (Exception ex)
         {

@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using ZenriVel.CommonControls;
 using ZenriVel.DotNetShared;
-using ZenriVel.DotNetShared.Global;
 using ZenriVel.DotNetShared.NameIdCollection;
 using ZenriVel.DotNetShared.OS.Interfaces;
 using ZenriVel.OpenGL;
@@ -118,7 +117,7 @@ namespace ZenriVel.Sequencer
         public static void PaintStart()
         {
             GL.Enable(EnableCap.Blend);
-            GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+            GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
             // Opens an immediate-mode batch that callers fill with triangles. PaintEnd must
             // follow, or GL stays inside Begin and later GL calls fail.
             GL.Begin(PrimitiveType.Triangles);

@@ -58,6 +58,7 @@ static class Program
                     // the crash path also stops every ILogger taken from DI.
                     services.AddSingleton<Microsoft.Extensions.Logging.ILoggerFactory>(sp => sp.GetRequiredService<ZenriVel.DotNetShared.LORLogFactory>().LogFactory);
                     services.AddSingleton< ZenriVel.DotNetShared.OS.Interfaces.ILORActivation, ZenriVel.OS.Windows.WinActivation.LORActivation>();
+                    services.AddSingleton<ZenriVel.DotNetShared.OS.Interfaces.ISystemInfo, ZenriVel.OS.Windows.SystemInfo>();
 
                 }).Build().Services);
 

@@ -155,7 +155,7 @@ namespace ZenriVel.Sequencer
                     {
                         // The hot spot is the top-left corner, or the top-right pixel (Width - 1)
                         // when upperRight is set. At 48 pixels wide that is x = 47.
-                        return NativeMethods.CreateCursor(
+                        return CommonControls.NativeMethods.CreateCursor(
                             btmp, //src bitmap
                             upperRight ? btmp.Width - 1 : 0, //x-coordinate of the cursor's hot spot
                             0 //y-coordinate            
@@ -165,7 +165,7 @@ namespace ZenriVel.Sequencer
                     {
                         using (var resizedImage = new Bitmap(btmp, newSize))
                         {
-                            return NativeMethods.CreateCursor(
+                            return CommonControls.NativeMethods.CreateCursor(
                                 resizedImage, //src bitmap
                                 upperRight ? resizedImage.Width -1 : 0, //x-coordinate of the cursor's hot spot
                                 0 //y-coordinate
@@ -193,7 +193,7 @@ namespace ZenriVel.Sequencer
 
                 using (Bitmap btmp = new Bitmap(bitmap, newSize))
                 {
-                    return NativeMethods.CreateCursor(
+                    return CommonControls.NativeMethods.CreateCursor(
                         btmp, //src bitmap
                         Convert.ToInt32(newSize.Width * hotSpotX), //x-coordinate of the cursor's hot spot
                         Convert.ToInt32(newSize.Width * hotSpotY) //y-coordinate            

@@ -8,16 +8,11 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using ZenriVel.CommonControls;
+using ZenriVel.CommonControls.TreeViewAdv;
 using ZenriVel.DotNetShared;
-using ZenriVel.DotNetShared.Extensions;
 using ZenriVel.DotNetShared.OS;
 using ZenriVel.DotNetShared.OS.Interfaces;
-using ZenriVel.DotNetShared.Paths;
 using ZenriVel.DotNetShared.TreeViewAdvModel;
-using ZenriVel.DotNetShared.UndoRedoManager;
-using ZenriVel.DotNetShared.UpdateApp;
-using ZenriVel.LorOpenGL;
-using ZenriVel.LorOpenGL.OpenGL;
 using ZenriVel.MediaPlayer;
 using ZenriVel.Preview;
 using ZenriVel.Sequence;
@@ -152,7 +147,7 @@ namespace ZenriVel.Sequencer
         /// <summary>
         /// Returns a now that ignores "invisible" rows (aka rows in a collapsed tree node)
         /// </summary>
-        private IEnumerable<ISeqEventCollection> GetSelectedRows(bool allrows, int minRows = 0, TreeNodeAdv repeatThru = null)
+        private IEnumerable<ISeqEventCollection> GetSelectedRows(bool allrows = false, int minRows = 0, TreeNodeAdv repeatThru = null)
         {
             var p0 = Math.Min(selectStartPropIdx, selectEndPropIdx);
             var p1 = Math.Max(selectStartPropIdx, selectEndPropIdx);
@@ -638,6 +633,193 @@ namespace ZenriVel.Sequencer
             ShowDesignView();
         }
 
+        /// <summary>
+        /// Set once the media has been looked for after loading; a sequence whose media could not
+        /// be opened plays by the clock alone.
+        /// </summary>
+        private bool PlayHaveAudio { get; set; }
+
+        /// <summary>
+        /// Plays a part of the sequence: the times are worked out from the visible window, the
+        /// timeline's play range or the grid selection, and playback runs from start to end.
+        /// </summary>
+        private void PlayPreview(PlaybackRange range)
+        {
+            // The keys reach here without the buttons, so the buttons' state (preview assigned,
+            // intensities usable) is honoured for them too.
+            if (Sequence == null || mainForm == null || !ribbonButtonPlayAll.Enabled)
+            {
+                return;
+            }
+
+            if (PlayState == PlayStateEnum.Playing || PlayState == PlayStateEnum.Paused)
+            {
+                StopLocalPlayback(false);
+            }
+
+            if (!CheckPreview() || !CheckPreviewWarnings(SharedOutput.Instance.LightController.LightsEnabled))
+            {
+                return;
+            }
+
+            timeline_Control1.VisibleRange(out int visibleStartMSec, out int visibleEndMSec);
+            int total = Sequence.TotalCentiseconds;
+            int startCSec;
+            int endCSec;
+            switch (range)
+            {
+                case PlaybackRange.visible:
+                    startCSec = visibleStartMSec / 10;
+                    endCSec = visibleEndMSec / 10;
+                    break;
+                case PlaybackRange.beginning2visible:
+                    startCSec = 0;
+                    endCSec = visibleEndMSec / 10;
+                    break;
+                case PlaybackRange.visible2end:
+                    startCSec = visibleStartMSec / 10;
+                    endCSec = total;
+                    break;
+                case PlaybackRange.selection:
+                case PlaybackRange.selection2end:
+                    // The timeline's play range wins over the grid selection.
+                    if (timeline_Control1.HasValidPlayRange)
+                    {
+                        startCSec = Math.Min(timeline_Control1.TimelineMarkerMSec1, timeline_Control1.TimelineMarkerMSec2) / 10;
+                        endCSec = Math.Max(timeline_Control1.TimelineMarkerMSec1, timeline_Control1.TimelineMarkerMSec2) / 10;
+                    }
+                    else if (SelectionIsValid)
+                    {
+                        startCSec = Math.Min(selectStartTime, selectEndTime);
+                        endCSec = Math.Max(selectStartTime, selectEndTime);
+                    }
+                    else
+                    {
+                        return;
+                    }
+                    if (range == PlaybackRange.selection2end)
+                    {
+                        endCSec = total;
+                    }
+                    break;
+                default:
+                    startCSec = 0;
+                    endCSec = total;
+                    break;
+            }
+
+            if (!PlayHaveAudio && !IsAnimation)
+            {
+                logger.LogInformation("PlayPreview: the media is not open, playing by the clock");
+            }
+
+            playbackStartMSec = visibleStartMSec;
+            playbackStartTick = EffectConstants.Centisecond2Tick(Math.Max(0, startCSec));
+            playbackEndTick = EffectConstants.Centisecond2Tick(Math.Min(total, endCSec));
+            playbackCurrentTick = playbackStartTick;
+            canChangeSelectedTreeNode = false;
+            if (StartPlayback(true))
+            {
+                PlayCount++;
+            }
+        }
+
+        /// <summary>
+        /// The space bar stops a running playback at its position; when stopped it plays the
+        /// timeline's play range, or the whole sequence.
+        /// </summary>
+        private void SpaceBarPlayback()
+        {
+            if (PlayState == PlayStateEnum.Playing || PlayState == PlayStateEnum.Paused)
+            {
+                StopLocalPlayback(true);
+            }
+            else
+            {
+                PlayPreview(timeline_Control1.HasValidPlayRange ? PlaybackRange.selection : PlaybackRange.full);
+            }
+        }
+
+        /// <summary>
+        /// Loop mode: playback that reached its end starts again from the same start tick.
+        /// </summary>
+        private void RepeatPlayback()
+        {
+            if (Sequence == null || DisposeStarted || PlayState == PlayStateEnum.Playing || PlayState == PlayStateEnum.Paused)
+            {
+                return;
+            }
+
+            playbackCurrentTick = playbackStartTick;
+            canChangeSelectedTreeNode = false;
+            if (StartPlayback(true))
+            {
+                PlayCount++;
+            }
+        }
+
+        private void TimerPlayRepeat_Tick(object sender, EventArgs e)
+        {
+            // One shot: the timer only gives the media player time to settle before the restart.
+            timerPlayRepeat.Stop();
+            RepeatPlayback();
+        }
+
+        /// <summary>
+        /// The next loop-back point of an animation, or null when the loops are used up.
+        /// </summary>
+        private LoopBackPoint? GetNextAnimationLoop()
+        {
+            var list = Sequence?.LoopChannels?.LoopBackList;
+            return list != null && playbackLoopIndex >= 0 && playbackLoopIndex < list.Count ? list[playbackLoopIndex] : null;
+        }
+
+        /// <summary>
+        /// The lights are switched off by the lights worker, which owns the connection.
+        /// </summary>
+        private void LightsOff()
+        {
+            turnLightsOff = true;
+            sendPreviewFrameToLightsSignal.Set();
+        }
+
+        private void UpdatePlayButton()
+        {
+            if (Sequence != null)
+            {
+                SetIntensityDataIcon(Sequence.IntensityDataState);
+            }
+        }
+
+        /// <summary>
+        /// Form1 tells the tab whether its playback window holds a motion effect that the
+        /// "source: playback" button can use.
+        /// </summary>
+        internal void UpdatePlaybackWindowStatus(bool hasCurrentMotionEffect)
+        {
+            toolStripButtonSourcePlayback.Enabled = hasCurrentMotionEffect;
+        }
+
+        /// <summary>
+        /// Stops the background work of this tab (intensity calculation and audio loading), as
+        /// when the tab closes.
+        /// </summary>
+        internal void CancelCalculations()
+        {
+            // The worker disposes its source when a pass ends, so a source taken here may already
+            // be gone.
+            foreach (var source in new[] { intensityCalculationSource, audioCancellationSource })
+            {
+                try
+                {
+                    source?.Cancel();
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+            }
+        }
+
         private void Redo()
         {
             if (Sequence != null && mainForm != null && Sequence.UndoRedo.HasRedoOperations)
@@ -661,6 +843,26 @@ namespace ZenriVel.Sequencer
         /// <summary>
         /// Selecting from start to end of the row 
         /// </summary>
+        /// <summary>
+        /// Selects, on every row of the main tree, the timing cell that holds centisecond cs.
+        /// </summary>
+        private void SelectColumn(int cs)
+        {
+            TimingGridBase? timing = CurrentTimingGrid;
+            if (Sequence == null || timing == null || treeView1.RowCount == 0)
+            {
+                return;
+            }
+
+            int idx = SequenceClass.FindTimingIndex(timing, cs);
+            selectTree = treeView1;
+            selectStartTime = Sequence.StartCentisecond(timing, idx);
+            selectEndTime = Sequence.EndCentisecond(timing, idx);
+            selectStartPropIdx = 0;
+            selectEndPropIdx = treeView1.RowCount - 1;
+            InvalidateGrid();
+        }
+
         private void SelectColumn()
         {
             if (!SelectionIsValid || selectTree.RowCount == 0)

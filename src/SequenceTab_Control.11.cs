@@ -1,8 +1,6 @@
 namespace ZenriVel.Sequencer {
-    using MathExpressionParser;
     using Microsoft.Extensions.Logging;
     using SkiaSharp;
-    using SkiaSharp.Views.Desktop;
     using System.ComponentModel;
     using System.Data.Common;
     using System.Runtime.InteropServices;
@@ -10,10 +8,7 @@ namespace ZenriVel.Sequencer {
     using ZenriVel.DotNetShared;
     using ZenriVel.Sequence;
     using ZenriVel.Sequence.MotionEffects;
-    using static ZenriVel.DotNetShared.LORUtils;
     using static ZenriVel.Sequencer.Properties.Resources;
-    using static ZenriVel.Sequence.MotionEffects.MEEffectAudioWizard;
-    using static ZenriVel.Sequence.MotionEffects.MEEffectGenerator;
     using static ZenriVel.Sequence.SequenceClass;
     using static OpenTK.Graphics.OpenGL.GL;
     using Timer = System.Windows.Forms.Timer;
@@ -76,8 +71,7 @@ namespace ZenriVel.Sequencer {
         #endregion
         #region Skew/Sound Level
         private void SkewRowsToolStripMenuItem_Click(object sender, EventArgs e) {
-            CheckTimelineAndSelection();
-            GetSelectionParms(out int startCSec, out int endCSec, out int firstRow, out int lastRow);
+            if (CheckTimelineAndSelection() == null || !GetSelectionParms(out int startCSec, out int endCSec, out int firstRow, out int lastRow)) return;
             SkewPrompt("Skew Selected Area", GetSelectedRows(true).ToArray(), startCSec, endCSec);
         }
         private void SkewPrompt(string caption, ISeqEventCollection[] skewRows, int startCSec, int endCSec) {
@@ -88,7 +82,8 @@ namespace ZenriVel.Sequencer {
             using (var dlg = new FormSkewRows()) {
                 dlg.Title = caption;
                 dlg.SkewCSec = lastSkewCSec;
-                dlg.SkewEffects= dlg.CanSkewEffects= lastSkewEffects;               
+                dlg.CanSkewEffects = skewRows.Length > 0;
+                dlg.SkewEffects = lastSkewEffects && skewRows.Length > 0;
                 dlg.SkewTimingMarks = lastSkewTimingMarks;
                 dlg.CanSkewCurrentTimingGrid = skewGrid != null;
 
@@ -410,7 +405,7 @@ namespace ZenriVel.Sequencer {
             if (WaveformHeight > 0 && !contextMenu && !mainForm.EffectDialogVisible) {                
                 // A cursorX of -1 hides the waveform cursor. It is shown only while the pointer is
                 // over the grid, the form has focus and nothing is playing.
-                cursorX = contained && base.ParentForm != null && base.ParentForm.ContainsFocus && PlayState == PlayStateBasic.NotPlaying ? clientLoc.X : -1; 
+                cursorX = contained && base.ParentForm != null && base.ParentForm.ContainsFocus && PlayState == PlayStateEnum.Stopped ? clientLoc.X : -1; 
                 InvalidateGrid();
             }
             //update grid tooltips
@@ -420,7 +415,7 @@ namespace ZenriVel.Sequencer {
                 bool cursorMoved = Cursor.Position != tooltipLastCursorPosition;
                 // Any of these conditions hides the tooltip and leaves tooltipsOpenCount as it is.
                 if (!contained || contextMenu || currentAudioWizard != null || !isActivated || Control.MouseButtons != MouseButtons.None
-                    || PlayState != PlayStateBasic.NotPlaying || mainForm.EffectDialogVisible) {
+                    || PlayState != PlayStateEnum.Stopped || mainForm.EffectDialogVisible) {
                     HideTooltip();
                 } else {
                     if (tooltipForm != null) {

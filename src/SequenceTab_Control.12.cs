@@ -9,9 +9,6 @@ using System.Windows.Forms;
 using ZenriVel.CommonControls;
 using ZenriVel.CommonControls.TreeViewAdv;
 using ZenriVel.DotNetShared;
-using ZenriVel.Extensions;
-using ZenriVel.Forms;
-using ZenriVel.Import;
 using ZenriVel.Sequence;
 using Microsoft.Extensions.Logging;
 using WeifenLuo.WinFormsUI.Docking;
@@ -215,6 +212,11 @@ namespace ZenriVel.Sequencer
 
             return true;
         }
+
+        /// <summary>
+        /// The id of a node's row item, as recorded before a reload to find the node again.
+        /// </summary>
+        private static string GetTreeNodeId(TreeNodeAdv node) => (node.Tag as SequenceGridItem)?.Id ?? string.Empty;
 
         private void MotionEffectRowPropertiesToolStripMenuItem_Click(object sender, EventArgs e)
         {

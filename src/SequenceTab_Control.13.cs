@@ -9,7 +9,6 @@ using ZenriVel.Sequence;
 using ZenriVel.Sequence.MotionEffects;
 using Microsoft.Extensions.Logging;
 using SkiaSharp;
-using SkiaSharp.Views.Desktop;
 
 namespace ZenriVel.Sequencer
 {

@@ -6,6 +6,8 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Linq;
 using ZenriVel.CommonControls;
+using ZenriVel.DotNetShared;
+using ZenriVel.OS.Windows;
 using SkiaSharp;
 using ZenriVel.Sequence;
 using ZenriVel.Telemetry;
@@ -14,11 +16,6 @@ using ZenriVel.CommonControls.TreeViewAdv;
 using ZenriVel.Preview;
 using System.ComponentModel;
 using ZenriVel.DotNetShared.NameIdCollection;
-using ZenriVel.Spectrogram;
-using ZenriVel.Fonts;
-using ZenriVel.Interfaces;
-using ZenriVel.Networking;
-using LORCommonControls.Primitives;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 
@@ -225,6 +222,297 @@ namespace ZenriVel.Sequencer
             // This runs on every path, including cancel and non-matching selections, so tree node
             // selection changes are always re-enabled when the handler ends.
             canChangeSelectedTreeNode = true;
+        }
+
+        /// <summary>
+        /// Asks for a subsequence (name, colour, sequence file and the props it drives), adds it
+        /// as a row and loads its events.
+        /// </summary>
+        internal void AddSubsequence()
+        {
+            if (Sequence == null || Sequence.Preview == null || CheckProtected("Add Subsequence"))
+            {
+                return;
+            }
+
+            if (!lorActivation.SupportsSubsequence)
+            {
+                ShowMessage("Subsequences are not supported by your license level.", "Add Subsequence");
+                return;
+            }
+
+            SequenceItemProp? added = null;
+            using (var frm = new FormSubsequence())
+            {
+                frm.LoadPropList(Sequence.Preview.Props.OfType<object>().ToArray());
+                if (frm.ShowDialog(mainForm) != DialogResult.OK)
+                {
+                    return;
+                }
+
+                added = Sequence.AddSubsequence(frm.ChannelName, frm.ChannelColor.ToSKColor(), frm.Filename, frm.SelectedProps.OfType<PropClass>().ToArray());
+            }
+
+            Sequence.UnsavedChanges = true;
+            GridTreeReloadMain();
+            if (added != null)
+            {
+                LoadSubsequences(added);
+            }
+        }
+
+        /// <summary>
+        /// Adds an empty loop level after the existing ones (animations).
+        /// </summary>
+        internal void AddLoopChannel()
+        {
+            if (Sequence == null || CheckProtected("Add Loop Level"))
+            {
+                return;
+            }
+
+            Sequence.AddLoopChannel(Sequence.LoopChannels.ChannelCount);
+            Sequence.UnsavedChanges = true;
+            LoadTree0();
+            InvalidateGrid();
+        }
+
+        /// <summary>
+        /// An RGB aggregate is a row made of three existing channels, shown and edited as one RGB
+        /// row.
+        /// </summary>
+        internal void AddRGBAggregate(Form1 formMain)
+        {
+            if (Sequence == null || CheckProtected("Add RGB Aggregate"))
+            {
+                return;
+            }
+
+            throw new NotImplementedException("RGB aggregate editor: pick a name and the channels for red, green and blue, add the aggregate row to the sequence and reload the grid tree");
+        }
+
+        private void EditRGBAggregate(SeqEventCollectionChannel aggregate)
+        {
+            if (Sequence == null || aggregate == null || CheckProtected("Modify RGB Aggregate"))
+            {
+                return;
+            }
+
+            throw new NotImplementedException("RGB aggregate editor: change the aggregate's name and its red, green and blue channels, then refresh the grid tree");
+        }
+
+        private void DeleteRGBAggregates(IEnumerable<SeqEventCollectionChannel> aggregates)
+        {
+            if (Sequence == null || CheckProtected("Delete RGB Aggregate"))
+            {
+                return;
+            }
+
+            foreach (SeqEventCollectionChannel aggregate in aggregates)
+            {
+                Sequence.DeleteRGBAggregate(aggregate);
+            }
+            Sequence.UnsavedChanges = true;
+            GridTreeReloadMain();
+            InvalidateGrid();
+        }
+
+        private const string GridConfigFilter = "Grid configuration (*.xml)|*.xml";
+
+        /// <summary>
+        /// Writes the user grid views (names and tree layouts) to a file, for use in other
+        /// sequences: &lt;gridViews&gt;&lt;view name&gt;&lt;node id category expanded&gt;... .
+        /// </summary>
+        internal void ExportGridConfig()
+        {
+            if (Sequence == null)
+            {
+                return;
+            }
+
+            GridViewPopulate(CurrentGridView);
+            string path;
+            using (var dlg = new SaveFileDialog { Filter = GridConfigFilter, DefaultExt = ".xml", Title = "Export Grid Configuration", OverwritePrompt = true })
+            {
+                if (dlg.ShowDialog(mainForm) != DialogResult.OK)
+                {
+                    return;
+                }
+                path = dlg.FileName;
+            }
+
+            var settings = new System.Xml.XmlWriterSettings { Indent = true };
+            using (var w = System.Xml.XmlWriter.Create(path, settings))
+            {
+                w.WriteStartElement("gridViews");
+                foreach (GridView view in Sequence.GridViews.Views.Where(v => !v.IsSystemView))
+                {
+                    w.WriteStartElement("view");
+                    w.WriteAttributeString("name", view.Name);
+                    if (view.TreeRootMain != null)
+                    {
+                        WriteGridConfigNode(w, view.TreeRootMain);
+                    }
+                    w.WriteEndElement();
+                }
+                w.WriteEndElement();
+            }
+        }
+
+        private static void WriteGridConfigNode(System.Xml.XmlWriter w, TreeState state)
+        {
+            w.WriteStartElement("node");
+            w.WriteAttributeString("id", state.Id ?? string.Empty);
+            w.WriteAttributeString("category", state.Category.ToString());
+            w.WriteAttributeString("expanded", state.Expanded ? "true" : "false");
+            foreach (TreeState child in state.Children)
+            {
+                WriteGridConfigNode(w, child);
+            }
+            w.WriteEndElement();
+        }
+
+        private static TreeState ReadGridConfigNode(System.Xml.XmlElement e)
+        {
+            var state = new TreeState(e.GetAttribute("id"),
+                Enum.TryParse(e.GetAttribute("category"), out GridItemCategory category) ? category : GridItemCategory.Group,
+                e.GetAttribute("expanded") == "true");
+            foreach (System.Xml.XmlElement child in e.SelectNodes("node"))
+            {
+                state.AddChild(ReadGridConfigNode(child));
+            }
+            return state;
+        }
+
+        /// <summary>
+        /// Reads grid views written by ExportGridConfig into this sequence; a view with the name of
+        /// an existing one replaces its layout. Rows the sequence does not have are left out when
+        /// the view is shown.
+        /// </summary>
+        internal void ImportGridConfig()
+        {
+            if (Sequence == null || CheckProtected("Import Grid Configuration"))
+            {
+                return;
+            }
+
+            string path;
+            using (var dlg = new OpenFileDialog { Filter = GridConfigFilter, Title = "Import Grid Configuration" })
+            {
+                if (dlg.ShowDialog(mainForm) != DialogResult.OK)
+                {
+                    return;
+                }
+                path = dlg.FileName;
+            }
+
+            var doc = new System.Xml.XmlDocument();
+            try
+            {
+                doc.Load(path);
+            }
+            catch (Exception ex) when (ex is System.Xml.XmlException or System.IO.IOException)
+            {
+                ShowMessage("The grid configuration could not be read:\n\n" + ex.Message, "Import Grid Configuration");
+                return;
+            }
+
+            int count = 0;
+            foreach (System.Xml.XmlElement viewElement in doc.SelectNodes("/gridViews/view"))
+            {
+                string name = viewElement.GetAttribute("name");
+                if (string.IsNullOrEmpty(name) || (!Sequence.GridViews.Contains(name) && Sequence.GridViews.LimitReached))
+                {
+                    continue;
+                }
+
+                GridView view = Sequence.GridViews.GetOrCreateView(name);
+                if (view.IsSystemView)
+                {
+                    continue;
+                }
+                view.TreeRootMain = viewElement.SelectSingleNode("node") is System.Xml.XmlElement root ? ReadGridConfigNode(root) : null;
+                count++;
+            }
+
+            if (count > 0)
+            {
+                Sequence.UnsavedChanges = true;
+                UpdateGridViewControl(CurrentGridView?.Name, false);
+            }
+        }
+
+        /// <summary>
+        /// Sequence > Skew All: shifts the events of every row over the whole sequence.
+        /// </summary>
+        internal void SkewAll()
+        {
+            if (Sequence == null || CheckProtected("Skew All"))
+            {
+                return;
+            }
+
+            SkewPrompt("Skew All", Sequence.AllEventCollections.ToArray(), 0, Sequence.TotalCentiseconds);
+        }
+
+        /// <summary>
+        /// Props kept in the sequence after they left the preview ("archived"); the user can look
+        /// at them and remove them.
+        /// </summary>
+        internal void ManageArchivedProps()
+        {
+            if (Sequence == null || CheckProtected("Manage Archived Props"))
+            {
+                return;
+            }
+
+            throw new NotImplementedException("Manage archived props: list the sequence's archived props with their event counts, remove the ones the user picks (Sequence.RemoveArchiveProps) and reload the grid tree");
+        }
+
+        /// <summary>
+        /// File > Export as FSEQ: the sequence's channel levels, frame by frame, for players that
+        /// read FSEQ files; the writing is the sequence's (WriteFseq).
+        /// </summary>
+        internal void CreateFalconFile(SequenceClass.FseqFormat format)
+        {
+            if (Sequence == null || CheckProtected("Export FSEQ File"))
+            {
+                return;
+            }
+
+            string path;
+            using (var dlg = new SaveFileDialog())
+            {
+                dlg.Filter = "FSEQ File (*.fseq)|*.fseq";
+                dlg.DefaultExt = ".fseq";
+                dlg.Title = format == SequenceClass.FseqFormat.FSEQ_V1 ? "Export as FSEQ V1 File" : "Export as FSEQ V2 File";
+                dlg.OverwritePrompt = true;
+                if (!string.IsNullOrEmpty(Sequence.Filepath))
+                {
+                    dlg.InitialDirectory = System.IO.Path.GetDirectoryName(Sequence.Filepath);
+                    dlg.FileName = System.IO.Path.GetFileNameWithoutExtension(Sequence.Filepath) + ".fseq";
+                }
+                if (dlg.ShowDialog(mainForm) != DialogResult.OK)
+                {
+                    return;
+                }
+                path = dlg.FileName;
+            }
+
+            UseWaitCursor = true;
+            try
+            {
+                int channels = Sequence.WriteFseq(path, format);
+                logger.LogInformation("CreateFalconFile: {0} channels written to {1}", channels, path);
+            }
+            catch (Exception ex) when (ex is System.IO.IOException or UnauthorizedAccessException)
+            {
+                ShowMessage("The FSEQ file could not be written:\n\n" + ex.Message, "Export FSEQ File");
+            }
+            finally
+            {
+                UseWaitCursor = false;
+            }
         }
 
         #endregion
@@ -630,6 +918,43 @@ namespace ZenriVel.Sequencer
             }
         }
 
+        /// <summary>
+        /// Takes the colours of the dock panel's theme for the tab, its tool strips and its menus.
+        /// </summary>
+        internal void UpdateTheme()
+        {
+            if (DockPanel is null)
+            {
+                return;
+            }
+
+            var theme = DockPanel.Theme;
+            Color background = theme.ColorPalette.CommandBarToolbarDefault.Background;
+            Color text = theme.ColorPalette.CommandBarMenuDefault.Text;
+            BackColor = background;
+            ForeColor = text;
+            flowLayoutPanelSelectActions.BackColor = background;
+
+            var pending = new Stack<Control>(Controls.Cast<Control>());
+            while (pending.Count > 0)
+            {
+                Control control = pending.Pop();
+                if (control is ToolStrip strip)
+                {
+                    theme.ApplyTo(strip);
+                }
+                foreach (Control child in control.Controls)
+                {
+                    pending.Push(child);
+                }
+            }
+
+            foreach (ContextMenuStrip menu in contextMenus)
+            {
+                theme.ApplyTo(menu);
+            }
+        }
+
         private void SetMaxRibbonItemSize(RibbonElementSizeMode sizeMode)
         {
             ribbon1.SuspendLayout();
@@ -696,7 +1021,7 @@ namespace ZenriVel.Sequencer
         {
             // The status bar is only updated while playback is stopped, for an unprotected
             // sequence, and only by the tab that is currently active.
-            if (this.mainForm == null || this.Sequence == null || this.PlayState != ControlPlayState.Stopped || IsProtected)
+            if (this.mainForm == null || this.Sequence == null || this.PlayState != PlayStateEnum.Stopped || IsProtected)
                 return;
 
             if (mainForm.CurrentSeqCtl != this)

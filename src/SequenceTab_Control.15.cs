@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ZenriVel.CommonControls;
 using ZenriVel.CommonControls.TreeViewAdv;
 using ZenriVel.DotNetShared;
-using ZenriVel.DotNetShared.Media;
 using ZenriVel.Preview;
 using ZenriVel.Sequencer.Properties;
 

@@ -22,8 +22,6 @@ namespace ZenriVel.Sequencer
 {
     public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback, IWaveformControl
     {
-        private readonly ILORActivation lorActivation;
-
         private static readonly float LoopEllipseSin = (float)Math.Sin(0.39269908169872414);
         private static readonly float LoopEllipseCos = (float)Math.Cos(0.39269908169872414);
 
@@ -126,6 +124,44 @@ namespace ZenriVel.Sequencer
             public string Shortname { get; }
             public bool IsCut { get; }
             public ISeqEventCollection[] Rows { get; }
+        }
+
+        //-------------------------------------------------------------------------
+
+        private class ClipboardPasteParms
+        {
+            public ClipboardPasteParms(TimingGridBase timingGrid, string filename, PasteMode pasteMode, ISeqEventCollection[] rows,
+                bool srcForeground, bool srcBackground, bool destForeground, bool destBackground,
+                int repeatH, int repeatV, int horizontalSpacing, bool flipH, bool flipV)
+            {
+                TimingGrid = timingGrid;
+                Filename = filename;
+                PasteMode = pasteMode;
+                Rows = rows;
+                SrcForeground = srcForeground;
+                SrcBackground = srcBackground;
+                DestForeground = destForeground;
+                DestBackground = destBackground;
+                RepeatH = repeatH;
+                RepeatV = repeatV;
+                HorizontalSpacing = horizontalSpacing;
+                FlipH = flipH;
+                FlipV = flipV;
+            }
+
+            public TimingGridBase TimingGrid { get; }
+            public string Filename { get; }
+            public PasteMode PasteMode { get; }
+            public ISeqEventCollection[] Rows { get; }
+            public bool SrcForeground { get; }
+            public bool SrcBackground { get; }
+            public bool DestForeground { get; }
+            public bool DestBackground { get; }
+            public int RepeatH { get; }
+            public int RepeatV { get; }
+            public int HorizontalSpacing { get; }
+            public bool FlipH { get; }
+            public bool FlipV { get; }
         }
 
         //-------------------------------------------------------------------------
@@ -476,7 +512,9 @@ namespace ZenriVel.Sequencer
             beginning2visible,
             visible2end,
             selection,
-            selection2end
+            selection2end,
+            PlayPart = selection,
+            WholeSeq = full
         }
 
 

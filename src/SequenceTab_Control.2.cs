@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using ZenriVel.CommonControls;
 using ZenriVel.DotNetShared;
 using ZenriVel.DotNetShared.OS.Interfaces;
-using ZenriVel.MediaPlayer.OpenGL;
 using ZenriVel.MediaPlayer;
 using ZenriVel.Sequence.MotionEffects;
 using ZenriVel.Sequence.MotionEffects.Audio;

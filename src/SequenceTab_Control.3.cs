@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using Microsoft.Extensions.Logging;
 
-using ZenriVel.Common;
 using ZenriVel.CommonControls;
 using ZenriVel.DotNetShared;
 using ZenriVel.MediaPlayer;
@@ -219,7 +218,134 @@ namespace ZenriVel.Sequencer {
 
 
         }
+
+        /// <summary>
+        /// Marks the tab as closing first, so calls from other threads are dropped; then stops the
+        /// background work, drops the handlers Init put on long-lived objects and releases the
+        /// designer components.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            DisposeStarted = true;
+            if (disposing && components != null)
+            {
+                CancelCalculations();
+                backgroundWorkerUpdateLights.CancelAsync();
+                sendPreviewFrameToLightsSignal.Set();
+
+                TaskScheduler.UnobservedTaskException -= TaskScheduler_UnobservedTaskException;
+                IntensityRangeCollection.DataUpdated -= IntensityRangeCollection_DataUpdated;
+                SeqRegistry.Instance.PropertyChanged -= SeqRegistry_PropertyChanged;
+                NetworkPreferences.Instance.Updated -= LORNetworks_OnRegistryUpdated;
+                if (settings != null)
+                {
+                    settings.PropertyChanged -= LORRegistry_PropertyChanged;
+                }
+
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
         #endregion
+
+        /// <summary>
+        /// Tools the licence level does not include are disabled: the motion and SuperStar tools
+        /// need intensity-file support. (The DMX button follows the licence in
+        /// UpdateButtonVisibility.)
+        /// </summary>
+        private void EnableItemsPerLicense()
+        {
+            EnableMotionTools(true);
+        }
+
+        /// <summary>
+        /// Menu items carry their KeyAction's name in Tag; their shortcut text is taken from the
+        /// current key map, so a remapped key shows on the menus. Items whose action has no key of
+        /// its own keep the text they have.
+        /// </summary>
+        private void UpdateMenuShortcuts()
+        {
+            KeyMap map = KeyMaps.Instance.CurrentMap ?? KeyMaps.Instance.DefaultMap;
+            foreach (ContextMenuStrip menu in contextMenus)
+            {
+                UpdateMenuShortcuts(menu.Items, map);
+            }
+        }
+
+        private static void UpdateMenuShortcuts(ToolStripItemCollection items, KeyMap map)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                if (item is not ToolStripMenuItem menuItem)
+                {
+                    continue;
+                }
+
+                if (menuItem.Tag is string tag && Enum.TryParse(tag, out KeyAction action))
+                {
+                    Keys key = map.FindOnlyAction(action);
+                    if (key != Keys.None)
+                    {
+                        menuItem.ShortcutKeyDisplayString = new KeyMap.Entry(key).KeyDescription;
+                    }
+                }
+
+                UpdateMenuShortcuts(menuItem.DropDownItems, map);
+            }
+        }
+
+        /// <summary>
+        /// The LOR network settings changed: the rows show network names, so their texts are
+        /// rebuilt, and the networks are checked again.
+        /// </summary>
+        private void LORNetworks_OnRegistryUpdated(object? sender, EventArgs e)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new MethodInvoker(() => LORNetworks_OnRegistryUpdated(sender, e)));
+                return;
+            }
+
+            lorNetworksChecked = false;
+            RepaintGridTree();
+            InvalidateGrid();
+        }
+
+        /// <summary>
+        /// The wheel over the grid scrolls the rows; with Ctrl it zooms the time axis, with Shift
+        /// it scrolls the time like the horizontal wheel.
+        /// </summary>
+        private void HandleMouseWheelVertical(object? sender, MouseEventArgs e)
+        {
+            if (ModifierKeys.HasFlag(Keys.Control))
+            {
+                if (e.Delta > 0)
+                    timeline_Control1.ZoomIn();
+                else
+                    timeline_Control1.ZoomOut();
+                return;
+            }
+
+            if (ModifierKeys.HasFlag(Keys.Shift))
+            {
+                HandleMouseWheelHorizontal(sender, e);
+                return;
+            }
+
+            int rows = -e.Delta * SystemInformation.MouseWheelScrollLines / 120;
+            int maxValue = Math.Max(vScrollBar1.Minimum, vScrollBar1.Maximum - vScrollBar1.LargeChange + 1);
+            vScrollBar1.Value = Math.Clamp(vScrollBar1.Value + rows, vScrollBar1.Minimum, maxValue);
+            InvalidateGrid();
+        }
+
+        /// <summary>
+        /// The horizontal wheel moves the visible time by a tenth of the visible span per notch.
+        /// </summary>
+        private void HandleMouseWheelHorizontal(object? sender, MouseEventArgs e)
+        {
+            timeline_Control1.MovePercent(e.Delta / 1200.0);
+            UpdateHorizontalPosition();
+        }
 
         private void Audio_DataChanged(object sender, EventArgs e)
         {

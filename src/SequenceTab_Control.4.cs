@@ -8,38 +8,17 @@ using System.Threading;
 using System.Transactions;
 using System.Windows.Forms;
 using ZenriVel.CommonControls;
-using ZenriVel.CommonControls.Forms;
 using ZenriVel.CommonControls.TreeViewAdv;
 using ZenriVel.DotNetShared;
-using ZenriVel.DotNetShared.Datatypes;
-using ZenriVel.DotNetShared.Extensions;
-using ZenriVel.DotNetShared.FileTypes;
-using ZenriVel.DotNetShared.Forms;
-using ZenriVel.DotNetShared.Global;
-using ZenriVel.DotNetShared.LORNetwork;
 using ZenriVel.DotNetShared.OS.Interfaces;
-using ZenriVel.GenericServices.Broadcasters;
 using ZenriVel.MediaPlayer;
-using ZenriVel.Models.ModelData.PropData;
-using ZenriVel.Models.Preview;
-using ZenriVel.Models.Previewsetup;
-using ZenriVel.Models.Setupdata;
-using ZenriVel.Models.XModelData.PropData;
 using ZenriVel.Preview;
 using ZenriVel.Sequence;
 using ZenriVel.Sequence.MotionEffects;
 using ZenriVel.Sequencer.Properties;
-using ZenriVel.Sequencer.Audio;
-using ZenriVel.Sequencer.AudioWizards.BeatFinder;
-using ZenriVel.Sequencer.AudioWizards.MaskRecorder;
-using ZenriVel.Sequencer.AudioWizards.SilenceFinder;
-using ZenriVel.Sequencer.DmxWizard;
 using ZenriVel.Sequencer.MotionEffectUI;
-using ZenriVel.Sequencer.Preferences;
-using ZenriVel.Sequencer.TimingGridWizard;
 using Microsoft.Extensions.Logging;
 using Microsoft.VisualBasic.Logging;
-using OpenTK.GLControl;
 using SkiaSharp;
 using static System.Windows.Forms.Control;
 
@@ -137,7 +116,7 @@ namespace ZenriVel.Sequencer
 
             if (changeStart)
             {
-                treeView1.SelectedIndex = selectStartPropIdx = selectEndPropIdx;
+                selectTree.SelectedIndex = selectStartPropIdx = selectEndPropIdx;
                 // Collapses to the last mark of the page. Math.Max keeps start at 0 or above when
                 // end is 0.
                 start = Math.Max(0, end - 1);
@@ -176,7 +155,7 @@ namespace ZenriVel.Sequencer
 
             if (changeStart)
             {
-                treeView1.SelectedIndex = selectStartPropIdx = selectEndPropIdx;
+                selectTree.SelectedIndex = selectStartPropIdx = selectEndPropIdx;
                 start = Math.Max(0, end - 1);
                 selectStartTime = Sequence.StartCentisecond(timing, start);
             }

@@ -5,7 +5,6 @@ using ZenriVel.DotNetShared.OS.Interfaces;
 using ZenriVel.MediaPlayer;
 using ZenriVel.Preview;
 using ZenriVel.Sequence;
-using LorSequencerLib;
 using Microsoft.Extensions.Logging;
 using SkiaSharp;
 using System.Drawing.Imaging;
@@ -142,6 +141,65 @@ namespace ZenriVel.Sequencer
 			InvalidateGrid();
 			StartBackgroundCalcIntensities();
 			PlaySelectedEffect();
+		}
+
+		/// <summary>
+		/// Adds the current tool's effect to the selection at fixed levels: startMax/endMax (the
+		/// first two flags) put the start and the end at the top of the intensity range, so both
+		/// false is Min, both true is Max and one of each a fade. The four other flags are AddEffect's
+		/// source/destination foreground/background flags (the Background menu leaves out the
+		/// destination foreground).
+		/// </summary>
+		private async void AddCurrentEffect(bool rightToLeft, bool backwardDrag, bool overlayPreview, bool doConfirm, bool preview, bool addGap)
+		{
+			if (Sequence == null || mainForm == null || mainForm.EffectDialogVisible || CheckTimelineAndSelection() == null)
+			{
+				return;
+			}
+
+			CurrentEffect currentEffect = await GetCurrentEffectAsync();
+			int startIntensity = rightToLeft ? currentEffect.MaxIntensity : currentEffect.MinIntensity;
+			int endIntensity = backwardDrag ? currentEffect.MaxIntensity : currentEffect.MinIntensity;
+			AddEffect(currentEffect.ChannelEffect, currentEffect.EffectMixParms, startIntensity, endIntensity, overlayPreview, doConfirm, preview, addGap);
+		}
+
+		/// <summary>
+		/// "Off": the effects inside the selected time range are removed from every selected row.
+		/// </summary>
+		private void DeleteEffects()
+		{
+			if (Sequence == null || mainForm == null || CheckTimelineAndSelection() == null ||
+			    !GetSelectionParms(out int startTime, out int endTime, out _, out _))
+			{
+				return;
+			}
+
+			mainForm.StopPlayback(false);
+			using (Sequence.UndoRedo.StartTransaction(""))
+			{
+				foreach (var row in GetSelectedRows(true))
+				{
+					row.Delete(startTime, endTime);
+				}
+			}
+
+			InvalidateGrid();
+			StartBackgroundCalcIntensities();
+		}
+
+		/// <summary>
+		/// Packs a colour, scaled by the intensity, into an opaque ARGB value for RGB rows. DMX
+		/// levels are scaled against the DMX spinners' full scale, the others against the percent
+		/// spinners'.
+		/// </summary>
+		private int GetARGB(SKColor color, ChannelEffectEnum channelEffect, int intensity)
+		{
+			int fullScale = channelEffect == ChannelEffectEnum.DmxEnumType
+				? (int)toolStripNumericUpDownDmx1.Maximum
+				: (int)toolStripNumericUpDown1.Maximum;
+			int level = Math.Clamp(intensity, 0, fullScale);
+			byte Scale(byte c) => (byte)((c * level + fullScale / 2) / fullScale);
+			return unchecked((int)(uint)new SKColor(Scale(color.Red), Scale(color.Green), Scale(color.Blue), 255));
 		}
 
 		private void FillEffect()
@@ -475,12 +533,12 @@ namespace ZenriVel.Sequencer
 			{
 				foreach (TreeNodeAdv node in treeView0.RowMap)
 				{
-					GetDisplayedItem(node)?.AddMarksFromEventCollection(timing);
+					timing.AddMarksFromEventCollection(GetDisplayedItem(node)?.EventCollection);
 				}
 
 				foreach (TreeNodeAdv node in treeView1.RowMap)
 				{
-					GetDisplayedItem(node)?.AddMarksFromEventCollection(timing);
+					timing.AddMarksFromEventCollection(GetDisplayedItem(node)?.EventCollection);
 				}
 			}
 			else if (form.CreateEventsAll(out bool audio, out bool prop, out bool motion))
@@ -536,7 +594,7 @@ namespace ZenriVel.Sequencer
 
 			// Playback and the current effect are stopped before recalculation begins, since the
 			// intensity data is about to change.
-			if (PlayState != PlayState.STOPPED)
+			if (PlayState != PlayStateEnum.Stopped)
 			{
 				StopLocalPlayback(false);
 			}
@@ -752,6 +810,82 @@ namespace ZenriVel.Sequencer
 			MessageBox.Show(mainForm, "Reopening of media file " + successString, Application.ProductName);
 		}
 
+		private void DisposeMediaWindow()
+		{
+			if (mediaWindow == null)
+			{
+				return;
+			}
+
+			mediaWindow.MediaFailed -= MediaWindow_MediaFailed;
+			mediaWindow.Dispose();
+			mediaWindow = null;
+		}
+
+		/// <summary>
+		/// Places the audio on the sequence's time line: cs is the time, in centiseconds, at which
+		/// the audio starts, so that it ends with the sequence. Audio longer than the sequence
+		/// starts at 0.
+		/// </summary>
+		private void SetAudioOffset(int cs)
+		{
+			if (Sequence?.Audio == null)
+			{
+				return;
+			}
+
+			Sequence.Audio.OffsetCSec = Math.Max(0, cs);
+			UpdateWaveform();
+		}
+
+		/// <summary>
+		/// Once the media's length is known the timeline is scaled to the sequence's length again
+		/// and the scroll bar, waveform and grid follow.
+		/// </summary>
+		private void UpdateCentisecondSize()
+		{
+			if (Sequence == null)
+			{
+				return;
+			}
+
+			timeline_Control1.ChangeTotalCentiseconds(Sequence.TotalCentiseconds);
+			UpdateHorizontalPosition();
+		}
+
+		internal void AudioWizardBeats() => StartAudioWizard(AudioWizards.BEAT_WIZARD);
+
+		internal void AudioWizardMidi() => StartAudioWizard(AudioWizards.MIDI_WIZARD);
+
+		internal void AudioWizardTapper() => StartAudioWizard(AudioWizards.TAPPER_WIZARD);
+
+		internal void AudioWizardVu() => StartAudioWizard(AudioWizards.VU_WIZARD);
+
+		/// <summary>
+		/// The audio wizards build beat channels or timing marks from the sequence's media; each
+		/// plays the media through PlaybackFromAudioWizard and is told of the play position
+		/// through IAudioWizard.
+		/// </summary>
+		private void StartAudioWizard(AudioWizards wizard)
+		{
+			if (Sequence == null || mainForm == null || CheckProtected("Audio Wizard"))
+			{
+				return;
+			}
+
+			if (!Sequence.MediaFileExists || mediaWindow == null)
+			{
+				ShowMessage("The audio wizards need the sequence's media file.", "Audio Wizard");
+				return;
+			}
+
+			mainForm.StopPlayback(false);
+			var form = FormAudioWizard.Create(wizard, this);
+			currentAudioWizard = form;
+			form.FormClosed += (_, _) => currentAudioWizard = null;
+			form.Show(mainForm);
+		}
+
 		private void LoadAudioInBackground()
 		{
 			if (Sequence == null)
@@ -781,7 +915,9 @@ namespace ZenriVel.Sequencer
 			// is why each outcome is checked inside.
 			Task.Run(GetMediaDuration, tokenSource.Token).ContinueWith(task =>
 			{
+				// The old window is replaced, so the media is opened in a fresh player.
 				DisposeMediaWindow();
+				mediaWindow = mainForm?.CreateMediaWindow();
 
 				// A newer load may have replaced the media filename while this one ran; a stale
 				// result is dropped and only the audio label is refreshed.

@@ -13,17 +13,12 @@ using Microsoft.Extensions.Logging;
 using ZenriVel.CommonControls;
 using ZenriVel.CommonControls.TreeViewAdv;
 using ZenriVel.DotNetShared;
-using ZenriVel.DotNetShared.Global;
 using ZenriVel.DotNetShared.NameIdCollection;
 using ZenriVel.DotNetShared.OS.Interfaces;
 using ZenriVel.DotNetShared.TreeViewAdvModel;
-using ZenriVel.MediaPlayer.Theater;
 using ZenriVel.Preview;
 using ZenriVel.Sequence;
 using ZenriVel.Sequence.MotionEffects;
-using ZenriVel.Sequence.MotionEffects.Obsolete;
-using ZenriVel.Sequence.MotionEffects.SuperStar;
-using ZenriVel.Sequence.ScriptEngine;
 using ZenriVel.Sequencer.Properties;
 
 
@@ -178,7 +173,7 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
     private void ContextMenuStripGrid_Opening(object sender, CancelEventArgs e)
     {
         // if we didn't click an item or nothing selected
-        if (Sequence is null || PlayState != PlayState.stop || IsProtected || mouseDownPosition.Y < 0)
+        if (Sequence is null || PlayState != PlayStateEnum.Stopped || IsProtected || mouseDownPosition.Y < 0)
         {
             e.Cancel = true;
             return;
@@ -726,6 +721,17 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
         {
             FindThenModifyLoopEffects(item.EventCollectionLoops, canAdd, canModify);
         }
+    }
+
+    /// <summary>
+    /// The motion-effect editor (Form1's effect dialog) for a row and time range, opened on effect
+    /// (null: a new effect); gives the edited effect, or null when the user cancels.
+    /// </summary>
+    private Task<EffectMixParms?> ShowMotionEffectDialog(ISeqEventCollectionEffects collection, EffectMixParms? effect, int startCSec, int endCSec)
+    {
+        return mainForm == null
+            ? Task.FromResult<EffectMixParms?>(null)
+            : mainForm.ShowMotionEffectDialog(collection, effect, startCSec, endCSec);
     }
 
     private async Task<CurrentEffect> GetCurrentEffectAsync()

@@ -1,15 +1,12 @@
 using ZenriVel.CommonControls.TreeViewAdv;
 using ZenriVel.CommonControls;
 using ZenriVel.DotNetShared;
-using ZenriVel.DotNetShared.Networking;
-using ZenriVel.DotNetShared.Telemetry;
 using ZenriVel.OpenGL;
 using ZenriVel.Preview;
 using ZenriVel.Sequence;
 using ZenriVel.Sequencer.Colormaps;
 using Microsoft.Extensions.Logging;
 using OpenTK.Graphics.OpenGL;
-using OpenTK.GLControl;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -32,7 +29,7 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
 
         // The position is recorded before this check so that MouseUp and double-click handling
         // still see where this press happened, even during playback.
-        if (Sequence == null || (PlayState != PlayState.Stopped))
+        if (Sequence == null || (PlayState != PlayStateEnum.Stopped))
         {
             return;
         }

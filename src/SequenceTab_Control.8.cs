@@ -39,7 +39,7 @@ namespace ZenriVel.Sequencer
 
                     // A value of -1 is the stopped marker. It is what keeps the auto-scroll below
                     // from running, and it is passed on to PaintSequenceGridUnprotected.
-                    var playbackTimeMSec = PlayState == PlaybackState.Stopped ? -1 : playbackCurrentTick * EffectConstants.TimerCSec;
+                    var playbackTimeMSec = PlayState == PlayStateEnum.Stopped ? -1 : playbackCurrentTick * EffectConstants.TimerCSec;
 
                     if (playbackTimeMSec >= 0 && (mainForm.EffectDialogVisible == false))
                     {
@@ -441,7 +441,7 @@ namespace ZenriVel.Sequencer
             // the actual drawing goes from -0.5 to +0.5 around the rect for a single pixel line
             float actualY = offsetY;
 
-            var playbackHappening = PlayState != PlaybackState.Stopped && playbackCurrentTick >= 0;
+            var playbackHappening = PlayState != PlayStateEnum.Stopped && playbackCurrentTick >= 0;
 
             foreach (ZenriVel.CommonControls.TreeViewAdv.TreeNodeAdv node in tree.GetVisibleNodes(includePartialRow))
             {
@@ -583,6 +583,28 @@ namespace ZenriVel.Sequencer
             }
 
             return actualY;
+        }
+
+        /// <summary>
+        /// Shimmer and twinkle events are drawn through a polygon stipple; this turns it on for
+        /// them and returns true, so the caller turns it off after drawing.
+        /// </summary>
+        private static bool StartChannelStipple(ChannelEffectEnum effect)
+        {
+            byte[] pattern = effect switch
+            {
+                ChannelEffectEnum.Shimmer => OpenGLUtils.StippleShimmer,
+                ChannelEffectEnum.Twinkle => OpenGLUtils.StippleTwinkle,
+                _ => null
+            };
+            if (pattern == null)
+            {
+                return false;
+            }
+
+            OpenTK.Graphics.OpenGL.GL.PolygonStipple(pattern);
+            OpenTK.Graphics.OpenGL.GL.Enable(OpenTK.Graphics.OpenGL.EnableCap.PolygonStipple);
+            return true;
         }
 
         private void PaintChannel(IChannel channelItem, PaintRowInfo rowInfo)

@@ -6,17 +6,10 @@ using ZenriVel.CommonControls.TreeViewAdv;
 using ZenriVel.DotNetShared;
 using ZenriVel.DotNetShared.OS;
 using ZenriVel.DotNetShared.TreeViewAdvModel;
-using ZenriVel.Media;
 using ZenriVel.MediaPlayer;
 using ZenriVel.OpenGL;
 using ZenriVel.Preview;
 using ZenriVel.Sequence;
-using ZenriVel.Sequence.Actions;
-using ZenriVel.Sequence.Actions.MotionCreation;
-using ZenriVel.SequenceLib;
-using ZenriVel.Tools;
-using ZenriVel.UserServices;
-using ZenriVel.UserServices.Security;
 using Microsoft.Extensions.Logging;
 using Microsoft.VisualBasic;
 using OpenTK;
@@ -439,6 +432,18 @@ namespace ZenriVel.Sequencer
          }
       }
 
+      /// <summary>
+      /// A protected sequence refuses editing jobs: the user is told and true is returned.
+      /// </summary>
+      private bool CheckProtected(string caption)
+      {
+         if (!IsProtected)
+            return false;
+
+         ShowMessage("This sequence is protected and cannot be changed.", caption);
+         return true;
+      }
+
       private void ImportTimingsToolStripMenuItem_Click(object? sender, EventArgs e)
       {
          if (null == this.Sequence)
@@ -583,6 +588,66 @@ namespace ZenriVel.Sequencer
          // cross-parent drop stays refused.
          if (dragSrc.EventCollectionChannel != null && destParent is { Parent: null }) // trying to move data from something else to a top level row?
             e.Effect = DragDropEffects.Copy;
+      }
+
+      /// <summary>
+      /// The dragged row is the first node the tree put in the drag data; the target is the node
+      /// under the drop position. A row dropped on itself is no drop.
+      /// </summary>
+      private static bool GetDragSrcDest(DropPosition dropPosition, DragEventArgs e, out SequenceGridItem dragSrc, out SequenceGridItem dragDest)
+      {
+         dragSrc = null;
+         dragDest = null;
+         if (e.Data?.GetData(typeof(TreeNodeAdv[])) is not TreeNodeAdv[] { Length: > 0 } nodes)
+            return false;
+
+         dragSrc = nodes[0].Tag as SequenceGridItem;
+         dragDest = dropPosition.Node?.Tag as SequenceGridItem;
+         return dragSrc != null && dragDest != null && !ReferenceEquals(dragSrc, dragDest);
+      }
+
+      private static ModelNode? GetDragParent(SequenceGridItem item) => item.Parent;
+
+      /// <summary>
+      /// Move puts the dragged row before or after the target under their common parent; Copy
+      /// copies the dragged channel's events onto the target row.
+      /// </summary>
+      private void DoDragDrop(TreeViewAdv tree, SequenceGridItem dragSrc, SequenceGridItem dragDest, DragDropEffects effect)
+      {
+         if (Sequence == null)
+            return;
+
+         if (effect == DragDropEffects.Move)
+         {
+            ModelNode? parent = GetDragParent(dragSrc);
+            if (parent == null || parent != GetDragParent(dragDest))
+               return;
+
+            int srcIndex = parent.Nodes.IndexOf(dragSrc);
+            int destIndex = parent.Nodes.IndexOf(dragDest);
+            if (srcIndex < 0 || destIndex < 0)
+               return;
+
+            if (tree.DropPosition.Position == NodePosition.After)
+               destIndex++;
+            if (srcIndex < destIndex)
+               destIndex--;
+
+            parent.Nodes.RemoveAt(srcIndex);
+            parent.Nodes.Insert(destIndex, dragSrc);
+            if (tree == treeView1)
+               GridTreeReloadMain();
+         }
+         else if (effect == DragDropEffects.Copy && dragSrc.EventCollectionChannel != null && dragDest.EventCollection != null)
+         {
+            int total = Sequence.TotalCentiseconds;
+            string cells = dragSrc.EventCollectionChannel.ClipboardCopy(0, total);
+            using (Sequence.UndoRedo.StartTransaction("Copy Row"))
+            {
+               dragDest.EventCollection.PasteCell(0, total, cells, true, true);
+            }
+            StartBackgroundCalcIntensities();
+         }
       }
 
       private void TreeView0_DragDrop(object? sender, DragEventArgs e)

@@ -2,11 +2,6 @@ namespace ZenriVel.Sequencer
 {
     public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback, IWaveformControl
     {
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
         #region Component Designer generated code
 
         /// <summary>

@@ -4,14 +4,10 @@ using ZenriVel.CommonControls;
 using ZenriVel.CommonControls.TreeViewAdv;
 using ZenriVel.DotNetShared;
 using ZenriVel.DotNetShared.TreeViewAdvModel;
-using ZenriVel.ExternalControl;
 using ZenriVel.Preview;
 using ZenriVel.Sequence;
-using ZenriVel.Telemetry.User;
-using ElriBex.Extensions;
 using Microsoft.Extensions.Logging;
 using SkiaSharp;
-using SkiaSharp.Views.Desktop;
 
 // ReSharper disable LocalizableElement
 namespace ZenriVel.Sequencer;
@@ -25,6 +21,19 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
    {
       // An index outside RowMap yields null instead of throwing.
       return selectTree == null || nodeIndex < 0 || nodeIndex >= selectTree.RowMap.Count ? null : GetDisplayedItem(selectTree.RowMap[nodeIndex]);
+   }
+
+   /// <summary>
+   /// The item a row shows: its own item, or, for a collapsed row whose item has no events of its
+   /// own (a prop or group), the item of its first child (the motion-effect row or channel that
+   /// stands for it), followed down while that child is collapsed too.
+   /// </summary>
+   private static SequenceGridItem GetDisplayedItem(TreeNodeAdv node)
+   {
+      while (node != null && !node.IsExpanded && node.Children.Count > 0 && node.Tag is SequenceGridItem { EventCollection: null })
+         node = node.Children[0];
+
+      return node?.Tag as SequenceGridItem;
    }
 
    private SequenceGridItem GetSelectedTreeItem(bool getDisplayedItem = true)
@@ -417,6 +426,33 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
       // When an item is clicked, its handler is responsible for setting the flag back to true.
       if (e.CloseReason != ToolStripDropDownCloseReason.ItemClicked)
          canChangeSelectedTreeNode = true;
+   }
+
+   /// <summary>
+   /// Asks for a beat channel (name and colour; several comma-separated names give several
+   /// channels) and adds empty beat channels to the sequence. name is the suggested name.
+   /// </summary>
+   internal void AddBeatChannels(string name)
+   {
+      if (Sequence == null || CheckProtected("Add Beat Channel"))
+         return;
+
+      using (var frm = new FormBeatChannel())
+      {
+         frm.ChannelName = name ?? string.Empty;
+         frm.AllowMultipleNames = true;
+
+         if (frm.ShowDialog(mainForm) != DialogResult.OK)
+            return;
+
+         var color = frm.ChannelColor.ToSKColor();
+         foreach (var channelName in frm.ChannelName.Split(',').Select(n => n.Trim()).Where(n => n.Length > 0))
+            Sequence.AddBeatChannel(Sequence.ImportBeatChannel(channelName, color, false));
+      }
+
+      Sequence.UnsavedChanges = true;
+      LoadTree0();
+      InvalidateGrid();
    }
 
    private void EditBeatChannel()

@@ -1,9 +1,3 @@
-using LORDotNetShared.Commands;
-using LORDotNetShared.Elements;
-using LORDotNetShared.Trees;
-using LORDotNetShared.Trees.ElementTypes;
-using LORDotNetShared;
-using LORSequencer.Options;
 
 namespace ZenriVel.Sequencer
 {

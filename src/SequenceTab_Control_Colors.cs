@@ -7,26 +7,16 @@ using Microsoft.Extensions.Logging;
 
 using SkiaSharp;
 
-using ZenriVel.Common;
 using ZenriVel.CommonControls;
-using ZenriVel.CommonControls.Survey;
-using ZenriVel.CommonControls.SkiaGL;
-using ZenriVel.Compiler;
 using ZenriVel.DotNetShared;
 using ZenriVel.MediaPlayer;
 using ZenriVel.Preview;
-using ZenriVel.Preview.Info;
-using ZenriVel.Preview.PreviewTypes;
 using ZenriVel.Sequence;
-using ZenriVel.Sequence.Legacy;
 using ZenriVel.Sequence.MotionEffects;
 using ZenriVel.Sequencer.Properties;
 using ZenriVel.Telemetry;
-using ZenriVel.Utilities;
 
-using MotionEffectUI;
 
-using SkiaSharp.Views.WindowsForms;
 using WeifenLuo.WinFormsUI.Docking;
 using static ZenriVel.Sequence.MotionEffects.EffectConstants;
 using static ZenriVel.Sequence.TimingGridBase;

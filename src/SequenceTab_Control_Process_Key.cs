@@ -13,26 +13,16 @@ using Microsoft.Extensions.Logging;
 
 using SkiaSharp;
 
-using ZenriVel.Common;
 using ZenriVel.CommonControls;
-using ZenriVel.CommonControls.Survey;
-using ZenriVel.CommonControls.SkiaGL;
-using ZenriVel.Compiler;
 using ZenriVel.DotNetShared;
 using ZenriVel.MediaPlayer;
 using ZenriVel.Preview;
-using ZenriVel.Preview.Info;
-using ZenriVel.Preview.PreviewTypes;
 using ZenriVel.Sequence;
-using ZenriVel.Sequence.Legacy;
 using ZenriVel.Sequence.MotionEffects;
 using ZenriVel.Sequencer.Properties;
 using ZenriVel.Telemetry;
-using ZenriVel.Utilities;
 
-using MotionEffectUI;
 
-using SkiaSharp.Views.WindowsForms;
 using WeifenLuo.WinFormsUI.Docking;
 using static ZenriVel.Sequence.MotionEffects.EffectConstants;
 using static ZenriVel.Sequence.TimingGridBase;
@@ -694,6 +684,27 @@ namespace ZenriVel.Sequencer
         }
 
 
+        /// <summary>
+        /// A pixel prop is edited either through motion rows or through its pixel channels; an
+        /// item left with neither (its motion rows dropped by the preview change) gets its pixel
+        /// channels back.
+        /// </summary>
+        private void CheckForPixelItemsWithoutMotionRows()
+        {
+            if (Sequence == null)
+            {
+                return;
+            }
+
+            foreach (SequenceItemProp item in Sequence.PreviewItems)
+            {
+                if (!item.IsGroup && item.IsRgbPixels && item.MotionRowCount == 0 && !item.EnablePixelChannels)
+                {
+                    item.EnablePixelChannels = true;
+                }
+            }
+        }
+
         #endregion
 
         #region Cut and Copy
@@ -767,6 +778,196 @@ namespace ZenriVel.Sequencer
             StartBackgroundCalcIntensities();
         }
 
+
+        /// <summary>
+        /// First field of a clipboard file's header line: "ZenriVelClipboard\tspanCSec\tcellCount";
+        /// then one line per row, the row's ClipboardCopy text in base 64 (UTF-8).
+        /// </summary>
+        private const string ClipboardFileHeader = "ZenriVelClipboard";
+
+        /// <summary>
+        /// Writes the selected rows' events in the selected time range to the clipboard file; a
+        /// cut then removes them from the rows.
+        /// </summary>
+        private void BackgroundWorkerCutCopy_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            if (e.Argument is not ClipboardCopyParms parms || Sequence == null || !GetSelectionParms(out int t0, out int t1, out _, out _))
+            {
+                return;
+            }
+
+            int cellCount = Math.Max(1, SequenceClass.FindTimingIndex(parms.TimingGrid, Math.Max(t0, t1 - 1)) - SequenceClass.FindTimingIndex(parms.TimingGrid, t0) + 1);
+            var lines = new List<string>
+            {
+                string.Join("\t", ClipboardFileHeader, (t1 - t0).ToString(System.Globalization.CultureInfo.InvariantCulture), cellCount.ToString(System.Globalization.CultureInfo.InvariantCulture))
+            };
+            lines.AddRange(parms.Rows.Select(row => Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(row.ClipboardCopy(t0, t1)))));
+
+            string folder = System.IO.Path.GetDirectoryName(parms.Filename);
+            if (!string.IsNullOrEmpty(folder))
+            {
+                System.IO.Directory.CreateDirectory(folder);
+            }
+            System.IO.File.WriteAllLines(parms.Filename, lines);
+
+            if (parms.IsCut)
+            {
+                using (Sequence.UndoRedo.StartTransaction("Cut"))
+                {
+                    foreach (ISeqEventCollection row in parms.Rows)
+                    {
+                        row.Delete(t0, t1);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Pastes the clipboard file into the target rows from the selection start. Clipboard rows
+        /// go to the target rows in turn, repeated down repeatV times; each row is pasted repeatH
+        /// times across (REPEAT fills the selection), spaced by the horizontal spacing. By cell the
+        /// copy covers as many timing cells as were copied; by time it keeps its length; STRETCH
+        /// fits it to the selection.
+        /// </summary>
+        private void BackgroundWorkerPaste_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            if (e.Argument is not ClipboardPasteParms parms || Sequence == null || !GetSelectionParms(out int t0, out int t1, out int p0, out int p1))
+            {
+                return;
+            }
+
+            if (!System.IO.File.Exists(parms.Filename))
+            {
+                throw new InvalidOperationException("The clipboard is empty.");
+            }
+
+            string[] lines = System.IO.File.ReadAllLines(parms.Filename);
+            string[] header = lines.Length > 0 ? lines[0].Split('\t') : Array.Empty<string>();
+            if (header.Length < 3 || header[0] != ClipboardFileHeader ||
+                !int.TryParse(header[1], System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out int span) ||
+                !int.TryParse(header[2], System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out int cellCount))
+            {
+                throw new InvalidOperationException("The clipboard file is not in a known format.");
+            }
+
+            string[] clipRows = lines.Skip(1).Select(line => System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(line))).ToArray();
+            if (clipRows.Length == 0)
+            {
+                return;
+            }
+            if (parms.FlipH)
+            {
+                clipRows = clipRows.Select(FlipClipboardRow).ToArray();
+            }
+
+            int total = Sequence.TotalCentiseconds;
+            bool byCell = parms.PasteMode == PasteMode.PasteByCell;
+            int rowLimit = parms.RepeatV == int.MaxValue ? int.MaxValue : clipRows.Length * Math.Max(1, parms.RepeatV);
+            int pasted = 0;
+
+            using (Sequence.UndoRedo.StartTransaction("Paste"))
+            {
+                foreach (ISeqEventCollection row in parms.Rows)
+                {
+                    if (pasted >= rowLimit)
+                    {
+                        break;
+                    }
+
+                    string cells = clipRows[pasted % clipRows.Length];
+                    int start = t0;
+                    for (int rep = 0; start < total; rep++)
+                    {
+                        bool more = parms.RepeatH > 0 ? rep < parms.RepeatH : (parms.PasteMode == PasteMode.REPEAT ? start < t1 : rep < 1);
+                        if (!more)
+                        {
+                            break;
+                        }
+
+                        int end;
+                        if (parms.PasteMode == PasteMode.STRETCH)
+                        {
+                            end = t1;
+                        }
+                        else if (byCell)
+                        {
+                            int startIdx = SequenceClass.FindTimingIndex(parms.TimingGrid, start);
+                            end = Sequence.StartCentisecond(parms.TimingGrid, startIdx + cellCount);
+                            if (end <= start)
+                            {
+                                end = start + span;
+                            }
+                        }
+                        else
+                        {
+                            end = start + span;
+                        }
+
+                        end = Math.Min(end, total);
+                        if (end <= start)
+                        {
+                            break;
+                        }
+
+                        row.PasteCell(start, end, cells, !byCell && parms.PasteMode != PasteMode.STRETCH, parms.DestForeground);
+
+                        if (byCell)
+                        {
+                            int nextIdx = SequenceClass.FindTimingIndex(parms.TimingGrid, end) + Math.Max(0, parms.HorizontalSpacing);
+                            start = Math.Max(end, Sequence.StartCentisecond(parms.TimingGrid, nextIdx));
+                        }
+                        else
+                        {
+                            start = end + Math.Max(0, parms.HorizontalSpacing);
+                        }
+                    }
+                    pasted++;
+                }
+            }
+
+            // The last row reached, counted from the selection's first row (or, flipped, up from
+            // its last row), so the selection can be made to cover what was pasted.
+            e.Result = new PasteResult(parms.FlipV ? p1 - (pasted - 1) : p0 + pasted - 1, parms.FlipV);
+        }
+
+        private static string FlipClipboardRow(string cells)
+        {
+            // H2's row text: the span on the first line, then "start end startIntensity endIntensity effect".
+            string[] lines = cells.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            if (lines.Length == 0 || !int.TryParse(lines[0].Trim(), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out int span))
+            {
+                return cells;
+            }
+
+            var flipped = lines.Skip(1).Select(line => line.Split('\t')).Where(f => f.Length >= 5).Reverse().Select(f =>
+            {
+                int s = int.Parse(f[0], System.Globalization.CultureInfo.InvariantCulture);
+                int t = int.Parse(f[1], System.Globalization.CultureInfo.InvariantCulture);
+                return string.Join("\t", new[] { (span - t).ToString(System.Globalization.CultureInfo.InvariantCulture), (span - s).ToString(System.Globalization.CultureInfo.InvariantCulture), f[3], f[2] }.Concat(f.Skip(4)));
+            });
+            return lines[0] + "\n" + string.Join("\n", flipped) + "\n";
+        }
+
+        private void BackgroundWorkerPaste_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null || e.Cancelled || e.Result is not PasteResult result || result.MaxRowIndex < 0 || selectTree == null)
+            {
+                return;
+            }
+
+            int last = Math.Min(result.MaxRowIndex, selectTree.RowCount - 1);
+            if (result.FlipVertical)
+            {
+                selectStartPropIdx = Math.Max(selectStartPropIdx, selectEndPropIdx);
+                selectEndPropIdx = Math.Max(0, last);
+            }
+            else
+            {
+                selectStartPropIdx = Math.Min(selectStartPropIdx, selectEndPropIdx);
+                selectEndPropIdx = last;
+            }
+            InvalidateGrid();
+        }
 
         #endregion
 

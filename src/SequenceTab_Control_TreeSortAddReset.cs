@@ -10,6 +10,32 @@ namespace ZenriVel.Sequencer
     public sealed partial class SequenceTab_Control
     {
         /// <summary>
+        /// A text picture of a node and its children down to depth levels, one line each, for
+        /// error reports.
+        /// </summary>
+        private static string TreeNodeInfo(TreeNodeAdv node, int depth)
+        {
+            var sb = new System.Text.StringBuilder();
+            void Append(TreeNodeAdv n, int level)
+            {
+                sb.Append(' ', 2 * level).AppendLine(n.Tag?.ToString() ?? "(no item)");
+                if (level < depth)
+                {
+                    foreach (TreeNodeAdv child in n.Children)
+                    {
+                        Append(child, level + 1);
+                    }
+                }
+            }
+
+            if (node != null)
+            {
+                Append(node, 0);
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>
         /// Sorts the siblings of the selected node, not its children; a node with no parent (a
         /// root) has no siblings to sort, so nothing happens. Selection is cleared before sorting
         /// and the tree is reloaded after it so the grid rows follow the new node order.

@@ -14,6 +14,19 @@ namespace ZenriVel.Sequencer
     public sealed partial class SequenceTab_Control
     {
         /// <summary>
+        /// Rebuilds the row texts of a tree (condensed or not, as the tree shows them) and
+        /// repaints it.
+        /// </summary>
+        private static void RefreshText(TreeViewAdv tree)
+        {
+            if (tree.Model is SequenceTreeModel model)
+            {
+                model.RefreshText(tree.HideOpenParents);
+            }
+            tree.Invalidate();
+        }
+
+        /// <summary>
         /// Returns null for an index out of range, including -1 when nothing is selected, or for an
         /// entry that is not a GridView.
         /// </summary>

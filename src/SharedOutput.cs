@@ -9,6 +9,7 @@ using Microsoft.Extensions.Logging;
 using ZenriVel.OpenGL;
 using ZenriVel.Preview;
 using ZenriVel.Sequence;
+using MotionEffects = ZenriVel.Sequence.MotionEffects;
 
 namespace ZenriVel.Sequencer;
 
@@ -86,6 +87,9 @@ internal sealed class SharedOutput: IDisposable
 
    internal bool ConnectionsUpdated { get; private set; }
 
+   // When set, closing first sends the commands still queued in a block, and refuses if that fails.
+   internal bool CommandQueueMode { get; set; }
+
    /// <summary>
    /// Deletes GL textures, so it should run while the OpenGL context that created them is current.
    /// </summary>
@@ -105,11 +109,15 @@ internal sealed class SharedOutput: IDisposable
    /// Disconnects before clearing LightsEnabled; if Disconnect throws, the flag keeps its old
    /// value, and UpdateConnections reports that message as its error.
    /// </summary>
-   internal void CloseConnections()
+   internal bool CloseConnections(bool sendPending = false)
    {
       logger.LogInformation("SharedOutput.CloseConnections");
-      commClient.Disconnect();
+      if (!commClient.Disconnect(sendPending))
+      {
+         return false;
+      }
       LightController.LightsEnabled = false;
+      return true;
    }
 
    #region Preview
@@ -152,7 +160,7 @@ internal sealed class SharedOutput: IDisposable
       // Scales all four components by opacity, so alpha is premultiplied; this matches the One /
       // OneMinusSrcAlpha blend below.
       GL.Color4(opacity, opacity, opacity, opacity);
-      GL.BlendFunc(BlendingFactor.One, BlendingFactor.OneMinusSrcAlpha);
+      GL.BlendFunc(BlendingFactorSrc.One, BlendingFactorDest.OneMinusSrcAlpha);
       GL.BindTexture(TextureTarget.Texture2D, key);
       GL.Begin(PrimitiveType.Quads);
       // Texture v=1 goes with corners 0 and 1 and v=0 with corners 2 and 3, so the bitmap's top

@@ -26,7 +26,7 @@ internal static class SkiaSeqUtils
    /// Alpha is dropped and the result is opaque. Convert.ToInt32 rounds half to even, and a factor
    /// that makes a component go over 255 throws.
    /// </summary>
-   public static Color Darken(Color c, double factor)
+   public static Color Darken(this Color c, double factor)
    {
       int red = Convert.ToInt32(factor * c.R);
       int green = Convert.ToInt32(factor * c.G);

@@ -1691,5 +1691,197 @@ namespace ZenriVel.Sequencer.Properties {
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
+        
+        internal static string Copy_Name {
+            get {
+                return ResourceManager.GetString("Copy_Name", resourceCulture);
+            }
+        }
+        
+        internal static string Copy_Suffix {
+            get {
+                return ResourceManager.GetString("Copy_Suffix", resourceCulture);
+            }
+        }
+        
+        internal static string Copy_Title {
+            get {
+                return ResourceManager.GetString("Copy_Title", resourceCulture);
+            }
+        }
+        
+        internal static string Create_Title {
+            get {
+                return ResourceManager.GetString("Create_Title", resourceCulture);
+            }
+        }
+        
+        internal static string Delete_Message {
+            get {
+                return ResourceManager.GetString("Delete_Message", resourceCulture);
+            }
+        }
+        
+        internal static string Delete_Message2 {
+            get {
+                return ResourceManager.GetString("Delete_Message2", resourceCulture);
+            }
+        }
+        
+        internal static string Delete_Title {
+            get {
+                return ResourceManager.GetString("Delete_Title", resourceCulture);
+            }
+        }
+        
+        internal static string Error_Message2 {
+            get {
+                return ResourceManager.GetString("Error_Message2", resourceCulture);
+            }
+        }
+        
+        internal static string Index_Under_Selected {
+            get {
+                return ResourceManager.GetString("Index_Under_Selected", resourceCulture);
+            }
+        }
+        
+        internal static string Invalid_Data {
+            get {
+                return ResourceManager.GetString("Invalid_Data", resourceCulture);
+            }
+        }
+        
+        internal static string Invalid_Data2 {
+            get {
+                return ResourceManager.GetString("Invalid_Data2", resourceCulture);
+            }
+        }
+        
+        internal static string Invalid_Index {
+            get {
+                return ResourceManager.GetString("Invalid_Index", resourceCulture);
+            }
+        }
+        
+        internal static string Invalid_Operation {
+            get {
+                return ResourceManager.GetString("Invalid_Operation", resourceCulture);
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap RALLEREX_animation_24 {
+            get {
+                object obj = ResourceManager.GetObject("RALLEREX_animation_24", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string Rename_Message {
+            get {
+                return ResourceManager.GetString("Rename_Message", resourceCulture);
+            }
+        }
+        
+        internal static string Rename_Message2 {
+            get {
+                return ResourceManager.GetString("Rename_Message2", resourceCulture);
+            }
+        }
+        
+        internal static string Rename_Title {
+            get {
+                return ResourceManager.GetString("Rename_Title", resourceCulture);
+            }
+        }
+        
+        internal static string Save_Message {
+            get {
+                return ResourceManager.GetString("Save_Message", resourceCulture);
+            }
+        }
+        
+        internal static string Save_Title {
+            get {
+                return ResourceManager.GetString("Save_Title", resourceCulture);
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap StartStopDampedOsc {
+            get {
+                object obj = ResourceManager.GetObject("StartStopDampedOsc", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap StartStopFast {
+            get {
+                object obj = ResourceManager.GetObject("StartStopFast", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap StartStopLinear {
+            get {
+                object obj = ResourceManager.GetObject("StartStopLinear", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap StartStopLocked {
+            get {
+                object obj = ResourceManager.GetObject("StartStopLocked", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap StartStopMusicNote {
+            get {
+                object obj = ResourceManager.GetObject("StartStopMusicNote", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap StartStopOscillate {
+            get {
+                object obj = ResourceManager.GetObject("StartStopOscillate", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap StartStopSaw {
+            get {
+                object obj = ResourceManager.GetObject("StartStopSaw", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap StartStopSine {
+            get {
+                object obj = ResourceManager.GetObject("StartStopSine", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap StartStopSlow {
+            get {
+                object obj = ResourceManager.GetObject("StartStopSlow", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap StartStopStep {
+            get {
+                object obj = ResourceManager.GetObject("StartStopStep", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap StartStopTriangle {
+            get {
+                object obj = ResourceManager.GetObject("StartStopTriangle", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

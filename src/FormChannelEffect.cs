@@ -1,0 +1,49 @@
+namespace ZenriVel.Sequencer;
+
+using ZenriVel.DotNetShared;
+
+/// <summary>Effect and start/end intensity of a channel event.</summary>
+public partial class FormChannelEffect : CommonControls.FormFixedDialog
+{
+    private static readonly ChannelEffectEnum[] Effects = { ChannelEffectEnum.On, ChannelEffectEnum.Shimmer, ChannelEffectEnum.Twinkle, ChannelEffectEnum.DMX };
+
+    public FormChannelEffect()
+    {
+        InitializeComponent();
+        foreach (var effect in Effects)
+        {
+            comboBoxEffect.Items.Add(effect);
+        }
+
+        comboBoxEffect.SelectedIndex = 0;
+        checkBoxChangeIntensity.CheckedChanged += (_, _) => numericUpDownStart.Enabled = numericUpDownEnd.Enabled = ChangeIntensity;
+    }
+
+    public ChannelEffectEnum Effect
+    {
+        get => comboBoxEffect.SelectedItem is ChannelEffectEnum e ? e : ChannelEffectEnum.On;
+        set => comboBoxEffect.SelectedItem = Effects.Contains(value) ? value : ChannelEffectEnum.On;
+    }
+
+    public int StartIntensity
+    {
+        get => (int)numericUpDownStart.Value;
+        set => numericUpDownStart.Value = Math.Max(0, Math.Min(255, value));
+    }
+
+    public int EndIntensity
+    {
+        get => (int)numericUpDownEnd.Value;
+        set => numericUpDownEnd.Value = Math.Max(0, Math.Min(255, value));
+    }
+
+    /// <summary>Shows the choice to keep the existing intensities (used when modifying effects).</summary>
+    public bool IntensityOptionVisible
+    {
+        get => checkBoxChangeIntensity.Visible;
+        set => checkBoxChangeIntensity.Visible = value;
+    }
+
+    /// <summary>False keeps the modified effects' own intensities; always true when the choice is hidden.</summary>
+    public bool ChangeIntensity => !checkBoxChangeIntensity.Visible || checkBoxChangeIntensity.Checked;
+}

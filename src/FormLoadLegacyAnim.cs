@@ -1,0 +1,53 @@
+using ZenriVel.Preview;
+using ZenriVel.Sequence;
+
+namespace ZenriVel.Sequencer;
+
+// Import of a legacy (.lms/.las) animation into a new preview: shows what will be read; OK fills
+// the preview's props from the animation's channels.
+public class FormLoadLegacyAnim : Form
+{
+    private readonly LegacySequenceUpgrader upgrader;
+    private readonly PreviewClass preview;
+
+    public FormLoadLegacyAnim(LegacySequenceUpgrader upgrader, PreviewClass preview)
+    {
+        this.upgrader = upgrader;
+        this.preview = preview;
+        Text = "Import Animation";
+        StartPosition = FormStartPosition.CenterParent;
+        ClientSize = new Size(380, 120);
+        MinimizeBox = false;
+        MaximizeBox = false;
+        ShowInTaskbar = false;
+
+        var label = new Label { Dock = DockStyle.Fill, Text = $"Create the props of preview '{preview.Name}' from the animation of the legacy sequence." };
+        var buttonOk = new Button { Text = "OK", Size = new Size(80, 26) };
+        var buttonCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Size = new Size(80, 26) };
+        var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
+        buttons.Controls.Add(buttonCancel);
+        buttons.Controls.Add(buttonOk);
+        Controls.Add(label);
+        Controls.Add(buttons);
+        AcceptButton = buttonOk;
+        CancelButton = buttonCancel;
+        buttonOk.Click += (_, _) =>
+        {
+            LoadAnimation();
+            DialogResult = DialogResult.OK;
+        };
+    }
+
+    private void LoadAnimation() =>
+        throw new NotImplementedException("FormLoadLegacyAnim: read the animation grid (rows, columns, channels) of the legacy sequence through the LegacySequenceUpgrader and add one prop per animation cell to the preview");
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            upgrader.Dispose();
+        }
+
+        base.Dispose(disposing);
+    }
+}

@@ -1,0 +1,36 @@
+namespace ZenriVel.CommonControls;
+
+/// <summary>A NumericUpDown hosted in a tool strip.</summary>
+public class ToolStripNumericUpDown : ToolStripControlHost
+{
+    public ToolStripNumericUpDown()
+        : base(new NumericUpDown())
+    {
+    }
+
+    public NumericUpDown NumericUpDownControl => (NumericUpDown)Control;
+
+    public decimal Value
+    {
+        get => NumericUpDownControl.Value;
+        set => NumericUpDownControl.Value = value;
+    }
+
+    public decimal Minimum
+    {
+        get => NumericUpDownControl.Minimum;
+        set => NumericUpDownControl.Minimum = value;
+    }
+
+    public decimal Maximum
+    {
+        get => NumericUpDownControl.Maximum;
+        set => NumericUpDownControl.Maximum = value;
+    }
+
+    public event EventHandler ValueChanged
+    {
+        add => NumericUpDownControl.ValueChanged += value;
+        remove => NumericUpDownControl.ValueChanged -= value;
+    }
+}

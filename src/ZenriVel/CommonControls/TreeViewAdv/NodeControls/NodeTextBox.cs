@@ -1,0 +1,6 @@
+namespace ZenriVel.CommonControls.TreeViewAdv.NodeControls;
+
+/// <summary>Shows a node's value as text.</summary>
+public class NodeTextBox : BaseTextControl
+{
+}

@@ -1,0 +1,6 @@
+namespace ZenriVel.DotNetShared;
+
+public static class LORDotNetUtils
+{
+    public const int CentisecondToMillisecond = 10;
+}

@@ -1,0 +1,35 @@
+using SkiaSharp;
+
+namespace ZenriVel.Sequence.Legacy;
+
+// One channel of a legacy sequence: its controller address and its events.
+public class LegacyChannel
+{
+    public LegacyChannel(string name, SKColor color, string? deviceType, int network, int unit, int circuit)
+    {
+        Name = name;
+        Color = color;
+        DeviceType = deviceType;
+        Network = network;
+        Unit = unit;
+        Circuit = circuit;
+        Events = new SeqEventCollectionChannel(name, color);
+    }
+
+    public string Name { get; }
+
+    public SKColor Color { get; }
+
+    // Null for a plain (non-controller) channel.
+    public string? DeviceType { get; }
+
+    public int Network { get; }
+
+    public int Unit { get; }
+
+    public int Circuit { get; }
+
+    public SeqEventCollectionChannel Events { get; }
+
+    public override string ToString() => Name;
+}

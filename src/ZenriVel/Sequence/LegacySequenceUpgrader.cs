@@ -1,0 +1,90 @@
+using System.Globalization;
+using System.Xml;
+using SkiaSharp;
+using ZenriVel.DotNetShared;
+using ZenriVel.DotNetShared.OS.Interfaces;
+
+namespace ZenriVel.Sequence;
+
+// Reads a legacy .lms (musical) or .las (animation) sequence: root attributes (musicFilename), <channel> elements
+// (name, color as S4 BGR int, deviceType, network, unit, circuit) with <effect> children, and freeform <timingGrid>s.
+public sealed class LegacySequenceUpgrader : IDisposable
+{
+    public LegacySequenceUpgrader(string legacyPath, ILORActivation activation)
+    {
+        LegacyPath = legacyPath;
+        Activation = activation;
+        IsAnimation = Path.GetExtension(legacyPath).Equals(".las", StringComparison.OrdinalIgnoreCase);
+        Read();
+    }
+
+    public string LegacyPath { get; }
+
+    public ILORActivation Activation { get; }
+
+    public bool IsAnimation { get; }
+
+    public string MediaFilename { get; private set; } = string.Empty;
+
+    public int TotalCentiseconds { get; private set; }
+
+    public List<Legacy.LegacyChannel> Channels { get; } = new();
+
+    public List<TimingGridFree> TimingGrids { get; } = new();
+
+    private void Read()
+    {
+        using var reader = XmlReader.Create(LegacyPath);
+        while (reader.Read())
+        {
+            if (!reader.IsStartElement()) continue;
+            switch (reader.Name)
+            {
+                case "sequence":
+                    MediaFilename = reader.GetAttribute("musicFilename") ?? string.Empty;
+                    break;
+                case "channel" when reader.GetAttribute("name") != null:
+                    var ch = new Legacy.LegacyChannel(
+                        reader.GetAttribute("name")!,
+                        int.TryParse(reader.GetAttribute("color"), out int s4) ? ColorUtils.FromS4Color(s4) : SKColors.White,
+                        reader.GetAttribute("deviceType"),
+                        Int(reader, "network"),
+                        Int(reader, "unit"),
+                        Int(reader, "circuit"));
+                    TotalCentiseconds = Math.Max(TotalCentiseconds, Int(reader, "centiseconds"));
+                    using (var sub = reader.ReadSubtree())
+                    {
+                        ch.Events.ReadEvents(sub, "type");
+                    }
+
+                    Channels.Add(ch);
+                    break;
+                case "timingGrid" when reader.GetAttribute("type") == "freeform":
+                    var grid = new TimingGridFree();
+                    using (var sub = reader.ReadSubtree())
+                    {
+                        grid.ReadXml(sub);
+                    }
+
+                    TimingGrids.Add(grid);
+                    break;
+            }
+        }
+
+        foreach (var ch in Channels)
+        {
+            if (ch.Events.EventCount > 0)
+            {
+                ch.Events.GetEvent(ch.Events.EventCount - 1, out int _, out int end, out int _, out int _, out ChannelEffectEnum _);
+                TotalCentiseconds = Math.Max(TotalCentiseconds, end);
+            }
+        }
+    }
+
+    private static int Int(XmlReader r, string name) =>
+        int.TryParse(r.GetAttribute(name), NumberStyles.Integer, CultureInfo.InvariantCulture, out int v) ? v : 0;
+
+    public void Dispose()
+    {
+    }
+}
