@@ -800,15 +800,17 @@ namespace ZenriVel.Sequencer
          {
             return;
          }
+         // A colour is set only when it changes: setting it repaints the node, which under Mono
+         // raises DrawNode again without end.
          if(e.State == TreeNodeStates.Selected)
          {
-            e.Node.BackColor = SystemColors.Highlight;
-            e.Node.ForeColor = SystemColors.HighlightText;
+            if (e.Node.BackColor != SystemColors.Highlight) e.Node.BackColor = SystemColors.Highlight;
+            if (e.Node.ForeColor != SystemColors.HighlightText) e.Node.ForeColor = SystemColors.HighlightText;
          }
          else
          {
-            e.Node.BackColor = ((TreeView)sender).BackColor;
-            e.Node.ForeColor = ((TreeView)sender).ForeColor;
+            if (e.Node.BackColor != ((TreeView)sender).BackColor) e.Node.BackColor = ((TreeView)sender).BackColor;
+            if (e.Node.ForeColor != ((TreeView)sender).ForeColor) e.Node.ForeColor = ((TreeView)sender).ForeColor;
          }
       }
 

@@ -916,6 +916,7 @@ namespace ZenriVel.Sequencer
             this.splash = null;
             try
             {
+                this.CheckOpenGLOk();
                 ZenriVel.Preview.PreviewCollections.Load();
                 this.PreviewMgmtWindow?.LoadListOfPreviews();
 
@@ -1016,9 +1017,59 @@ namespace ZenriVel.Sequencer
             }
         }
 
+        /// <summary>
+        /// Writes the current sequence's media as a 16-bit WAV file (the decoded audio, mixed down
+        /// to one channel) and makes it the sequence's media file.
+        /// </summary>
         private void ConvertMediaToWavFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("Convert the current sequence's media file to a WAV file beside it and switch the sequence to it.");
+            var seq = this.CurrentSeqCtl;
+            var media = seq?.Sequence?.MediaFilename;
+            if (seq == null || string.IsNullOrEmpty(media) || !File.Exists(media))
+            {
+                return;
+            }
+
+            using var dlg = new SaveFileDialog
+            {
+                Title = "Convert Media to WAV File",
+                Filter = "WAV files (*.wav)|*.wav",
+                InitialDirectory = Path.GetDirectoryName(media),
+                FileName = Path.GetFileNameWithoutExtension(media) + ".wav",
+                OverwritePrompt = true,
+            };
+            if (dlg.ShowDialog(this) != DialogResult.OK)
+            {
+                return;
+            }
+
+            if (FileUtils.PathsMatch(dlg.FileName, media!))
+            {
+                this.DisplayAndLogMessage("Choose a file name other than the media file itself.", nameof(this.ConvertMediaToWavFileToolStripMenuItem_Click));
+                return;
+            }
+
+            var oldCursor = this.Cursor;
+            try
+            {
+                this.Cursor = Cursors.WaitCursor;
+                var source = MediaFile.OpenMediaFile(media!);
+                var samples = source.ReadMonoSamples();
+                using (var writer = new NAudio.Wave.WaveFileWriter(dlg.FileName, new NAudio.Wave.WaveFormat(source.SampleRate, 16, 1)))
+                {
+                    writer.WriteSamples(samples, 0, samples.Length);
+                }
+
+                seq.ChangeMediaFile(dlg.FileName, (int)(source.Duration * 100));
+            }
+            catch (Exception ex)
+            {
+                this.DisplayAndLogException("A problem occurred while converting the media file:", ex, nameof(this.ConvertMediaToWavFileToolStripMenuItem_Click));
+            }
+            finally
+            {
+                this.Cursor = oldCursor;
+            }
         }
 
         private void ManageRGBAggregatesToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1061,7 +1112,8 @@ namespace ZenriVel.Sequencer
 
         private void KeyboardPreferencesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("Edit the keyboard maps (KeyMaps.Instance): choose, copy and change key bindings of KeyAction values.");
+            using var form = new FormKeyboardPreferences();
+            form.ShowDialog(this);
         }
 
         /// <summary>Offers the three themes; DockPanelSuite only takes a new theme before windows are shown, so it applies at the next start.</summary>

@@ -48,7 +48,7 @@ namespace ZenriVel.Sequencer
         /// <summary>The motion effect last picked for preview playback, with what it plays on.</summary>
         private sealed class CurrentEffectInfo
         {
-            internal CurrentEffectInfo(EffectMixParms effect, PropOrGroupBase propOrGroup, object intensityData, int startTick, int durationTicks)
+            internal CurrentEffectInfo(EffectMixParms effect, PropOrGroupBase propOrGroup, object? intensityData, int startTick, int durationTicks)
             {
                 Effect = effect;
                 PropOrGroup = propOrGroup;
@@ -59,7 +59,7 @@ namespace ZenriVel.Sequencer
 
             internal EffectMixParms Effect { get; }
             internal PropOrGroupBase PropOrGroup { get; }
-            internal object IntensityData { get; }
+            internal object? IntensityData { get; }
             internal int StartTick { get; }
             internal int DurationTicks { get; }
         }
@@ -144,6 +144,15 @@ namespace ZenriVel.Sequencer
                 }
             };
             IntensityRangeCollection.DataUpdated += IntensityRangeCollection_DataUpdated;
+            // A document shown or hidden by a tab switch runs the active-document handling too, as
+            // ActiveDocumentChanged does not fire under Mono.
+            dockPanel1.ContentAdded += (_, e) => e.Content.DockHandler.Form.VisibleChanged += (_, _) =>
+            {
+                if (!IsDisposed && CurrentSeqCtl != lastActiveSequenceControl)
+                {
+                    DockPanel1_ActiveDocumentChanged(dockPanel1, EventArgs.Empty);
+                }
+            };
         }
 
         /// <summary>Opens the files and runs the options given on a command line (without the program's own path).</summary>
@@ -169,8 +178,19 @@ namespace ZenriVel.Sequencer
             });
         }
 
-        /// <summary>The sequence tab that is the active document, if any.</summary>
-        internal SequenceTab_Control? CurrentSeqCtl => dockPanel1.ActiveDocument as SequenceTab_Control;
+        /// <summary>
+        /// The sequence tab shown in the document pane, if any. The pane's shown tab is used
+        /// because DockPanelSuite only updates ActiveDocument from Windows focus hooks, which Mono lacks.
+        /// </summary>
+        internal SequenceTab_Control? CurrentSeqCtl
+        {
+            get
+            {
+                var pane = dockPanel1.ActiveDocumentPane
+                    ?? dockPanel1.Panes.FirstOrDefault(p => p.DockState == WeifenLuo.WinFormsUI.Docking.DockState.Document && p.ActiveContent != null);
+                return (pane?.ActiveContent ?? dockPanel1.ActiveDocument) as SequenceTab_Control;
+            }
+        }
 
         /// <summary>Every open sequence tab, in the order the tabs were opened.</summary>
         internal IEnumerable<SequenceTab_Control> OpenSequences => dockPanel1.Documents.OfType<SequenceTab_Control>();
@@ -311,11 +331,12 @@ namespace ZenriVel.Sequencer
             StopCurrentEffect();
         }
 
-        /// <summary>Remembers the effect to preview in the playback window and shows its name there.</summary>
-        internal void SetCurrentEffect(EffectMixParms effect, PropOrGroupBase propOrGroup, object intensityData, int startTick, int durationTicks)
+        /// <summary>Makes the effect the current one and plays it on its prop in the playback window.</summary>
+        internal void SetCurrentEffect(EffectMixParms effect, PropOrGroupBase propOrGroup, object? intensityData, int startTick, int durationTicks)
         {
             currentEffect = new CurrentEffectInfo(effect, propOrGroup, intensityData, startTick, durationTicks);
             UpdateCurrentEffectLabel();
+            previewPlaybackWindow.PlayEffect(effect, propOrGroup, startTick, durationTicks);
             CurrentSeqCtl?.UpdatePlaybackWindowStatus(HasCurrentMotionEffect);
             InvalidatePlaybackPreview();
         }
@@ -422,7 +443,7 @@ namespace ZenriVel.Sequencer
             var result = RunMotionEffectDialog(CurrentMotionEffect ?? EffectSamplesMotionEffect, "Motion Effect Generator");
             if (result != null && prop != null)
             {
-                SetCurrentEffect(result, prop, currentEffect?.IntensityData!, currentEffect?.StartTick ?? 0, currentEffect?.DurationTicks ?? 0);
+                SetCurrentEffect(result, prop, currentEffect?.IntensityData, currentEffect?.StartTick ?? 0, currentEffect?.DurationTicks ?? 0);
             }
         }
 

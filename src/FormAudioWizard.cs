@@ -136,7 +136,8 @@ internal abstract class FormAudioWizard : Form, IAudioWizard
         SetStatus($"Timing grid \"{grid.Name}\" created with {marks.Count} timings.");
     }
 
-    private void OnUiThread(Action action)
+    // Runs the action on the window's thread (directly while the window has no handle yet).
+    protected void OnUiThread(Action action)
     {
         if (IsDisposed)
         {

@@ -29,7 +29,7 @@ internal sealed class FormAudioWizardBeats : FormAudioWizard
         {
             var media = MediaFile.OpenMediaFile(file);
             return AudioWizardAnalysis.OnsetStrength(media.ReadMonoSamples(), media.SampleRate);
-        }).ContinueWith(t =>
+        }).ContinueWith(t => OnUiThread(() =>
         {
             if (t.IsFaulted)
             {
@@ -39,7 +39,7 @@ internal sealed class FormAudioWizardBeats : FormAudioWizard
             onset = t.Result;
             numericBpm.Value = Math.Max(numericBpm.Minimum, Math.Min(numericBpm.Maximum, (decimal)Math.Round(AudioWizardAnalysis.EstimateTempo(onset), 1)));
             Recount();
-        }, TaskScheduler.FromCurrentSynchronizationContext());
+        }));
     }
 
     protected override IList<int> GetMarks()

@@ -26,7 +26,7 @@ internal sealed class FormAudioWizardVu : FormAudioWizard
         {
             var media = MediaFile.OpenMediaFile(file);
             return AudioWizardAnalysis.FrameLevelsDb(media.ReadMonoSamples(), media.SampleRate);
-        }).ContinueWith(t =>
+        }).ContinueWith(t => OnUiThread(() =>
         {
             if (t.IsFaulted)
             {
@@ -35,7 +35,7 @@ internal sealed class FormAudioWizardVu : FormAudioWizard
             }
             levels = t.Result;
             Recount();
-        }, TaskScheduler.FromCurrentSynchronizationContext());
+        }));
         Recount();
     }
 

@@ -1,7 +1,9 @@
 namespace ZenriVel.Sequencer;
 
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using ZenriVel.DotNetShared;
 using ZenriVel.Preview;
 using ZenriVel.Sequence;
 
@@ -54,6 +56,74 @@ public partial class FormUpgradeBuildPreview : CommonControls.FormFixedDialog
         Success = true;
     }
 
-    private void Convert(PreviewClass? existing, string newPreviewName) =>
-        throw new NotImplementedException("Legacy conversion: with the LegacySequenceUpgrader, build a preview named newPreviewName from the legacy channels (or map them onto the existing preview), add it to PreviewCollections, then copy the channel events, timings and media into the new sequence.");
+    /// <summary>
+    /// Puts the legacy channels onto the preview (a new one with one bulb prop per channel, at the
+    /// channel's controller address, or the existing one), then copies each channel's events to
+    /// the sequence row with the same controller address, with the timing grids, media and length.
+    /// </summary>
+    private void Convert(PreviewClass? existing, string newPreviewName)
+    {
+        var preview = existing ?? BuildPreview(newPreviewName);
+        sequence.IsAnimation = upgrader.IsAnimation;
+        sequence.Preview = preview;
+        sequence.SetTotalCentiseconds(upgrader.TotalCentiseconds);
+        var media = upgrader.MediaFilename;
+        if (!upgrader.IsAnimation && media.Length > 0)
+        {
+            sequence.ChangeMusicFile(System.IO.Path.IsPathRooted(media) ? media : System.IO.Path.Combine(System.IO.Path.GetDirectoryName(upgrader.LegacyPath) ?? string.Empty, media));
+        }
+
+        var rows = sequence.StandardLorChannels.Where(r => r.PropNode != null && r.ColorIndex >= 0 && r.ColorIndex < r.PropNode.ChannelCount).ToList();
+        var unmatched = new List<string>();
+        foreach (var channel in upgrader.Channels)
+        {
+            var row = rows.FirstOrDefault(r => r.PropNode!.Channels[r.ColorIndex] is var c
+                && c.NetworkNumber == channel.Network && c.UnitNumber == channel.Unit && c.Circuit == channel.Circuit);
+            if (row == null)
+            {
+                if (channel.Events.EventCount > 0)
+                {
+                    unmatched.Add(channel.Name);
+                }
+
+                continue;
+            }
+
+            for (int i = 0; i < channel.Events.EventCount; i++)
+            {
+                channel.Events.GetEvent(i, out int start, out int end, out int startIntensity, out int endIntensity, out ChannelEffectEnum effect);
+                row.AddLoaded(start, end, startIntensity, endIntensity, effect);
+            }
+        }
+
+        foreach (var grid in upgrader.TimingGrids)
+        {
+            sequence.AddTimingGrid(grid);
+        }
+
+        if (unmatched.Count > 0)
+        {
+            MessageBox.Show(this, "No prop channel of the preview has the controller address of these channels, so their events were not converted:\n\n"
+                + string.Join("\n", unmatched), Text);
+        }
+    }
+
+    /// <summary>A new preview with a one-bulb prop per legacy channel, 16 to a row, saved with the other previews.</summary>
+    private PreviewClass BuildPreview(string name)
+    {
+        var preview = new PreviewClass(null) { Name = name };
+        for (int i = 0; i < upgrader.Channels.Count; i++)
+        {
+            var channel = upgrader.Channels[i];
+            var deviceType = channel.DeviceType == null ? LORDeviceType.None
+                : Enum.TryParse(channel.DeviceType, true, out LORDeviceType parsed) ? parsed : LORDeviceType.Unknown;
+            var prop = PropClass.CreatePropBulb(preview.Props.CreateUniqueName(channel.Name), deviceType, channel.Network, channel.Unit, channel.Circuit, 1);
+            prop.AddBulb(i % 16, -(i / 16));
+            preview.Props.Add(prop);
+        }
+
+        PreviewCollections.Previews.Add(preview);
+        PreviewCollections.Save();
+        return preview;
+    }
 }

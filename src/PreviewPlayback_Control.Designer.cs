@@ -18,7 +18,9 @@ partial class PreviewPlayback_Control
         toolStrip1 = new System.Windows.Forms.ToolStrip();
         toolStripLabelPreview = new System.Windows.Forms.ToolStripLabel();
         labelEffect = new System.Windows.Forms.Label();
-        panelPreview = new System.Windows.Forms.Panel();
+        components = new System.ComponentModel.Container();
+        glControlPreview = new OpenTK.GLControl();
+        timerEffect = new System.Windows.Forms.Timer(components);
         trackBarVolume = new System.Windows.Forms.TrackBar();
         statusStrip1 = new System.Windows.Forms.StatusStrip();
         toolStripStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
@@ -42,12 +44,17 @@ partial class PreviewPlayback_Control
         labelEffect.TabIndex = 1;
         labelEffect.Text = "No Motion Effect Selected";
         // 
-        // panelPreview
+        // glControlPreview
         // 
-        panelPreview.BackColor = System.Drawing.Color.Black;
-        panelPreview.Dock = System.Windows.Forms.DockStyle.Fill;
-        panelPreview.Name = "panelPreview";
-        panelPreview.TabIndex = 2;
+        glControlPreview.BackColor = System.Drawing.Color.Black;
+        glControlPreview.Dock = System.Windows.Forms.DockStyle.Fill;
+        glControlPreview.Name = "glControlPreview";
+        glControlPreview.TabIndex = 2;
+        glControlPreview.Paint += GlControlPreview_Paint;
+        // 
+        // timerEffect
+        // 
+        timerEffect.Tick += TimerEffect_Tick;
         // 
         // trackBarVolume
         // 
@@ -71,7 +78,7 @@ partial class PreviewPlayback_Control
         // PreviewPlayback_Control
         // 
         ClientSize = new System.Drawing.Size(300, 300);
-        Controls.Add(panelPreview);
+        Controls.Add(glControlPreview);
         Controls.Add(labelEffect);
         Controls.Add(trackBarVolume);
         Controls.Add(toolStrip1);
@@ -89,7 +96,8 @@ partial class PreviewPlayback_Control
     private System.Windows.Forms.ToolStrip toolStrip1;
     private System.Windows.Forms.ToolStripLabel toolStripLabelPreview;
     private System.Windows.Forms.Label labelEffect;
-    private System.Windows.Forms.Panel panelPreview;
+    private OpenTK.GLControl glControlPreview;
+    private System.Windows.Forms.Timer timerEffect;
     private System.Windows.Forms.TrackBar trackBarVolume;
     private System.Windows.Forms.StatusStrip statusStrip1;
     private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel;

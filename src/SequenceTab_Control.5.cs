@@ -940,6 +940,7 @@ namespace ZenriVel.Sequencer
 
 					logger.LogError(task.Exception, "load media file");
 					errorMessage = "An error occurred opening the media file: " + ex.Message;
+					timeline_Control1.UserMessage = string.Empty;
 					Sequence.ClearMedia();
 					Sequence.OnAudioLabelInvalidated();
 					logger.LogWarning("Loading media file failed: " + errorMessage);
@@ -964,13 +965,23 @@ namespace ZenriVel.Sequencer
 					logger.LogInformation("Loading media file OK");
 					Sequence.OnAudioLabelInvalidated();
 
-					if (initAudioWizard != AudioWizards.NONE)
-					{
-						// The wizard is started only after the duration and offset are known, then
-						// cleared so a later reload does not start it again.
-						LoadMediaPlayerAndStartAudioWizard(task.Result);
-						initAudioWizard = AudioWizards.NONE;
-					}
+					// Init leaves the waveform settings to this path (3.cs), as the waveform has
+					// only now been read.
+					timeline_Control1.UserMessage = string.Empty;
+					timeline_Control1.ZoomSeconds(Sequence.SavedZoomWidth);
+					WaveformHeight = Sequence.WaveformHeightUnassigned ? 1 : Sequence.WaveformHeight;
+
+					// The media is opened in the player, and a requested wizard started, only after
+					// the duration and offset are known; the wizard is then cleared so a later
+					// reload does not start it again.
+					LoadMediaPlayerAndStartAudioWizard(task.Result);
+					initAudioWizard = AudioWizards.NONE;
+				}
+
+				// Init also leaves the first intensity pass to this path.
+				if (!cancelled)
+				{
+					StartBackgroundCalcIntensities();
 				}
 
 				UseWaitCursor = false;
@@ -999,6 +1010,8 @@ namespace ZenriVel.Sequencer
 				logger.LogInformation("LoadAudio() - start OpenMediaFile()");
 
 				mediaFile = MediaFile.OpenMediaFile(Sequence.MediaFilename);
+				// The waveform is read here too, off the UI thread.
+				Sequence?.LoadMediaFile(null, tokenSource.Token);
 
 				// Cancellation is checked only after the file is opened, so a superseded load
 				// still opens its file but then ends as cancelled rather than returning a result.

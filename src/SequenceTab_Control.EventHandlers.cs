@@ -769,7 +769,7 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
 
    private void InsertOnEffectToolStripMenuItem_Click(object sender, EventArgs e)
    {
-      ApplyChannelEffect(ChannelEffectEnum.None);
+      ApplyChannelEffect(ChannelEffectEnum.On);
    }
 
    private void TwinkleToolStripMenuItem_Click(object sender, EventArgs e)

@@ -20,15 +20,25 @@ public class CommClient
 
     public int Port { get; private set; }
 
+    // A Control Panel that cannot be reached is reported through ConnectionFailure.
     public void Connect(int port)
     {
         lock (sync)
         {
             connection?.Dispose();
             connection = null;
-            connection = ControlPanel.Connect(port);
             Port = port;
+            try
+            {
+                connection = ControlPanel.Connect(port);
+                return;
+            }
+            catch (IOException)
+            {
+            }
         }
+
+        ConnectionFailure?.Invoke(this, EventArgs.Empty);
     }
 
     // With sendPending, a block still being gathered is sent first; false if that fails (the connection stays).

@@ -29,7 +29,11 @@ public partial class SequenceClass
         progress?.Report(10);
         ReadSettings(root);
         var pe = root.SelectSingleNode("preview") as XmlElement;
-        preview = pe == null ? null : PreviewXml.ReadPreview(pe);
+        // The saved copy of the preview; when the preview library holds the same preview at the same revision, that
+        // object is used instead, so the sequence follows the library without a preview mapping.
+        var embedded = pe == null ? null : PreviewXml.ReadPreview(pe);
+        var library = embedded == null ? null : PreviewCollections.Previews.FindById(embedded.Id);
+        preview = library != null && library.Revision == embedded!.Revision ? library : embedded;
         progress?.Report(30);
         ReadTimingGrids(root, result);
         ReadItems(root, result);

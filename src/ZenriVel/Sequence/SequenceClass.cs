@@ -368,7 +368,6 @@ public partial class SequenceClass : IShellCommandInfo
             }
 
             item.Source = CollectionSource.Motion;
-            if (pg is PropClass prop) BuildChannelRows(item, prop);
         }
 
         AssignChannelNodes();
@@ -380,20 +379,21 @@ public partial class SequenceClass : IShellCommandInfo
     {
         var old = item.Channels.ToDictionary(c => (c.ColNumber, c.RowNumber, c.ColorIndex, c.IsRgbChannel));
         item.Channels.Clear();
+        var nodes = NodesOf(prop);
         int index = 0;
-        for (int n = 0; n < prop.NodeList.Count; n++)
+        for (int n = 0; n < nodes.Count; n++)
         {
-            var node = prop.NodeList[n];
+            var node = nodes[n];
             bool rgb = node.ChannelCount >= 3 && prop.StringType is not PropStringType.Traditional;
             if (rgb && !SplitRGB)
             {
-                item.Channels.Add(GetRow(old, item, prop, node, n, index, 0, true));
+                item.Channels.Add(GetRow(old, item, prop, node, n, nodes.Count, index, 0, true));
             }
             else
             {
                 for (int k = 0; k < node.ChannelCount; k++)
                 {
-                    item.Channels.Add(GetRow(old, item, prop, node, n, index + k, k, false));
+                    item.Channels.Add(GetRow(old, item, prop, node, n, nodes.Count, index + k, k, false));
                 }
             }
 
@@ -401,13 +401,36 @@ public partial class SequenceClass : IShellCommandInfo
         }
     }
 
-    private SeqEventCollectionChannel GetRow(Dictionary<(int, int, int, bool), SeqEventCollectionChannel> old, SequenceItemProp item, PropClass prop, PropNodeClass node, int nodeIndex, int intensityIndex, int colorIndex, bool rgb)
+    // The prop's nodes; a prop with no drawn nodes gets one detached node per channel-grid row, so its channels
+    // can still be sequenced and sent to the controllers.
+    private static IReadOnlyList<PropNodeClass> NodesOf(PropClass prop)
+    {
+        if (prop.NodeList.Count > 0) return prop.NodeList;
+        var nodes = new List<PropNodeClass>();
+        int perUnit = Math.Max(1, prop.MaxChannels);
+        int perNode = Math.Max(1, prop.ChannelsPerNode);
+        foreach (var row in prop.ChannelInfo.ChannelList)
+        {
+            var node = new PropNodeClass(nodes.Count + 1, nodes.Count, 0);
+            for (int c = 0; c < perNode; c++)
+            {
+                int i = (row.StartUnitUniv * perUnit) + (row.StartCircuit - 1) + c;
+                node.Channels.Add(new ChannelStruct(prop.DeviceType, row.LorNetwork, i / perUnit, (i % perUnit) + 1));
+            }
+
+            nodes.Add(node);
+        }
+
+        return nodes;
+    }
+
+    private SeqEventCollectionChannel GetRow(Dictionary<(int, int, int, bool), SeqEventCollectionChannel> old, SequenceItemProp item, PropClass prop, PropNodeClass node, int nodeIndex, int nodeCount, int intensityIndex, int colorIndex, bool rgb)
     {
         if (!old.TryGetValue((node.BufferX, node.BufferY, colorIndex, rgb), out var row))
         {
             string name = prop.TryGetChannelAlias(node.BufferX, node.BufferY, out var alias) && !string.IsNullOrEmpty(alias)
                 ? alias
-                : prop.NodeList.Count == 1 && node.ChannelCount == 1 ? prop.Name : $"{prop.Name} {nodeIndex + 1}" + (rgb || node.ChannelCount == 1 ? string.Empty : $".{colorIndex + 1}");
+                : nodeCount == 1 && node.ChannelCount == 1 ? prop.Name : $"{prop.Name} {nodeIndex + 1}" + (rgb || node.ChannelCount == 1 ? string.Empty : $".{colorIndex + 1}");
             row = new SeqEventCollectionChannel(name, rgb ? SKColors.White : ChannelColorOf(prop, colorIndex), rgb) { Sequence = this };
         }
 
@@ -431,18 +454,12 @@ public partial class SequenceClass : IShellCommandInfo
         return SKColors.White;
     }
 
-    // Links every channel row to its preview node again (after props changed).
+    // Links every channel row to its preview node again (after props changed); rows of nodes that are gone are dropped.
     public void AssignChannelNodes()
     {
-        foreach (var item in PreviewItems.Where(i => i.PropOrGroup is PropClass))
+        foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Motion && i.PropOrGroup is PropClass))
         {
-            var prop = (PropClass)item.PropOrGroup!;
-            foreach (var row in item.Channels)
-            {
-                row.PropOrGroup = prop;
-                row.PropNode = prop.NodeList.FirstOrDefault(n => n.BufferX == row.ColNumber && n.BufferY == row.RowNumber);
-            }
-
+            BuildChannelRows(item, (PropClass)item.PropOrGroup!);
             item.NeedsRecalc = true;
         }
     }

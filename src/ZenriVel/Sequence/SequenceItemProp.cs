@@ -42,7 +42,7 @@ public class SequenceItemProp : SequenceItemChannels
 
     public bool CanHaveChannels => propOrGroup is PropClass;
 
-    public override int ChannelCount => propOrGroup is PropClass p ? p.NodeList.Sum(n => n.ChannelCount) : base.ChannelCount;
+    public override int ChannelCount => propOrGroup is PropClass p && p.NodeList.Count > 0 ? p.NodeList.Sum(n => n.ChannelCount) : base.ChannelCount;
 
     // Pixel props show their per-node channel rows only when enabled.
     public bool EnablePixelChannels { get; set; }
