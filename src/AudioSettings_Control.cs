@@ -538,16 +538,16 @@ namespace ZenriVel.Sequencer
                 components.Dispose();
             }
             
-            // The sample bitmap is released whether or not disposing is true. Any exception from
-            // releasing it is ignored so that base disposal still runs.
+            base.Dispose(disposing);
+
+            // The sample bitmap is released whether or not disposing is true, after base disposal so
+            // that no tool strip still shows it. Any exception from releasing it is ignored.
             try
             {
                 specColors.Dispose();
             }
             catch (Exception)
             {}
-            
-            base.Dispose(disposing);
         }
 
         private IContainer components = null;

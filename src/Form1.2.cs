@@ -524,7 +524,7 @@ namespace ZenriVel.Sequencer
             this.viewCurrentEffectWindowToolStripMenuItem.Enabled = this.effectSamplesWindow.DockState == DockState.Hidden;
             this.viewAudioSettingsWindowToolStripMenuItem.Enabled = this.audioSettingsWindow.DockState == DockState.Hidden;
 
-            var activeContent = this.dockPanel1.ActiveContent;
+            var activeContent = this.CurrentDockContent;
             // Float is offered only when the active content allows floating and is not already
             // floating.
             this.floatCurrentWindowToolStripMenuItem.Enabled = activeContent != null &&
@@ -909,6 +909,12 @@ namespace ZenriVel.Sequencer
             {
                 this.SetDefaultLayout();
             }
+
+            // The dock windows take the theme's colours once they are in the dock panel.
+            this.PreviewMgmtWindow?.UpdateTheme();
+            this.controlLightsWindow.UpdateTheme();
+            this.effectSamplesWindow.UpdateTheme();
+            this.audioSettingsWindow.UpdateTheme();
         }
 
         private async void Form1_ShownAsync(object? sender, EventArgs e)
@@ -928,9 +934,13 @@ namespace ZenriVel.Sequencer
                 this.effectSamplesWindow.ReloadEffectTreeFavs(this.EffectFavorites);
 
                 this.CommClient = new CommClient();
-                this.CommClient.ConnectionFailure += this.CommClient_ConnectionFailure;
                 SharedOutput.Init(this.CommClient);
                 SharedOutput.Instance.SetMasterLightController(this.controlLightsWindow);
+                // Lights are enabled at start, if the preferences ask for it, only when the Control Panel
+                // answers; the failure message is hooked up afterwards, as a Control Panel not running is no fault here.
+                this.controlLightsWindow.LightsEnabled = SeqRegistry.Instance.ControlLightsAtStart;
+                this.controlLightsWindow.LightsEnabled &= this.CommClient.IsConnected;
+                this.CommClient.ConnectionFailure += this.CommClient_ConnectionFailure;
 
                 var userDir = Global.LORPath.GetDirectory(PathIds.UserSettings);
                 this.fileSystemWatcherCommonData = new FileSystemWatcher(userDir, "*.xml") { SynchronizingObject = this };
@@ -1140,7 +1150,7 @@ namespace ZenriVel.Sequencer
 
         private void FloatCurrentWindowToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var content = this.dockPanel1.ActiveContent;
+            var content = this.CurrentDockContent;
             if (content != null && content.DockHandler.DockAreas.HasFlag(DockAreas.Float))
             {
                 content.DockHandler.DockState = DockState.Float;

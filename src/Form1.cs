@@ -130,6 +130,8 @@ namespace ZenriVel.Sequencer
             previewPlaybackWindow.VolumeChanged += (_, _) => SeqRegistry.Instance.PlaybackVolume = previewPlaybackWindow.Volume;
             PreviewMgmtWindow = new ManagePreviews_Control();
             controlLightsWindow = new ControlLights_Control();
+            controlLightsWindow.LightControlChanged += (_, _) =>
+                toolStripStatusLabelControlLights.Image = controlLightsWindow.LightsEnabled ? Properties.Resources.LightsOn : Properties.Resources.LightsOff;
             effectSamplesWindow = new EffectSamples_Control();
             audioSettingsWindow = new AudioSettings_Control();
             effectSamplesWindow.ThumbnailClicked += (_, _) => CurrentSeqCtl?.ProcessMotionSampleClick();
@@ -191,6 +193,10 @@ namespace ZenriVel.Sequencer
                 return (pane?.ActiveContent ?? dockPanel1.ActiveDocument) as SequenceTab_Control;
             }
         }
+
+        /// <summary>The dock window holding the focus; DockPanelSuite's ActiveContent stays null under Mono, which lacks its focus hooks.</summary>
+        private WeifenLuo.WinFormsUI.Docking.IDockContent? CurrentDockContent =>
+            dockPanel1.ActiveContent ?? dockPanel1.Panes.FirstOrDefault(p => p.ContainsFocus)?.ActiveContent;
 
         /// <summary>Every open sequence tab, in the order the tabs were opened.</summary>
         internal IEnumerable<SequenceTab_Control> OpenSequences => dockPanel1.Documents.OfType<SequenceTab_Control>();

@@ -28,7 +28,8 @@ static class Program
         // this works, but what's even better is to use the built in ability in the Microsoft.VisualBasic.ApplicationServices
         // ability to create a "single instance app" and even process the command line args automatically for us.
 
-        var args = Environment.GetCommandLineArgs();
+        // Element 0 is the program's own path; Run takes only the arguments, which a later launch forwards.
+        var args = Environment.GetCommandLineArgs().Skip(1).ToArray();
 
         MainApp = new SequencerApp();
         MainApp.Run(args);

@@ -571,11 +571,25 @@ namespace ZenriVel.Sequencer
                 }
             }
 
-            // PlayState is written under playstateLock because it is read from the playback timer
-            // thread.
+            // PlayState is written under playstateLock, which UpdatePlayState holds while it moves
+            // the play position.
             lock (playstateLock)
             {
                 PlayState = newState;
+            }
+
+            // The playback clock runs while playing, pausing or resuming (UpdatePlayState turns the
+            // last two into Paused and Playing). It measures from zero at each start, so the time
+            // spent paused is not played.
+            if (PlayState is PlayStateEnum.Playing or PlayStateEnum.Pausing or PlayStateEnum.Resuming)
+            {
+                playbackClock.Restart();
+                playbackClockTicks = 0;
+                timerPlayback.Start();
+            }
+            else
+            {
+                timerPlayback.Stop();
             }
 
             // Stopping hides the media window, stops the current effect, turns the lights off and
@@ -763,6 +777,22 @@ namespace ZenriVel.Sequencer
             // One shot: the timer only gives the media player time to settle before the restart.
             timerPlayRepeat.Stop();
             RepeatPlayback();
+        }
+
+        private void TimerPlayback_Tick(object sender, EventArgs e)
+        {
+            // The whole ticks are counted from the stopwatch, not from timer events, so late or
+            // missed events do not slow playback.
+            var elapsedTicks = (int)(playbackClock.ElapsedMilliseconds / EffectConstants.TimerMilliseconds);
+            if (elapsedTicks > playbackClockTicks)
+            {
+                DoTick(elapsedTicks - playbackClockTicks);
+                playbackClockTicks = elapsedTicks;
+            }
+
+            // This moves the play position, repaints the grid with its cursor, signals the lights
+            // and ends or repeats playback, which stops or restarts this timer.
+            UpdatePlayState();
         }
 
         /// <summary>

@@ -95,6 +95,9 @@ namespace ZenriVel.Sequencer
             timerPlayRepeat.Interval = 250;
             timerPlayRepeat.Tick += TimerPlayRepeat_Tick;
 
+            timerPlayback.Interval = ZenriVel.Sequence.MotionEffects.EffectConstants.TimerMilliseconds;
+            timerPlayback.Tick += TimerPlayback_Tick;
+
             contextMenuStripTiming.Name = "contextMenuStripTiming";
             contextMenuStripTiming.Size = new Size(61, 4);
             contextMenuStripTiming.Opening += ContextMenuStripTiming_Opening;

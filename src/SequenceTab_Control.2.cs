@@ -695,7 +695,7 @@ namespace ZenriVel.Sequencer
                     return;
                 }
 
-                // initialize OpenGL animation params
+                // initialize the playback clock's tick counters
                 Interlocked.Exchange(ref tickIncrement, 0);
                 Interlocked.Exchange(ref tickState, (int)TickUpdateStateEnum.INITIAL);
                 resetLorCommands = true;

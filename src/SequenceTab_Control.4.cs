@@ -807,6 +807,17 @@ namespace ZenriVel.Sequencer
 
         internal int UpdatePlayState()
         {
+            // The Pausing and Resuming states set by TogglePause are turned into Paused and
+            // Playing here, on the playback clock.
+            if (PlayState == PlayStateEnum.Pausing)
+            {
+                PausePlayback();
+            }
+            else if (PlayState == PlayStateEnum.Resuming)
+            {
+                ResumePlayback();
+            }
+
             // Check if there's been timer ticks since the last update
             var ticks = Interlocked.Exchange(ref this.tickIncrement, 0);
             // With nothing to do, the current tick is returned unchanged.

@@ -400,6 +400,7 @@ namespace ZenriVel.Sequencer
             backgroundWorkerCutCopy = new System.ComponentModel.BackgroundWorker();
             backgroundWorkerPaste = new System.ComponentModel.BackgroundWorker();
             timerPlayRepeat = new System.Windows.Forms.Timer(components);
+            timerPlayback = new System.Windows.Forms.Timer(components);
             contextMenuStripTiming = new System.Windows.Forms.ContextMenuStrip(components);
             timerMouse = new System.Windows.Forms.Timer(components);
             tableLayoutPanelOuter.SuspendLayout();

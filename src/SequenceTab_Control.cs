@@ -124,6 +124,8 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
     private ZenriVel.CommonControls.TreeViewAdv.TreeViewAdv selectTree;
     private int tickIncrement;
     private int tickState;
+    private readonly System.Diagnostics.Stopwatch playbackClock = new();
+    private int playbackClockTicks;
     private int tooltipsOpenCount;
     /// <summary>
     /// Counts how long, in milliseconds, the grid tooltips have been visible, so they can be closed
@@ -382,6 +384,11 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
     /// A Windows Forms timer, so its Tick event runs on the UI thread. It drives repeated playback.
     /// </summary>
     private System.Windows.Forms.Timer timerPlayRepeat;
+    /// <summary>
+    /// The playback clock: a Windows Forms timer that runs while playing and hands DoTick the whole
+    /// ticks playbackClock has measured since the last call, then calls UpdatePlayState.
+    /// </summary>
+    private System.Windows.Forms.Timer timerPlayback;
     private System.Windows.Forms.ToolStripMenuItem insertTimingAtSelectionToolStripMenuItem;
     private System.Windows.Forms.ToolStripMenuItem leftToolStripMenuItem;
     private System.Windows.Forms.ToolStripMenuItem rightToolStripMenuItem;

@@ -112,7 +112,7 @@ public abstract class VS2015ThemeBase : ThemeBase
         Colors = colors;
         Skin = new DockPanelSkin();
         ColorPalette = new DockPanelColorPalette(new VS2015PaletteFactory(colors));
-        ToolStripRenderer = new VisualStudioToolStripRenderer(ColorPalette);
+        ToolStripRenderer = new VS2015ToolStripRenderer(ColorPalette);
         Extender.DockPaneStripFactory = new VS2015Factories();
         Extender.DockPaneCaptionFactory = new VS2015Factories();
         Extender.AutoHideStripFactory = new VS2015Factories();
@@ -127,6 +127,32 @@ public abstract class VS2015ThemeBase : ThemeBase
     }
 
     internal VS2015Colors Colors { get; }
+}
+
+/// <summary>
+/// DockPanelSuite's renderer draws a menu item's check mark by recolouring e.Image (its colour 4,2,4 becomes the
+/// palette's Checkmark). Windows hands it a check glyph; Mono's ToolStripMenuItem hands it none, so one is drawn here.
+/// </summary>
+internal sealed class VS2015ToolStripRenderer(DockPanelColorPalette palette) : VisualStudioToolStripRenderer(palette)
+{
+    protected override void OnRenderItemCheck(ToolStripItemImageRenderEventArgs e)
+    {
+        if (e.Image is not null)
+        {
+            base.OnRenderItemCheck(e);
+            return;
+        }
+
+        Rectangle r = e.ImageRectangle;
+        using var glyph = new Bitmap(r.Width, r.Height);
+        using (var g = Graphics.FromImage(glyph))
+        using (var pen = new Pen(Color.FromArgb(4, 2, 4), 2))
+        {
+            g.DrawLines(pen, new[] { new Point(r.Width / 4, r.Height / 2), new Point(r.Width * 2 / 5, r.Height * 7 / 10), new Point(r.Width * 3 / 4, r.Height / 4) });
+        }
+
+        base.OnRenderItemCheck(new ToolStripItemImageRenderEventArgs(e.Graphics, e.Item, glyph, r));
+    }
 }
 
 internal sealed class VS2015PaletteFactory : IPaletteFactory

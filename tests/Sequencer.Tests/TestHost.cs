@@ -1,11 +1,93 @@
+using System.Reflection;
 using ZenriVel.Sequencer;
+
+// The tests share the program's settings, files and services, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Sequencer.Tests;
 
 /// <summary>Builds the program's services once, as Program's application object does at start.</summary>
 internal static class TestHost
 {
-    private static readonly Lazy<object> App = new(() => new Program.SequencerApp());
+    private static readonly Lazy<Program.SequencerApp> App = new(() => new Program.SequencerApp());
 
-    public static void Init() => _ = App.Value;
+    public static Program.SequencerApp Init() => App.Value;
+
+    /// <summary>
+    /// The program's UI thread: an STA thread running a message loop for the whole test run, so the
+    /// windows the tests leave behind (disposing Form1 fails under Mono on a tool strip picture whose
+    /// image is already gone) still answer calls marshalled to them. Each modal dialog opened on it
+    /// is answered No (closing it) and the texts of its controls are kept.
+    /// </summary>
+    private static readonly Lazy<Control> Ui = new(() =>
+    {
+        Control? ui = null;
+        Exception? error = null;
+        using var ready = new ManualResetEventSlim();
+        var thread = new Thread(() =>
+        {
+            try
+            {
+                Init();
+            // Under Mono the first file dialog built in this process may fail (a clash in its shared table of drives);
+            // building one here keeps that out of the program's windows.
+                try { new OpenFileDialog().Dispose(); } catch (ArgumentException) { }
+                ui = new Control();
+                _ = ui.Handle;
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (_, _) =>
+                {
+                    foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        dialogTexts.Add(string.Join("\n", Controls(dialog).Select(c => c.Text)));
+                        dialog.DialogResult = DialogResult.No;
+                    }
+                };
+                timer.Start();
+            }
+            catch (Exception e)
+            {
+                error = e;
+            }
+
+            ready.Set();
+            Application.Run();
+        }) { IsBackground = true };
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        Assert.True(ready.Wait(30000), "the UI thread did not start");
+        // The loop is ended before the test run unloads, so the thread is not aborted into the program's crash path.
+        EventHandler stop = (_, _) => ui?.Invoke(new MethodInvoker(Application.ExitThread));
+        AppDomain.CurrentDomain.DomainUnload += stop;
+        AppDomain.CurrentDomain.ProcessExit += stop;
+        return ui ?? throw new TargetInvocationException(error);
+    });
+
+    private static List<string> dialogTexts = new();
+
+    /// <summary>Runs body on the program's UI thread; gives the texts of the dialogs it opened.</summary>
+    public static List<string> RunSta(Action body)
+    {
+        var texts = dialogTexts = new List<string>();
+        Exception? error = null;
+        using var done = new ManualResetEventSlim();
+        Ui.Value.BeginInvoke(new MethodInvoker(() =>
+        {
+            try { body(); } catch (Exception e) { error = e; }
+            done.Set();
+        }));
+        Assert.True(done.Wait(60000), "the UI thread did not finish");
+        if (error != null) throw new TargetInvocationException(error);
+        return texts;
+    }
+
+    private static IEnumerable<Control> Controls(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Controls));
+
+    /// <summary>Runs a non-public method (a handler) of the program's object, as its event would.</summary>
+    public static object? Call(object target, string method, params object?[] args) =>
+        target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(target, args);
+
+    /// <summary>A non-public field (a designer control, a dock window) of the program's object.</summary>
+    public static T Field<T>(object target, string name) =>
+        (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(target);
 }
