@@ -812,6 +812,8 @@ namespace ZenriVel.Sequencer
             if (e.Node.BackColor != ((TreeView)sender).BackColor) e.Node.BackColor = ((TreeView)sender).BackColor;
             if (e.Node.ForeColor != ((TreeView)sender).ForeColor) e.Node.ForeColor = ((TreeView)sender).ForeColor;
          }
+         // Mono fills the text box white before raising DrawNode and then draws only the text, so the box is filled here.
+         using (var back = new SolidBrush(e.Node.BackColor)) e.Graphics.FillRectangle(back, e.Node.Bounds);
       }
 
       void UpdateCalculatingStatus(bool inProgress)

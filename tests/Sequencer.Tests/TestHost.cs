@@ -15,9 +15,8 @@ internal static class TestHost
 
     /// <summary>
     /// The program's UI thread: an STA thread running a message loop for the whole test run, so the
-    /// windows the tests leave behind (disposing Form1 fails under Mono on a tool strip picture whose
-    /// image is already gone) still answer calls marshalled to them. Each modal dialog opened on it
-    /// is answered No (closing it) and the texts of its controls are kept.
+    /// windows the tests leave behind still answer calls marshalled to them. Each modal dialog opened
+    /// on it is answered No (closing it) and the texts of its controls are kept.
     /// </summary>
     private static readonly Lazy<Control> Ui = new(() =>
     {

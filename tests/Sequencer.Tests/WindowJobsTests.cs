@@ -172,4 +172,34 @@ public class WindowJobsTests
             Global.Init(services);
         }
     }
+
+    [Fact]
+    public void EffectSamplesTreeFillsItsNodeBoxInTheDarkTheme()
+    {
+        RunSta(() =>
+        {
+            var reg = SeqRegistry.Instance;
+            var (theme, defaults) = (reg.Theme, reg.DefaultWindowsAtStart);
+            try
+            {
+                (reg.Theme, reg.DefaultWindowsAtStart) = (Themes.Dark, true);
+                var form = new Form1(null);
+                Call(form, "Form1_Load", null, EventArgs.Empty);
+                var samples = Field<EffectSamples_Control>(form, "effectSamplesWindow");
+                var tree = Field<TreeView>(samples, "treeView1");
+                _ = tree.Handle;
+                var node = tree.Nodes.Add("Color Transition Favorites");
+                // Mono fills the node's box white before it raises DrawNode.
+                using var bitmap = new Bitmap(tree.Width, tree.Height);
+                using var g = Graphics.FromImage(bitmap);
+                g.Clear(Color.White);
+                Call(samples, "TreeView1_DrawNode", tree, new DrawTreeNodeEventArgs(g, node, node.Bounds, TreeNodeStates.Default));
+                Assert.Equal(tree.BackColor.ToArgb(), bitmap.GetPixel(node.Bounds.X + 1, node.Bounds.Y + 1).ToArgb());
+            }
+            finally
+            {
+                (reg.Theme, reg.DefaultWindowsAtStart) = (theme, defaults);
+            }
+        });
+    }
 }
