@@ -288,7 +288,11 @@ namespace ZenriVel.Sequencer
                 return;
             }
 
-            throw new NotImplementedException("RGB aggregate editor: pick a name and the channels for red, green and blue, add the aggregate row to the sequence and reload the grid tree");
+            using var frm = new FormRGBAggregate(AggregateChoices());
+            if (frm.ShowDialog(formMain) == DialogResult.OK)
+            {
+                ApplyRGBAggregate(null, frm);
+            }
         }
 
         private void EditRGBAggregate(SeqEventCollectionChannel aggregate)
@@ -298,7 +302,38 @@ namespace ZenriVel.Sequencer
                 return;
             }
 
-            throw new NotImplementedException("RGB aggregate editor: change the aggregate's name and its red, green and blue channels, then refresh the grid tree");
+            using var frm = new FormRGBAggregate(AggregateChoices()) { AggregateName = aggregate.GridDisplayName };
+            if (aggregate.AggregateChannels is { Length: 3 } members)
+            {
+                frm.Red = members[0];
+                frm.Green = members[1];
+                frm.Blue = members[2];
+            }
+
+            if (frm.ShowDialog(mainForm) == DialogResult.OK)
+            {
+                ApplyRGBAggregate(aggregate, frm);
+            }
+        }
+
+        // The single-colour channel rows of the sequence's props, which an aggregate can be made of.
+        private SeqEventCollectionChannel[] AggregateChoices() =>
+            Sequence!.StandardLorChannels.Where(c => !c.IsRgbAggregate && !c.IsRgbChannel).ToArray();
+
+        // Adds (aggregate null) or changes the aggregate the dialog describes, then reloads the grid tree.
+        internal void ApplyRGBAggregate(SeqEventCollectionChannel? aggregate, FormRGBAggregate frm)
+        {
+            if (aggregate == null)
+            {
+                Sequence!.AddRGBAggregate(frm.AggregateName, frm.Red!, frm.Green!, frm.Blue!);
+            }
+            else
+            {
+                Sequence!.ModifyRGBAggregate(aggregate, frm.AggregateName, frm.Red!, frm.Green!, frm.Blue!);
+            }
+
+            GridTreeReloadMain();
+            InvalidateGrid();
         }
 
         private void DeleteRGBAggregates(IEnumerable<SeqEventCollectionChannel> aggregates)
@@ -466,7 +501,24 @@ namespace ZenriVel.Sequencer
                 return;
             }
 
-            throw new NotImplementedException("Manage archived props: list the sequence's archived props with their event counts, remove the ones the user picks (Sequence.RemoveArchiveProps) and reload the grid tree");
+            using var frm = new FormArchivedProps(Sequence.ArchivedProps.ToArray());
+            if (frm.ShowDialog(mainForm) == DialogResult.OK)
+            {
+                RemoveArchivedProps(frm.SelectedProps);
+            }
+        }
+
+        // Removes the given archived props and their rows; reloads the grid tree when any went.
+        internal int RemoveArchivedProps(IEnumerable<SequenceItemProp> props)
+        {
+            int removed = props.Sum(p => Sequence!.RemoveArchiveProps(p));
+            if (removed > 0)
+            {
+                GridTreeReloadMain();
+                InvalidateGrid();
+            }
+
+            return removed;
         }
 
         /// <summary>

@@ -29,6 +29,9 @@ public class SeqEventCollectionChannel : SeqEventCollectionBase<ChannelEffectEnu
     // Aggregate row that drives the R, G and B channels of one node.
     public bool IsRgbAggregate { get; set; }
 
+    // The red, green and blue channel rows an RGB aggregate is made of (null for other rows).
+    public SeqEventCollectionChannel[]? AggregateChannels { get; set; }
+
     public SKColor ChannelColor { get; set; }
 
     public string GridDisplayName => name;

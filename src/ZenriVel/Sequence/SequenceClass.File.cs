@@ -262,6 +262,7 @@ public partial class SequenceClass
                 w.WriteAttributeString("col", ch.ColNumber.ToString(Inv));
                 w.WriteAttributeString("row", ch.RowNumber.ToString(Inv));
                 w.WriteAttributeString("colorIndex", ch.ColorIndex.ToString(Inv));
+                if (ch.AggregateChannels != null) w.WriteAttributeString("aggregate", string.Join(",", ch.AggregateChannels.Select(c => c.Id)));
                 WriteEvents(w, ch.Events, e => e.ToString());
                 w.WriteEndElement();
             }
@@ -286,6 +287,7 @@ public partial class SequenceClass
     private void ReadItems(XmlElement root, LORResult result)
     {
         var props = preview == null ? new List<PropOrGroupBase>() : preview.Props.Cast<PropOrGroupBase>().Concat(preview.Groups).ToList();
+        var aggregates = new List<(SeqEventCollectionChannel, string[])>();
         foreach (XmlElement ie in root.SelectNodes("items/item")!)
         {
             var prop = props.FirstOrDefault(p => p.Id == ie.GetAttribute("propId"));
@@ -318,7 +320,17 @@ public partial class SequenceClass
                     ColorIndex = Int(ce, "colorIndex"),
                     IntensityIndex = index,
                 };
-                index += ch.IsRgbChannel ? 3 : 1;
+                if (ce.HasAttribute("aggregate"))
+                {
+                    ch.IsRgbAggregate = true;
+                    ch.IntensityIndex = -1;
+                    aggregates.Add((ch, ce.GetAttribute("aggregate").Split(',')));
+                }
+                else
+                {
+                    index += ch.IsRgbChannel ? 3 : 1;
+                }
+
                 ReadEvents(ce, (s, e, i0, i1, fx) => ch.AddLoaded(s, e, i0, i1, Enum.TryParse(fx, out ChannelEffectEnum ce2) ? ce2 : ChannelEffectEnum.On));
                 ch.Sequence = this;
                 item.Channels.Add(ch);
@@ -342,6 +354,15 @@ public partial class SequenceClass
             }
 
             PreviewItems.Add(item);
+        }
+
+        // Aggregates name their red, green and blue rows by id; those rows may belong to items read later.
+        var rows = PreviewItems.SelectMany(i => i.Channels).Where(c => !c.IsRgbAggregate).GroupBy(c => c.Id).ToDictionary(g => g.Key, g => g.First());
+        foreach (var (aggregate, ids) in aggregates)
+        {
+            var members = ids.Select(id => rows.TryGetValue(id, out var c) ? c : null).ToArray();
+            if (members.Length == 3 && members.All(c => c != null)) aggregate.AggregateChannels = members!;
+            else aggregate.SeqItem!.Channels.Remove(aggregate);
         }
     }
 

@@ -377,7 +377,8 @@ public partial class SequenceClass : IShellCommandInfo
     // One row per controller channel; RGB nodes get one RGB row unless SplitRGB asks for separate R, G, B rows.
     private void BuildChannelRows(SequenceItemProp item, PropClass prop)
     {
-        var old = item.Channels.ToDictionary(c => (c.ColNumber, c.RowNumber, c.ColorIndex, c.IsRgbChannel));
+        var aggregates = item.Channels.Where(c => c.IsRgbAggregate).ToList();
+        var old = item.Channels.Where(c => !c.IsRgbAggregate).ToDictionary(c => (c.ColNumber, c.RowNumber, c.ColorIndex, c.IsRgbChannel));
         item.Channels.Clear();
         var nodes = NodesOf(prop);
         int index = 0;
@@ -399,6 +400,8 @@ public partial class SequenceClass : IShellCommandInfo
 
             index += node.ChannelCount;
         }
+
+        item.Channels.AddRange(aggregates);
     }
 
     // The prop's nodes; a prop with no drawn nodes gets one detached node per channel-grid row, so its channels
@@ -537,6 +540,26 @@ public partial class SequenceClass : IShellCommandInfo
         UnsavedChanges = true;
         PropListUpdated?.Invoke(this, EventArgs.Empty);
         return item;
+    }
+
+    // Adds an RGB aggregate: one RGB row, kept with the red channel's item, made of three channel rows.
+    public SeqEventCollectionChannel AddRGBAggregate(string name, SeqEventCollectionChannel red, SeqEventCollectionChannel green, SeqEventCollectionChannel blue)
+    {
+        var aggregate = new SeqEventCollectionChannel(name, SKColors.White, true) { Sequence = this, IsRgbAggregate = true };
+        ModifyRGBAggregate(aggregate, name, red, green, blue);
+        return aggregate;
+    }
+
+    // Renames an aggregate and sets its channels; it moves to the item of its (new) red channel.
+    public void ModifyRGBAggregate(SeqEventCollectionChannel aggregate, string name, SeqEventCollectionChannel red, SeqEventCollectionChannel green, SeqEventCollectionChannel blue)
+    {
+        DeleteRGBAggregate(aggregate);
+        aggregate.SetChannelName(name);
+        aggregate.AggregateChannels = new[] { red, green, blue };
+        aggregate.SeqItem = red.SeqItem;
+        aggregate.PropOrGroup = red.PropOrGroup;
+        red.SeqItem?.Channels.Add(aggregate);
+        UnsavedChanges = true;
     }
 
     // Removes an RGB aggregate row from its item.

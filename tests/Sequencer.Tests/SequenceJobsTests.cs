@@ -1,0 +1,149 @@
+using WeifenLuo.WinFormsUI.Docking;
+using ZenriVel.DotNetShared;
+using ZenriVel.DotNetShared.OS.Interfaces;
+using ZenriVel.Preview;
+using ZenriVel.Sequence;
+using ZenriVel.Sequencer;
+using static Sequencer.Tests.TestHost;
+
+namespace Sequencer.Tests;
+
+/// <summary>The Sequence menu's jobs, run through the tab's own methods and dialogs.</summary>
+public class SequenceJobsTests
+{
+    private static ILORActivation Activation => (ILORActivation)Global.Services.GetService(typeof(ILORActivation));
+
+    /// <summary>A single-colour prop with three nodes of one channel each: three channel rows.</summary>
+    private static PropClass ThreeChannelProp(string name, int unit)
+    {
+        var prop = new PropClass { Name = name };
+        for (int n = 0; n < 3; n++)
+        {
+            var node = new PropNodeClass(n + 1, n, 0);
+            node.Channels.Add(new ChannelStruct(prop.DeviceType, 0, unit, n + 1));
+            prop.NodeList.Add(node);
+        }
+
+        return prop;
+    }
+
+    private static PreviewClass PreviewOf(params PropClass[] props)
+    {
+        var preview = new PreviewClass(Guid.NewGuid().ToString()) { Name = "Sequence jobs test" };
+        foreach (var p in props) preview.Props.Add(p);
+        return preview;
+    }
+
+    /// <summary>The sequence's tab, as Form1.AddSequenceControl builds it, docked in host.</summary>
+    private static SequenceTab_Control OpenTab(Form1 mainForm, Form host, SequenceClass seq)
+    {
+        var settings = (ISettings)Global.Services.GetService(typeof(ISettings));
+        var commClient = new CommClient();
+        SharedOutput.Init(commClient);
+        var dockPanel = new DockPanel { Dock = DockStyle.Fill, Theme = new VS2015LightThemeExt() };
+        host.Controls.Add(dockPanel);
+        host.Show();
+        var tab = new SequenceTab_Control(seq, mainForm, mainForm.CreateMediaWindow(), commClient, Activation, settings);
+        tab.Show(dockPanel, DockState.Document);
+        tab.Init(AudioWizards.NONE);
+        return tab;
+    }
+
+    /// <summary>
+    /// Add New > RGB Aggregate asks for a name and three channel rows (cancelled: nothing added); the dialog's answer adds
+    /// an RGB row under the red channel's prop, a second answer changes it, and it survives a prop rebuild and a save and load.
+    /// </summary>
+    [Fact]
+    public void RgbAggregateIsAddedChangedAndKept()
+    {
+        var file = Path.Combine(Path.GetTempPath(), $"aggregate-{Guid.NewGuid():N}{SequenceClass.FileExtension}");
+        var texts = RunSta(() =>
+        {
+            using var mainForm = new Form1(null);
+            using var host = new Form { Size = new Size(1000, 700) };
+            var seq = new SequenceClass(null, false, Activation) { Preview = PreviewOf(ThreeChannelProp("Arch", 1)) };
+            seq.SetTotalCentiseconds(1000);
+            seq.FinishLoad();
+            var tab = OpenTab(mainForm, host, seq);
+            var item = seq.PreviewItems.Single();
+            var (r, g, b) = (item.Channels[0], item.Channels[1], item.Channels[2]);
+
+            tab.AddRGBAggregate(mainForm);
+            Assert.DoesNotContain(item.Channels, c => c.IsRgbAggregate);
+
+            using (var frm = new FormRGBAggregate(new[] { r, g, b }) { AggregateName = "Arch RGB", Red = r, Green = g, Blue = b })
+            {
+                tab.ApplyRGBAggregate(null, frm);
+            }
+
+            var aggregate = Assert.Single(item.Channels, c => c.IsRgbAggregate);
+            Assert.Equal("Arch RGB", aggregate.GridDisplayName);
+            Assert.True(aggregate.IsRgbChannel);
+            Assert.Equal(new[] { r, g, b }, aggregate.AggregateChannels);
+            Assert.Contains(seq.GetTreeModel(seq.GridViews.SystemView, false).Nodes.Cast<SequenceGridItem>().SelectMany(n => n.Nodes.Cast<SequenceGridItem>()),
+                n => n.Category == GridItemCategory.Aggregate && n.EventCollection == aggregate);
+
+            using (var frm = new FormRGBAggregate(new[] { r, g, b }) { AggregateName = "Arch BGR", Red = b, Green = g, Blue = r })
+            {
+                tab.ApplyRGBAggregate(aggregate, frm);
+            }
+
+            Assert.Same(aggregate, Assert.Single(item.Channels, c => c.IsRgbAggregate));
+            Assert.Equal("Arch BGR", aggregate.GridDisplayName);
+            Assert.Equal(new[] { b, g, r }, aggregate.AggregateChannels);
+
+            seq.AssignChannelNodes();
+            Assert.Equal(4, item.Channels.Count);
+            Assert.Equal(3, item.ChannelCount);
+
+            var result = new LORResult();
+            seq.Save(file, false, result);
+            var loaded = new SequenceClass(file, false, Activation);
+            loaded.LoadFile(null, result);
+            loaded.FinishLoad();
+            var loadedItem = loaded.PreviewItems.Single();
+            var back = Assert.Single(loadedItem.Channels, c => c.IsRgbAggregate);
+            Assert.Equal("Arch BGR", back.GridDisplayName);
+            Assert.Equal(new[] { b.Id, g.Id, r.Id }, back.AggregateChannels!.Select(c => c.Id));
+            Assert.Equal(3, loadedItem.ChannelCount);
+        });
+        File.Delete(file);
+        Assert.Contains(texts, t => t.Contains("Red channel:") && t.Contains("Blue channel:"));
+    }
+
+    /// <summary>
+    /// Sequence > Manage Archived Props lists the props that left the preview with their event counts (cancelled:
+    /// nothing removed); the checked ones are removed with their rows and the others are kept.
+    /// </summary>
+    [Fact]
+    public void ManageArchivedPropsRemovesThePickedOnes()
+    {
+        var texts = RunSta(() =>
+        {
+            using var mainForm = new Form1(null);
+            using var host = new Form { Size = new Size(1000, 700) };
+            var (gone, old, kept) = (ThreeChannelProp("Gone", 1), ThreeChannelProp("Old", 2), ThreeChannelProp("Kept", 3));
+            var seq = new SequenceClass(null, false, Activation) { Preview = PreviewOf(gone, old, kept) };
+            seq.SetTotalCentiseconds(1000);
+            seq.FinishLoad();
+            var goneItem = seq.FindItem(gone)!;
+            goneItem.Channels[0].Add(0, 100, 100, 100, ChannelEffectEnum.On);
+            goneItem.Channels[1].Add(100, 200, 100, 100, ChannelEffectEnum.On);
+            seq.Preview = PreviewOf(kept);
+            var tab = OpenTab(mainForm, host, seq);
+            Assert.Equal(2, seq.ArchivedProps.Count());
+
+            tab.ManageArchivedProps();
+            Assert.Equal(2, seq.ArchivedProps.Count());
+
+            using var frm = new FormArchivedProps(seq.ArchivedProps.ToArray());
+            Assert.Equal(new[] { "Gone (2 events)", "Old (0 events)" }, frm.Lines);
+            frm.SelectedProps = new[] { goneItem };
+            Assert.Equal(1, tab.RemoveArchivedProps(frm.SelectedProps));
+            Assert.Equal("Old", Assert.Single(seq.ArchivedProps).ItemName);
+            Assert.DoesNotContain(goneItem, seq.PreviewItems);
+            Assert.NotNull(seq.FindItem(kept));
+        });
+        Assert.Contains(texts, t => t.Contains("Check the archived props to remove:"));
+    }
+}
