@@ -1084,7 +1084,7 @@ namespace ZenriVel.Sequencer
 
         private void ManageRGBAggregatesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("List the current sequence's RGB aggregates for editing and deleting.");
+            this.CurrentSeqCtl?.ManageRGBAggregates(this);
         }
 
         private void ManagePictureEffectsToolStripMenuItem_Click(object sender, EventArgs e)

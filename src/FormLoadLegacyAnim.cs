@@ -1,3 +1,4 @@
+using ZenriVel.DotNetShared;
 using ZenriVel.Preview;
 using ZenriVel.Sequence;
 
@@ -38,8 +39,22 @@ public class FormLoadLegacyAnim : Form
         };
     }
 
-    private void LoadAnimation() =>
-        throw new NotImplementedException("FormLoadLegacyAnim: read the animation grid (rows, columns, channels) of the legacy sequence through the LegacySequenceUpgrader and add one prop per animation cell to the preview");
+    // One one-bulb prop per animation cell, named and addressed after the cell's channel, placed at the
+    // cell's column and row (row 0 at the top).
+    private void LoadAnimation()
+    {
+        foreach (var cell in upgrader.AnimationCells)
+        {
+            var channel = cell.Channel;
+            var deviceType = channel.DeviceType == null ? LORDeviceType.None
+                : Enum.TryParse(channel.DeviceType, true, out LORDeviceType parsed) ? parsed : LORDeviceType.Unknown;
+            var prop = PropClass.CreatePropBulb(preview.Props.CreateUniqueName(channel.Name), deviceType, channel.Network, channel.Unit, channel.Circuit, 1);
+            prop.AddBulb(cell.Column, upgrader.AnimationRows - 1 - cell.Row);
+            preview.Props.Add(prop);
+        }
+
+        preview.OnPropsChanged(EventArgs.Empty);
+    }
 
     protected override void Dispose(bool disposing)
     {

@@ -336,6 +336,21 @@ namespace ZenriVel.Sequencer
             InvalidateGrid();
         }
 
+        /// <summary>Lists the sequence's RGB aggregates with Edit and Delete.</summary>
+        internal void ManageRGBAggregates(Form1 formMain)
+        {
+            if (Sequence == null)
+            {
+                return;
+            }
+
+            using var frm = CreateRGBAggregateList();
+            frm.ShowDialog(formMain);
+        }
+
+        internal FormRGBAggregateList CreateRGBAggregateList() =>
+            new(() => Sequence?.RGBAggregates ?? [], EditRGBAggregate, a => DeleteRGBAggregates([a]));
+
         private void DeleteRGBAggregates(IEnumerable<SeqEventCollectionChannel> aggregates)
         {
             if (Sequence == null || CheckProtected("Delete RGB Aggregate"))

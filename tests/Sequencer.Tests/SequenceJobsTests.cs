@@ -1,8 +1,10 @@
+using SkiaSharp;
 using WeifenLuo.WinFormsUI.Docking;
 using ZenriVel.DotNetShared;
 using ZenriVel.DotNetShared.OS.Interfaces;
 using ZenriVel.Preview;
 using ZenriVel.Sequence;
+using ZenriVel.Sequence.MotionEffects;
 using ZenriVel.Sequencer;
 using static Sequencer.Tests.TestHost;
 
@@ -145,5 +147,75 @@ public class SequenceJobsTests
             Assert.NotNull(seq.FindItem(kept));
         });
         Assert.Contains(texts, t => t.Contains("Check the archived props to remove:"));
+    }
+
+    /// <summary>
+    /// An aggregate's colour events light its red, green and blue channels in the intensity table, also a member
+    /// channel that belongs to another prop; the rest of the sequence stays dark.
+    /// </summary>
+    [Fact]
+    public void RgbAggregateColourDrivesItsChannels()
+    {
+        RunSta(() =>
+        {
+            var (arch, star) = (ThreeChannelProp("Arch", 1), ThreeChannelProp("Star", 2));
+            var seq = new SequenceClass(null, false, Activation) { Preview = PreviewOf(arch, star) };
+            seq.SetTotalCentiseconds(1000);
+            seq.FinishLoad();
+            var (archItem, starItem) = (seq.FindItem(arch)!, seq.FindItem(star)!);
+            var (r, g, b) = (archItem.Channels[0], archItem.Channels[1], starItem.Channels[2]);
+            var aggregate = seq.AddRGBAggregate("Mixed RGB", r, g, b);
+            int orange = unchecked((int)(uint)new SKColor(255, 128, 0));
+            aggregate.Add(0, 100, orange, orange, ChannelEffectEnum.On);
+
+            seq.CalcIntensities_DoWork(null, new System.ComponentModel.DoWorkEventArgs(null));
+            int tick = EffectConstants.Centisecond2Tick(50);
+            Assert.Equal(255, archItem.GetCompositeIntensity(r.IntensityIndex, tick));
+            Assert.Equal(128, archItem.GetCompositeIntensity(g.IntensityIndex, tick));
+            Assert.Equal(0, archItem.GetCompositeIntensity(archItem.Channels[2].IntensityIndex, tick));
+            Assert.Equal(0, starItem.GetCompositeIntensity(b.IntensityIndex, tick));
+            Assert.Equal(0, archItem.GetCompositeIntensity(r.IntensityIndex, EffectConstants.Centisecond2Tick(150)));
+
+            var blue = unchecked((int)(uint)new SKColor(0, 0, 200));
+            aggregate.Add(200, 300, blue, blue, ChannelEffectEnum.On);
+            seq.CalcIntensities_DoWork(null, new System.ComponentModel.DoWorkEventArgs(null));
+            Assert.Equal(200, starItem.GetCompositeIntensity(b.IntensityIndex, EffectConstants.Centisecond2Tick(250)));
+        });
+    }
+
+    /// <summary>
+    /// Sequence > Manage RGB Aggregates lists the current tab's aggregates with their rows; Edit opens the aggregate
+    /// dialog (cancelled: unchanged) and Delete removes the picked one.
+    /// </summary>
+    [Fact]
+    public void ManageRgbAggregatesListsEditsAndDeletes()
+    {
+        var texts = RunSta(() =>
+        {
+            using var mainForm = new Form1(null);
+            using var host = new Form { Size = new Size(1000, 700) };
+            var seq = new SequenceClass(null, false, Activation) { Preview = PreviewOf(ThreeChannelProp("Arch", 1)) };
+            seq.SetTotalCentiseconds(1000);
+            seq.FinishLoad();
+            var tab = OpenTab(mainForm, host, seq);
+            var item = seq.PreviewItems.Single();
+            var (r, g, b) = (item.Channels[0], item.Channels[1], item.Channels[2]);
+            var first = seq.AddRGBAggregate("First", r, g, b);
+            var second = seq.AddRGBAggregate("Second", b, g, r);
+
+            tab.ManageRGBAggregates(mainForm);
+            using var frm = tab.CreateRGBAggregateList();
+            Assert.Equal(2, frm.Lines.Count());
+            Assert.Contains($"Second (R: {b.GridDisplayName}, G: {g.GridDisplayName}, B: {r.GridDisplayName})", frm.Lines);
+
+            frm.SelectedAggregate = second;
+            frm.EditSelected();
+            Assert.Equal("Second", second.GridDisplayName);
+            frm.DeleteSelected();
+            Assert.Equal(new[] { first }, seq.RGBAggregates);
+            Assert.Single(frm.Lines);
+        });
+        Assert.Contains(texts, t => t.Contains("First (R:") && t.Contains("Edit..."));
+        Assert.Contains(texts, t => t.Contains("Red channel:"));
     }
 }

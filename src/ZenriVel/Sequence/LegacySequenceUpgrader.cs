@@ -7,7 +7,8 @@ using ZenriVel.DotNetShared.OS.Interfaces;
 namespace ZenriVel.Sequence;
 
 // Reads a legacy .lms (musical) or .las (animation) sequence: root attributes (musicFilename), <channel> elements
-// (name, color as S4 BGR int, deviceType, network, unit, circuit) with <effect> children, and freeform <timingGrid>s.
+// (name, color as S4 BGR int, deviceType, network, unit, circuit, savedIndex) with <effect> children, freeform <timingGrid>s,
+// and of an animation its grid: <animation rows> with <row index> holding <column index channel>, channel being a savedIndex.
 public sealed class LegacySequenceUpgrader : IDisposable
 {
     public LegacySequenceUpgrader(string legacyPath, ILORActivation activation)
@@ -32,8 +33,15 @@ public sealed class LegacySequenceUpgrader : IDisposable
 
     public List<TimingGridFree> TimingGrids { get; } = new();
 
+    public int AnimationRows { get; private set; }
+
+    public List<Legacy.LegacyAnimationCell> AnimationCells { get; } = new();
+
     private void Read()
     {
+        var bySavedIndex = new Dictionary<int, Legacy.LegacyChannel>();
+        var cells = new List<(int row, int column, int channel)>();
+        int row = 0;
         using var reader = XmlReader.Create(LegacyPath);
         while (reader.Read())
         {
@@ -52,12 +60,22 @@ public sealed class LegacySequenceUpgrader : IDisposable
                         Int(reader, "unit"),
                         Int(reader, "circuit"));
                     TotalCentiseconds = Math.Max(TotalCentiseconds, Int(reader, "centiseconds"));
+                    bySavedIndex[reader.GetAttribute("savedIndex") == null ? Channels.Count : Int(reader, "savedIndex")] = ch;
                     using (var sub = reader.ReadSubtree())
                     {
                         ch.Events.ReadEvents(sub, "type");
                     }
 
                     Channels.Add(ch);
+                    break;
+                case "animation":
+                    AnimationRows = Int(reader, "rows");
+                    break;
+                case "row":
+                    row = Int(reader, "index");
+                    break;
+                case "column" when reader.GetAttribute("channel") != null:
+                    cells.Add((row, Int(reader, "index"), Int(reader, "channel")));
                     break;
                 case "timingGrid" when reader.GetAttribute("type") == "freeform":
                     var grid = new TimingGridFree();
@@ -68,6 +86,14 @@ public sealed class LegacySequenceUpgrader : IDisposable
 
                     TimingGrids.Add(grid);
                     break;
+            }
+        }
+
+        foreach (var (r, c, index) in cells)
+        {
+            if (bySavedIndex.TryGetValue(index, out var ch))
+            {
+                AnimationCells.Add(new Legacy.LegacyAnimationCell(r, c, ch));
             }
         }
 

@@ -95,6 +95,11 @@ public class SeqEventCollectionChannel : SeqEventCollectionBase<ChannelEffectEnu
     protected override void OnEventsChanged()
     {
         if (SeqItem != null) SeqItem.NeedsRecalc = true;
+        foreach (var ch in AggregateChannels ?? Array.Empty<SeqEventCollectionChannel>())
+        {
+            if (ch.SeqItem != null) ch.SeqItem.NeedsRecalc = true;
+        }
+
         base.OnEventsChanged();
     }
 

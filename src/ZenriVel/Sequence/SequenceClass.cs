@@ -559,13 +559,25 @@ public partial class SequenceClass : IShellCommandInfo
         aggregate.SeqItem = red.SeqItem;
         aggregate.PropOrGroup = red.PropOrGroup;
         red.SeqItem?.Channels.Add(aggregate);
+        MarkAggregateChannelsForRecalc(aggregate);
         UnsavedChanges = true;
+    }
+
+    public SeqEventCollectionChannel[] RGBAggregates => PreviewItems.SelectMany(i => i.Channels).Where(c => c.IsRgbAggregate).ToArray();
+
+    private static void MarkAggregateChannelsForRecalc(SeqEventCollectionChannel aggregate)
+    {
+        foreach (var ch in aggregate.AggregateChannels ?? Array.Empty<SeqEventCollectionChannel>())
+        {
+            if (ch.SeqItem != null) ch.SeqItem.NeedsRecalc = true;
+        }
     }
 
     // Removes an RGB aggregate row from its item.
     public void DeleteRGBAggregate(SeqEventCollectionChannel aggregate)
     {
         if (!aggregate.IsRgbAggregate) return;
+        MarkAggregateChannelsForRecalc(aggregate);
         foreach (var item in PreviewItems)
         {
             if (item.Channels.Remove(aggregate))

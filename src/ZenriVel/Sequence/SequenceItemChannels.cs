@@ -88,6 +88,12 @@ public class SequenceItemChannels : SequenceItemBase
             FillChannelRow(row, table, startTick, endTick);
         }
 
+        // RGB aggregates (kept with their red channel's item) light the red, green and blue rows they are made of, in whichever item.
+        foreach (var aggregate in Sequence.PreviewItems.SelectMany(i => i.Channels).Where(c => c.AggregateChannels?.Any(a => a.SeqItem == this) == true))
+        {
+            FillChannelRow(aggregate, table, startTick, endTick);
+        }
+
         progress?.Report(50);
         RenderMotionRows(table, startTick, endTick, token);
         lock (dataLock) intensities = table;
@@ -108,7 +114,16 @@ public class SequenceItemChannels : SequenceItemBase
                 int cs = t * EffectConstants.TimerCSec;
                 if (!IsLit(e.Effect, row.IntensityIndex, t)) continue;
                 int v = row.Interpolate(e.StartIntensity, e.EndIntensity, SeqEventCollectionBase<ZenriVel.DotNetShared.ChannelEffectEnum>.Ratio(e.StartCSec, cs, e.EndCSec));
-                if (row.IsRgbChannel)
+                if (row.AggregateChannels != null)
+                {
+                    var c = (SkiaSharp.SKColor)(uint)v;
+                    var parts = new[] { c.Red, c.Green, c.Blue };
+                    for (int k = 0; k < 3; k++)
+                    {
+                        if (row.AggregateChannels[k].SeqItem == this) Put(table, row.AggregateChannels[k].IntensityIndex, t, parts[k]);
+                    }
+                }
+                else if (row.IsRgbChannel)
                 {
                     var c = (SkiaSharp.SKColor)(uint)v;
                     Put(table, row.IntensityIndex + (prop?.OffsetR ?? 0), t, c.Red);
