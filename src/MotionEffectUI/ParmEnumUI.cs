@@ -4,18 +4,24 @@ using ZenriVel.Sequence.MotionEffects;
 
 namespace ZenriVel.Sequencer.MotionEffectUI
 {
-    /// <summary>A label and a drop-down list bound both ways to a ParmEnum.</summary>
+    /// <summary>A label and a drop-down list bound both ways to a ParmEnum (or, for a subclass, to another text parameter).</summary>
     public class ParmEnumUI : ParmBase, IDisposable
     {
-        readonly ParmEnum _parameter;
+        readonly EffectParm<string> _parameter;
         readonly ComboBox _comboBox;
 
         public ParmEnumUI(TableLayoutPanel tableLayoutPanel, ParmEnum parm)
+            : this(tableLayoutPanel, parm, parm.Values)
+        {
+        }
+
+        /// <summary>The list holds <paramref name="items"/>.</summary>
+        protected ParmEnumUI(TableLayoutPanel tableLayoutPanel, EffectParm<string> parm, object[] items)
         {
             _parameter = parm;
             AddLabel(tableLayoutPanel, parm.Label);
             _comboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Enabled = parm.IsEnabled, Dock = DockStyle.Fill };
-            _comboBox.Items.AddRange(parm.Values);
+            _comboBox.Items.AddRange(items);
             _comboBox.SelectedItem = parm.Value;
             tableLayoutPanel.Controls.Add(_comboBox);
 
