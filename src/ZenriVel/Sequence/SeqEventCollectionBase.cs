@@ -87,13 +87,19 @@ public abstract class SeqEventCollectionBase<T> : ISeqEventCollection
 
     public void GetEvent(int index, out int startCSec, out int endCSec, out int startIntensity, out int endIntensity, out string effect, out string type)
     {
+        GetEvent(index, out startCSec, out endCSec, out startIntensity, out endIntensity, out T e);
+        effect = EffectToString(e);
+        type = EffectTypeName(e);
+    }
+
+    public void GetEvent(int index, out int startCSec, out int endCSec, out int startIntensity, out int endIntensity, out T effect)
+    {
         var e = events[index];
         startCSec = e.StartCSec;
         endCSec = e.EndCSec;
         startIntensity = e.StartIntensity;
         endIntensity = e.EndIntensity;
-        effect = EffectToString(e.Effect);
-        type = EffectTypeName(e.Effect);
+        effect = e.Effect;
     }
 
     protected SeqEvent<T> EventAt(int index) => events[index];

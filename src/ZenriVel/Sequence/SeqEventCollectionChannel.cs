@@ -103,16 +103,6 @@ public class SeqEventCollectionChannel : SeqEventCollectionBase<ChannelEffectEnu
         base.OnEventsChanged();
     }
 
-    public void GetEvent(int index, out int startCSec, out int endCSec, out int startIntensity, out int endIntensity, out ChannelEffectEnum effect)
-    {
-        var e = EventAt(index);
-        startCSec = e.StartCSec;
-        endCSec = e.EndCSec;
-        startIntensity = e.StartIntensity;
-        endIntensity = e.EndIntensity;
-        effect = e.Effect;
-    }
-
     public void Add(int startCSec, int endCSec, int startIntensity, int endIntensity, ChannelEffectEnum effect) =>
         Add(startCSec, endCSec, startIntensity, endIntensity, effect, true, true, true, true);
 

@@ -102,15 +102,8 @@ public class SeqEventCollectionEffects : SeqEventCollectionBase<EffectMixParms>,
         return hit.Count;
     }
 
-    public void GetEvent(int index, ref int startCSec, ref int endCSec, ref int startIntensity, ref int endIntensity, ref EffectMixParms effect)
-    {
-        var e = EventAt(index);
-        startCSec = e.StartCSec;
-        endCSec = e.EndCSec;
-        startIntensity = e.StartIntensity;
-        endIntensity = e.EndIntensity;
-        effect = e.Effect;
-    }
+    public void GetEvent(int index, ref int startCSec, ref int endCSec, ref int startIntensity, ref int endIntensity, ref EffectMixParms effect) =>
+        GetEvent(index, out startCSec, out endCSec, out startIntensity, out endIntensity, out effect);
 
     public bool HasSuperStarEffect(int startCSec, int endCSec) =>
         events.Any(e => e.Overlaps(startCSec, endCSec) && e.Effect.IsSuperStarEffect);

@@ -29,15 +29,5 @@ public class SeqEventCollectionLoops : SeqEventCollectionBase<LoopEffect>
         AddEvent(startCSec, endCSec, startIntensity, endIntensity, effect);
     }
 
-    public void GetEvent(int index, out int startCSec, out int endCSec, out int startIntensity, out int endIntensity, out LoopEffect effect)
-    {
-        var e = EventAt(index);
-        startCSec = e.StartCSec;
-        endCSec = e.EndCSec;
-        startIntensity = e.StartIntensity;
-        endIntensity = e.EndIntensity;
-        effect = e.Effect;
-    }
-
     public override string ToString() => GridDisplayName;
 }
