@@ -40,19 +40,10 @@ public class PlaybackTests
     private static SequenceTab_Control PlayAnimation(Form1 mainForm, Form host, int centiseconds)
     {
         var activation = (ILORActivation)Global.Services.GetService(typeof(ILORActivation));
-        var settings = (ISettings)Global.Services.GetService(typeof(ISettings));
-        var commClient = new CommClient();
-        SharedOutput.Init(commClient);
-        var dockPanel = new DockPanel { Dock = DockStyle.Fill, Theme = new VS2015LightThemeExt() };
-        host.Controls.Add(dockPanel);
-        host.Show();
         var seq = new SequenceClass(null, false, activation) { IsAnimation = true, Preview = new PreviewClass(Guid.NewGuid().ToString()) { Name = "Playback test" } };
         seq.SetTotalCentiseconds(centiseconds);
         seq.FinishLoad();
-        var tab = new SequenceTab_Control(seq, mainForm, mainForm.CreateMediaWindow(), commClient, activation, settings);
-        tab.Show(dockPanel, DockState.Document);
-        tab.UpdateTheme();
-        tab.Init(AudioWizards.NONE);
+        var tab = SequenceJobsTests.OpenTab(mainForm, host, seq);
 
         // The space bar plays once the tab has worked out its intensity data (the Play button is
         // disabled while it calculates), so it is pressed until playback starts.

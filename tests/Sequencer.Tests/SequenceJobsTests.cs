@@ -37,7 +37,7 @@ public class SequenceJobsTests
     }
 
     /// <summary>The sequence's tab, as Form1.AddSequenceControl builds it, docked in host.</summary>
-    private static SequenceTab_Control OpenTab(Form1 mainForm, Form host, SequenceClass seq)
+    internal static SequenceTab_Control OpenTab(Form1 mainForm, Form host, SequenceClass seq)
     {
         var settings = (ISettings)Global.Services.GetService(typeof(ISettings));
         var commClient = new CommClient();
@@ -47,6 +47,7 @@ public class SequenceJobsTests
         host.Show();
         var tab = new SequenceTab_Control(seq, mainForm, mainForm.CreateMediaWindow(), commClient, Activation, settings);
         tab.Show(dockPanel, DockState.Document);
+        tab.UpdateTheme();
         tab.Init(AudioWizards.NONE);
         return tab;
     }
