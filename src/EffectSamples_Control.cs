@@ -134,8 +134,8 @@ namespace ZenriVel.Sequencer
 
                ClearBitmaps();
 
-               // Before Init has shown any tree there is nothing to reload.
-               if(treeView1.Nodes.Count > 0)
+               // Before Init has shown any tree there is nothing to reload; the colour views have no thumbnails.
+               if(treeView1.Nodes.Count > 0 && source is ThumbnailSource.Builtin or ThumbnailSource.Favorite or ThumbnailSource.Sequence)
                {
                   ReloadThumbnails(treeView1.Nodes[0], source);
                }

@@ -931,6 +931,9 @@ namespace ZenriVel.Sequencer
                 {
                     _ = await this.EffectFavorites.LoadAsync(new Progress<int>(), CancellationToken.None);
                 }
+                // The user's folder comes before the read-only shared favourites installed beside the program.
+                this.EffectFavorites.InitCollection(null);
+                this.EffectFavorites.ReadSharedFavorites(Path.Combine(Application.StartupPath, "SharedFavorites.xml"));
                 this.effectSamplesWindow.ReloadEffectTreeFavs(this.EffectFavorites);
 
                 this.CommClient = new CommClient();

@@ -470,7 +470,8 @@ namespace ZenriVel.Sequencer
             EffectDialogVisible = true;
             try
             {
-                using var form = new FormMotionEffect(effect) { Text = title };
+                using var form = new FormMotionEffect(effect) { Text = title, Favorites = EffectFavorites };
+                form.FavoritesChanged += EffectDialogOnFavoritesChanged;
                 return form.ShowDialog(this) == DialogResult.OK ? form.Result : null;
             }
             finally
@@ -1522,6 +1523,10 @@ official ZenriVel store preview to convert this sequence to the S5 format?", tit
             if (!e.Cancel)
             {
                 EffectThumbnails.Instance.StopGenerator();
+                if (SequenceCollections.ColorTransitions.UnsavedChanges)
+                {
+                    SequenceCollections.ColorTransitions.Save();
+                }
 
                 // shutdown some of the stuff running on our UI thread
                 // that might cause re-entrancy problems while we are closing down

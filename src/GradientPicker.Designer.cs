@@ -212,7 +212,7 @@ namespace ZenriVel.Sequencer
             this.rbHorizontal.Name = "rbHorizontal";
             this.rbHorizontal.Size = new System.Drawing.Size(81, 17);
             this.rbHorizontal.TabIndex = 9;
-            this.rbHorizontal.Text = "Horizontal";
+            this.rbHorizontal.Text = "Solid (Vertical)";
             this.rbHorizontal.UseVisualStyleBackColor = true;
             // 
             // rbVertical
@@ -225,7 +225,7 @@ namespace ZenriVel.Sequencer
             this.rbVertical.Size = new System.Drawing.Size(98, 17);
             this.rbVertical.TabIndex = 10;
             this.rbVertical.TabStop = true;
-            this.rbVertical.Text = "Solid (Vertical)";
+            this.rbVertical.Text = "Horizontal";
             this.rbVertical.UseVisualStyleBackColor = true;
             this.rbVertical.CheckedChanged += new System.EventHandler(this.rbVertical_CheckedChanged);
             // 

@@ -30,6 +30,13 @@ namespace ZenriVel.Sequencer
             InitializeComponent();
         }
 
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            // The mode's controls, label and favourites list are set up when the picker is first shown.
+            SetSolid(rbVertical.Checked);
+        }
+
         /// <summary>
         /// The start/end colors of this gradient
         /// </summary>

@@ -45,8 +45,9 @@ namespace ZenriVel.Sequencer
             UpdateEditCursor(out cursorPencil);
 
 
-            // The transition set is created once and shared through Instance.
+            // The transition set is created and loaded once and shared through Instance; Form1 saves it at closing.
             m_ColorTransitions = new ColorTransitionCollection();
+            m_ColorTransitions.Load();
         }
 
         #endregion

@@ -74,7 +74,7 @@ namespace ZenriVel.Sequencer.MotionEffectUI
             using (OpenFileDialog dlg = new OpenFileDialog())
             {
                 dlg.Filter = FileFilter;
-                dlg.Title = "title.select_movie_file";
+                dlg.Title = L10N.Translate("title.select_movie_file");
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
                     // A rejected file leaves the parameter unchanged and only shows a message box.
@@ -84,7 +84,7 @@ namespace ZenriVel.Sequencer.MotionEffectUI
                     }
                     else
                     {
-                        MessageBox.Show("error.error", "title.invalid_movie_file");
+                        MessageBox.Show(L10N.Translate("error.error"), L10N.Translate("title.invalid_movie_file"));
                     }
                 }
             }

@@ -1,12 +1,14 @@
 using System.Drawing.Drawing2D;
 using SkiaSharp;
+using SkiaSharp.Views.Desktop;
 using ZenriVel.Sequence;
+using ZenriVel.Sequencer.MotionEffectUI;
 
 namespace ZenriVel.MotionEffectUI;
 
 /// <summary>
 /// A colour-pair swatch drawn as a horizontal gradient, with a check box in its corner. With
-/// AllowChanges, clicking the left half picks the start colour and the right half the end colour.
+/// AllowChanges, clicking it opens the gradient picker on its colours.
 /// ColorChanged is raised when a colour or the check box changes.
 /// </summary>
 public class DualColorButton : UserControl
@@ -61,15 +63,11 @@ public class DualColorButton : UserControl
         base.OnMouseClick(e);
         if (!AllowChanges || e.Button != MouseButtons.Left)
             return;
-        var isStart = e.X < Width / 2;
-        using var dialog = new ColorDialog { FullOpen = true, Color = ToColor(isStart ? _startColor : _endColor) };
+        using var dialog = new FormGradientSelectDialog { StartPosition = FormStartPosition.CenterParent };
+        dialog.SetColors(ToColor(_startColor), ToColor(_endColor));
         if (dialog.ShowDialog(this) != DialogResult.OK)
             return;
-        var c = new SKColor(dialog.Color.R, dialog.Color.G, dialog.Color.B);
-        if (isStart)
-            SetColors(c, _endColor);
-        else
-            SetColors(_startColor, c);
+        SetColors(dialog.StartColor.ToSKColor(), dialog.EndColor.ToSKColor());
         ColorChanged?.Invoke(this, EventArgs.Empty);
     }
 

@@ -1,0 +1,134 @@
+using Microsoft.Extensions.Logging.Abstractions;
+using SkiaSharp;
+using ZenriVel.DotNetShared;
+using ZenriVel.Preview;
+using ZenriVel.MotionEffectUI;
+using ZenriVel.Sequence;
+using ZenriVel.Sequence.MotionEffects;
+using ZenriVel.Sequencer;
+using FormGradientSelectDialog = ZenriVel.Sequencer.MotionEffectUI.FormGradientSelectDialog;
+using ParmMovieFileUI = ZenriVel.Sequencer.MotionEffectUI.ParmMovieFileUI;
+using static Sequencer.Tests.TestHost;
+
+namespace Sequencer.Tests;
+
+/// <summary>The gradient picker, colour and motion-effect favourites, and the movie row of the effect settings.</summary>
+public class Issue12bFavoritesTests
+{
+    private static IEnumerable<Control> All(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(All));
+
+    /// <summary>A palette swatch opens the gradient picker with its favourites list; its solid radio is the one labelled Solid.</summary>
+    [Fact]
+    public void SwatchOpensTheGradientPicker()
+    {
+        var texts = RunSta(() =>
+        {
+            var swatch = new DualColorButton { AllowChanges = true };
+            swatch.SetColors(SKColors.Red, SKColors.Blue);
+            Call(swatch, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+        });
+        Assert.Contains(texts, t => t.Contains("Start Color...") && t.Contains("Colors Transitions"));
+
+        RunSta(() =>
+        {
+            using var dialog = new FormGradientSelectDialog();
+            dialog.SetColors(Color.Red, Color.Red);
+            Assert.Equal("Solid (Vertical)", All(dialog).OfType<RadioButton>().Single(r => r.Checked).Text);
+        });
+    }
+
+    /// <summary>A colour favourite is saved when the main window closes and is there at the next start.</summary>
+    [Fact]
+    public void ColourFavouritesAreKeptBetweenRuns()
+    {
+        var colour = new SKColor(12, 34, 56);
+        RunSta(() =>
+        {
+            var favourites = SequenceCollections.ColorTransitions;
+            favourites.AddColor(colour);
+            try
+            {
+                var form = new Form1(null);
+                SharedOutput.Init(new CommClient());
+                Call(form, "Form1_FormClosing", form, new FormClosingEventArgs(CloseReason.UserClosing, false));
+                var nextRun = (SeqSettings)Activator.CreateInstance(typeof(SeqSettings), true);
+                Assert.Contains(colour, nextRun.ColorTransitions.ColorList);
+            }
+            finally
+            {
+                favourites.DeleteColor(colour);
+                favourites.Save();
+            }
+        });
+    }
+
+    /// <summary>Use This Prop leaves the colour favourites shown.</summary>
+    [Fact]
+    public void ThumbnailPropKeepsTheColourView()
+    {
+        RunSta(() =>
+        {
+            SequenceCollections.ColorTransitions.AddTransition(SKColors.Red, SKColors.Green);
+            var form = new Form1(null);
+            var samples = Field<EffectSamples_Control>(form, "effectSamplesWindow");
+            samples.Init(string.Empty);
+            form.CurrentThumbnailProp = PropClass.CreateSquareMatrix("Other", 10);
+            SequenceCollections.ColorTransitions.DeleteTransition(SKColors.Red, SKColors.Green);
+            Assert.NotEmpty(Field<FlowLayoutPanel>(samples, "flowLayoutPanelEffects").Controls.OfType<DualColorButton>());
+        });
+    }
+
+    /// <summary>A favourite removed in the motion effect dialog is saved, and the change is announced.</summary>
+    [Fact]
+    public void MotionFavouriteRemovedInTheDialogIsSaved()
+    {
+        RunSta(() =>
+        {
+            var file = Path.GetTempFileName();
+            var favorites = new FavTreeModel(NullLogger.Instance, "Favorites") { FileName = file };
+            favorites.InitCollection(null);
+            var effect = new EffectMixParms(MixType.Intensity, "0", "0", MixBrightnessMode.Original, "20",
+                new EffectParms(EffectCollection.Instance.ColorRampInfo, [], string.Empty, false, false), EffectFactory.EffectNone);
+            var folder = (EffectFavNode)favorites.Root.Nodes[0];
+            folder.Nodes.Add(new EffectFavNode { Text = "Keep", Effect = effect });
+            folder.Nodes.Add(new EffectFavNode { Text = "Drop", Effect = new EffectMixParms(effect) });
+            using var dialog = new FormMotionEffect(null) { Favorites = favorites };
+            var changed = false;
+            dialog.FavoritesChanged += (_, _) => changed = true;
+            var combo = Field<ComboBox>(dialog, "comboBoxFavorites");
+            combo.SelectedIndex = 1;
+            dialog.Show();
+            Field<Button>(dialog, "buttonRemoveFavorite").PerformClick();
+
+            var saved = new FavTreeModel(NullLogger.Instance, "Favorites") { FileName = file };
+            Task.Run(() => saved.LoadAsync(null, CancellationToken.None)).Wait();
+            Assert.True(changed);
+            Assert.Equal(["Keep"], ((EffectFavNode)saved.Root.Nodes[0]).FavNodes.Select(n => n.Text));
+            Assert.Equal(["Keep"], combo.Items.Cast<EffectFavNode>().Select(n => n.Text));
+            File.Delete(file);
+            File.Delete(file + ".bak");
+        });
+    }
+
+    /// <summary>The movie row asks for the file under its title, and its path box is shown whole.</summary>
+    [Fact]
+    public void MovieRowIsTitledAndShown()
+    {
+        var texts = RunSta(() =>
+        {
+            var row = new ParmMovieFileUI(new TableLayoutPanel { ColumnCount = 2 }, new ParmMovieFile("Movie"));
+            Call(row, "_buttonOpenFile_Click", null, EventArgs.Empty);
+        });
+        Assert.Contains(texts, t => t.Contains("Select Movie File"));
+
+        RunSta(() =>
+        {
+            using var form = new FormMotionEffect(null);
+            Field<RenderEffect>(form, "renderEffect").StartEffect(EffectCollection.Instance.SuperStarInfo, false);
+            Field<EffectGeneratorSettings_Control>(form, "effectSettings").UpdateUI();
+            form.Show();
+            var path = All(form).OfType<TextBox>().Single();
+            Assert.True(path.Bottom <= path.Parent.ClientSize.Height, $"path box {path.Bounds} in {path.Parent.ClientSize}");
+        });
+    }
+}
