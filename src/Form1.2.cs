@@ -1089,7 +1089,7 @@ namespace ZenriVel.Sequencer
 
         private void ManagePictureEffectsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("List the picture effects of the current sequence and the image files they use, for replacing or removing.");
+            this.CurrentSeqCtl?.ManagePictureEffects();
         }
 
         /// <summary>Sets how strongly runs of effects are merged into fades; the menu buckets are 0, 1-2, 3-4 and 5 up.</summary>

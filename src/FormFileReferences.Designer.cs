@@ -18,6 +18,7 @@ partial class FormFileReferences
         labelInfo = new System.Windows.Forms.Label();
         listViewFiles = new System.Windows.Forms.ListView();
         buttonChange = new System.Windows.Forms.Button();
+        buttonRemove = new System.Windows.Forms.Button();
         buttonOK = new System.Windows.Forms.Button();
         SuspendLayout();
         // labelInfo
@@ -40,6 +41,12 @@ partial class FormFileReferences
         buttonChange.Size = new System.Drawing.Size(90, 23);
         buttonChange.TabIndex = 2;
         buttonChange.Text = "Change...";
+        // buttonRemove
+        buttonRemove.Location = new System.Drawing.Point(108, 322);
+        buttonRemove.Name = "buttonRemove";
+        buttonRemove.Size = new System.Drawing.Size(90, 23);
+        buttonRemove.TabIndex = 4;
+        buttonRemove.Text = "Remove";
         // buttonOK
         buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
         buttonOK.Location = new System.Drawing.Point(528, 359);
@@ -53,6 +60,7 @@ partial class FormFileReferences
         Controls.Add(labelInfo);
         Controls.Add(listViewFiles);
         Controls.Add(buttonChange);
+        Controls.Add(buttonRemove);
         Controls.Add(buttonOK);
         Name = "FormFileReferences";
         Text = "File References";
@@ -63,5 +71,6 @@ partial class FormFileReferences
     private System.Windows.Forms.Label labelInfo;
     private System.Windows.Forms.ListView listViewFiles;
     private System.Windows.Forms.Button buttonChange;
+    private System.Windows.Forms.Button buttonRemove;
     private System.Windows.Forms.Button buttonOK;
 }

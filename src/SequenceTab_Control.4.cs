@@ -805,6 +805,23 @@ namespace ZenriVel.Sequencer
             }
         }
 
+        /// <summary>Sequence > Manage Picture Effects: the Picture effects' image files, replaced or removed in place.</summary>
+        internal void ManagePictureEffects()
+        {
+            if (Sequence == null)
+            {
+                return;
+            }
+
+            using (var form = new FormFileReferences(Sequence, true))
+            {
+                form.ShowDialog(mainForm);
+            }
+
+            this.StartBackgroundCalcIntensities();
+            InvalidateGrid();
+        }
+
         internal int UpdatePlayState()
         {
             // The Pausing and Resuming states set by TogglePause are turned into Paused and

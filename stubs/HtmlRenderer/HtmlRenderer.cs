@@ -1,8 +1,8 @@
 // Stand-in for HtmlRenderer.Core (TheArtOfDev.HtmlRenderer) and its SkiaSharp adapter (HtmlRendererCore.Skia),
 // which no registry here serves. Only the members SkiaSeqUtils.RenderHtmlToImage calls. It handles the HTML the
 // program's editor writes: B/STRONG, I/EM, U, P/DIV and BR tags, plain text with collapsed whitespace and the entities
-// &amp; &lt; &gt; &quot; &nbsp;, wrapped in black 16px text in the default typeface (bold/italic faces by family name).
-// Left out: CSS (the stylesheet is kept but not applied), fonts/colours/sizes from attributes, paragraph margins,
+// &amp; &lt; &gt; &quot; &nbsp;, wrapped in black 16px text in the default typeface (bold/italic faces by family name),
+// or in the stylesheet's first font-family. Left out: the rest of CSS, fonts/colours/sizes from attributes, paragraph margins,
 // lists, tables, images, links and other tags (their text shows plainly).
 using System;
 using SkiaSharp;
@@ -48,9 +48,17 @@ namespace TheArtOfDev.HtmlRenderer.Core
 
     public sealed class CssData
     {
-        private CssData(string stylesheet) => Stylesheet = stylesheet;
+        private CssData(string stylesheet)
+        {
+            Stylesheet = stylesheet;
+            Match m = Regex.Match(stylesheet ?? "", @"font-family\s*:\s*['""]?([^'"";,}]+)");
+            FontFamily = m.Success ? m.Groups[1].Value.Trim() : null;
+        }
 
         public string Stylesheet { get; }
+
+        /// <summary>The first font-family named in the stylesheet, or null.</summary>
+        public string? FontFamily { get; }
 
         public static CssData Parse(RAdapter adapter, string stylesheet, bool combineWithDefault = true) => new(stylesheet);
     }
@@ -60,7 +68,7 @@ namespace TheArtOfDev.HtmlRenderer.Core
         private const float FontSize = 16f; // 12pt at 96 dpi
         private static readonly Regex Tokens = new(@"<(/?)([A-Za-z]+)[^>]*>|<!--.*?-->|([^<]+)|<", RegexOptions.Singleline);
         private static readonly Regex Words = new(@"[ \t\r\n\f]+|[^ \t\r\n\f]+");
-        private static readonly SKTypeface[] Faces = new SKTypeface[4];
+        private readonly SKTypeface[] _faces = new SKTypeface[4];
 
         private sealed class Piece
         {
@@ -88,16 +96,18 @@ namespace TheArtOfDev.HtmlRenderer.Core
         {
             Html = html;
             CssData = cssData;
+            Array.Clear(_faces, 0, _faces.Length);
             _pieces = null;
         }
 
-        private static SKPaint NewPaint(int face)
+        private SKPaint NewPaint(int face)
         {
             // face bit 1 = bold, bit 2 = italic
-            Faces[face] ??= face == 0 ? SKTypeface.Default : SKTypeface.FromFamilyName(SKTypeface.Default.FamilyName,
+            string? family = CssData?.FontFamily;
+            _faces[face] ??= face == 0 && family == null ? SKTypeface.Default : SKTypeface.FromFamilyName(family ?? SKTypeface.Default.FamilyName,
                 (face & 1) != 0 ? SKFontStyleWeight.Bold : SKFontStyleWeight.Normal, SKFontStyleWidth.Normal,
                 (face & 2) != 0 ? SKFontStyleSlant.Italic : SKFontStyleSlant.Upright);
-            return new SKPaint { Typeface = Faces[face], TextSize = FontSize, IsAntialias = true, Color = SKColors.Black };
+            return new SKPaint { Typeface = _faces[face], TextSize = FontSize, IsAntialias = true, Color = SKColors.Black };
         }
 
         private static string Decode(string s) => s.Replace("&nbsp;", " ").Replace("&lt;", "<").Replace("&gt;", ">")

@@ -52,6 +52,9 @@ public static class Utils
     /// <summary>Disposes the parameter editors kept in the panel's Tag, then the panel.</summary>
     public static void DisposePanel(Control panel)
     {
+        // No layout while the editors take their controls out: under Mono the table lays out a half-emptied grid
+        // (a spanning cell without its neighbours) and throws.
+        panel.SuspendLayout();
         if (panel.Tag is IEnumerable<ParmBase> list)
         {
             foreach (var parm in list)

@@ -13,11 +13,14 @@ public sealed class EffectCollection
         SuperStarInfo = Register(new EffectInfo("SuperStar", "SuperStar", "General", Publisher, () => new SuperStarMovieEffect(),
             isUserSelectable: false, isSuperStar: true));
         ColorRampInfo = Register(new EffectInfo("ColorRamp", "Color Ramp", "Basic", Publisher, () => new ColorRampEffect()));
+        PictureInfo = Register(new EffectInfo("Picture", "Picture", "Pictures", Publisher, () => new PictureEffect()));
+        Register(new EffectInfo("Text", "Text", "Text", Publisher, () => new TextEffect()));
     }
 
     public EffectInfo NoneInfo { get; }
     public EffectInfo SuperStarInfo { get; }
     public EffectInfo ColorRampInfo { get; }
+    public EffectInfo PictureInfo { get; }
 
     /// <summary>Every effect type by id (case-insensitive).</summary>
     public Dictionary<string, EffectInfo> EffectTypes { get; } = new(StringComparer.OrdinalIgnoreCase);

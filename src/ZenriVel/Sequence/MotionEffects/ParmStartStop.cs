@@ -61,6 +61,32 @@ public class ParmStartStop : EffectParm
     public override void Reset() =>
         Update(_defaultMode, _defaultStart, _defaultEnd, DefaultTransitionPoint, DefaultFrequency);
 
+    /// <summary>
+    /// The value at <paramref name="tick"/> of an effect <paramref name="durationTicks"/> long: the move takes the first
+    /// TransitionPoint of the effect and then holds; the repeating modes run OscillationFrequency times over it.
+    /// MusicNotes follows the sound, which effects are not given here, so it holds the start value.
+    /// </summary>
+    public double ValueAt(int tick, int durationTicks)
+    {
+        var t = durationTicks > 1 ? Math.Min(1.0, Math.Max(0.0, tick / (double)(durationTicks - 1))) : 0.0;
+        var f = TransitionPoint > 0 ? Math.Min(1.0, t / TransitionPoint) : 1.0;
+        var n = Math.Max(1.0, OscillationFrequency);
+        var p = Mode switch
+        {
+            IntRangeMode.Linear => f,
+            IntRangeMode.Slow => f * f,
+            IntRangeMode.Fast => 1 - (1 - f) * (1 - f),
+            IntRangeMode.SawToothDown => f >= 1 ? 1 : f * n % 1.0,
+            IntRangeMode.SineWave => (1 - Math.Cos(2 * Math.PI * f)) / 2,
+            IntRangeMode.Step => Math.Min(1.0, Math.Floor(f * (Math.Round(n) + 1)) / Math.Round(n)),
+            IntRangeMode.Oscillate => (1 - Math.Cos(2 * Math.PI * n * f)) / 2,
+            IntRangeMode.DampedOscillation => 1 - Math.Cos(2 * Math.PI * n * f) * (1 - f),
+            IntRangeMode.Triangle => 1 - Math.Abs(2 * (f * n % 1.0) - 1),
+            _ => 0.0,
+        };
+        return StartValue + (EndValue - StartValue) * p;
+    }
+
     /// <summary>"Mode,start,end,transition,frequency", invariant culture.</summary>
     public override string ToParmString() =>
         string.Join(",", Mode.ToString(), StartValue.ToString(Inv), EndValue.ToString(Inv),

@@ -12,6 +12,8 @@ public sealed class RenderEffectMix : IDisposable
 {
     EffectBase _firstEffect;
     RenderParms _firstParms;
+    EffectBase _secondEffect;
+    RenderParms _secondParms;
 
     public PropOrGroupBase PropOrGroup { get; private set; }
     public SubregionDef Subregion { get; private set; }
@@ -45,6 +47,9 @@ public sealed class RenderEffectMix : IDisposable
         _firstEffect = effect.FirstEffect.CreateEffect();
         _firstParms = new RenderParms();
         _firstParms.String2Palette(effect.FirstEffect.Palette);
+        _secondEffect = effect.SecondEffect.CreateEffect();
+        _secondParms = new RenderParms();
+        _secondParms.String2Palette(effect.SecondEffect.Palette);
     }
 
     /// <summary>
@@ -65,14 +70,45 @@ public sealed class RenderEffectMix : IDisposable
             relative %= DurationTicks;
         if (relative >= 0 && relative < DurationTicks)
         {
-            if (Effect.HasSecondEffect)
-                throw new NotImplementedException("render the second effect and combine both by MixType (MixParm1..3) and BrightnessMode");
             var area = Subregion.Sized(width, height);
             _firstEffect.Render(buffer, area, _firstParms, relative, DurationTicks, audioData as IAudioEffectData);
             Mirror(buffer, area, Effect.FirstEffect.MirrorHorizontal, Effect.FirstEffect.MirrorVertical);
+            if (Effect.HasSecondEffect)
+            {
+                var second = new RgbArrayClass(width, height);
+                _secondEffect.Render(second, area, _secondParms, relative, DurationTicks, audioData as IAudioEffectData);
+                Mirror(second, area, Effect.SecondEffect.MirrorHorizontal, Effect.SecondEffect.MirrorVertical);
+                Mix(buffer, second, area, Effect.MixType, Effect.BrightnessMode);
+            }
         }
 
         return new RenderResultMix(PropOrGroup, tick, new Dictionary<MixChannel, RgbArrayClass> { [MixChannel.ActiveColor] = buffer });
+    }
+
+    /// <summary>
+    /// Combines the second effect's frame into the first's. Intensity: the second shows over the first as strongly as
+    /// it is bright (its brightest channel over 255). Original brightness: each mixed cell is then brought back to the
+    /// brightness of the brighter of the two effects there, so mixing does not dim them.
+    /// </summary>
+    static void Mix(RgbArrayClass first, RgbArrayClass second, SKRectI area, MixType mixType, MixBrightnessMode brightnessMode)
+    {
+        for (var y = area.Top; y < area.Bottom; y++)
+        for (var x = area.Left; x < area.Right; x++)
+        {
+            PreMultColor a = first.GetColor(x, y), b = second.GetColor(x, y);
+            double k = mixType == MixType.Intensity ? b.MaxChannel / 255.0 : 0.0;
+            double Blend(byte p, byte q) => p + (q - p) * k;
+            double r = Blend(a.R, b.R), g = Blend(a.G, b.G), bl = Blend(a.B, b.B), al = Blend(a.A, b.A);
+            var peak = Math.Max(r, Math.Max(g, bl));
+            if (brightnessMode == MixBrightnessMode.Original && peak > 0)
+            {
+                var scale = Math.Max(a.MaxChannel, b.MaxChannel) / peak;
+                (r, g, bl, al) = (r * scale, g * scale, bl * scale, Math.Min(255, al * scale));
+            }
+
+            byte B(double v) => (byte)Math.Round(Math.Min(al, v));
+            first.UpdateColor(x, y, new PreMultColor(B(r), B(g), B(bl), (byte)Math.Round(al)), false);
+        }
     }
 
     /// <summary>Copies the left half of the area onto the right half reversed (and the top half onto the bottom).</summary>
@@ -91,10 +127,10 @@ public sealed class RenderEffectMix : IDisposable
     /// <summary>Drops the effect objects and what they loaded (pictures).</summary>
     public void ReleaseResources()
     {
-        if (_firstEffect != null)
-            foreach (var p in _firstEffect.GetUIParms().OfType<ParmPictureFile>())
+        foreach (var effect in new[] { _firstEffect, _secondEffect }.Where(e => e != null))
+            foreach (var p in effect.GetUIParms().OfType<ParmPictureFile>())
                 p.ReleaseResources();
-        _firstEffect = null;
+        _firstEffect = _secondEffect = null;
     }
 
     public void Dispose() => ReleaseResources();
