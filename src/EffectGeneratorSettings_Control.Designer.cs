@@ -81,7 +81,7 @@ namespace ZenriVel.Sequencer
             this.Effect_tableLayout.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.Effect_tableLayout.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.Effect_tableLayout.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            this.Effect_tableLayout.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 34F));
+            this.Effect_tableLayout.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.Effect_tableLayout.Size = new System.Drawing.Size(345, 388);
             this.Effect_tableLayout.TabIndex = 0;
             // 

@@ -50,6 +50,7 @@ public class Issue12MotionEffectTests
         RunSta(() =>
         {
             using var form = new FormMotionEffect(null);
+            form.Show();
             var settings = Field<ZenriVel.Sequencer.EffectGeneratorSettings_Control>(form, "effectSettings");
             var render = Field<RenderEffect>(form, "renderEffect");
             var cases = new (string Id, Type[] Rows, Action<EffectBase> Base, Action<EffectBase>[] Changes)[]
@@ -78,6 +79,10 @@ public class Issue12MotionEffectTests
                 Call(settings, "SetEffect", Effects().EffectTypes[id]);
                 var panel = Field<TableLayoutPanel>(settings, "Effect_tableLayout").GetControlFromPosition(0, 3);
                 Assert.Equal(rows, ((ParmBase[])panel.Tag).Select(r => r.GetType()));
+                // Every row is in sight at the dialog's own size, each editor at its own height.
+                Application.DoEvents();
+                foreach (Control c in panel.Controls)
+                    Assert.True(c.GetType() == typeof(Control) || (c.Height <= 120 && c.Bottom <= panel.Height), $"{id}: {c.GetType().Name} {c.Bounds} in {panel.Size}");
                 settings.LoadPalette(PaletteClass.PairsToString(new[] { new ColorPairChecked(SKColors.Orange, SKColors.Orange, true) }));
                 var defaults = Frame(form.Result);
                 setBase(render.CurrentEffectObj);

@@ -44,6 +44,10 @@ public static class Utils
             }
         }
 
+        // An empty last row takes the panel's spare height, so the last editor keeps its own.
+        var filler = new Control { Height = 0, Margin = Padding.Empty };
+        table.Controls.Add(filler);
+        table.SetColumnSpan(filler, 2);
         table.Tag = list.ToArray();
         effect.OnUICreated();
         return (table, effect.MaxColorsUsed);
