@@ -44,6 +44,10 @@ public static class Utils
             }
         }
 
+        // An empty last row takes the panel's spare height, so the last editor keeps its own.
+        var filler = new Control { Height = 0, Margin = Padding.Empty };
+        table.Controls.Add(filler);
+        table.SetColumnSpan(filler, 2);
         table.Tag = list.ToArray();
         effect.OnUICreated();
         return (table, effect.MaxColorsUsed);
@@ -52,6 +56,9 @@ public static class Utils
     /// <summary>Disposes the parameter editors kept in the panel's Tag, then the panel.</summary>
     public static void DisposePanel(Control panel)
     {
+        // No layout while the editors take their controls out: under Mono the table lays out a half-emptied grid
+        // (a spanning cell without its neighbours) and throws.
+        panel.SuspendLayout();
         if (panel.Tag is IEnumerable<ParmBase> list)
         {
             foreach (var parm in list)
