@@ -293,7 +293,7 @@ public partial class SequenceClass
             var prop = props.FirstOrDefault(p => p.Id == ie.GetAttribute("propId"));
             var item = new SequenceItemProp(this, prop, ie.GetAttribute("id"))
             {
-                Source = Enum.TryParse(ie.GetAttribute("source"), out CollectionSource src) ? src : CollectionSource.Motion,
+                Source = Enum.TryParse(ie.GetAttribute("source"), out CollectionSource src) ? src : CollectionSource.Preview,
                 OverlayMotionRows = Bool(ie, "overlay", false),
                 EnablePixelChannels = Bool(ie, "pixelChannels", false),
                 DisplayGroupMembers = Bool(ie, "groupMembers", false),
@@ -306,7 +306,7 @@ public partial class SequenceClass
                 item.SubsequenceProps.AddRange(props.OfType<PropClass>().Where(p => ids.Contains(p.Id)));
             }
 
-            if (prop == null && item.Source == CollectionSource.Motion) item.Source = CollectionSource.PropArchive;
+            if (prop == null && item.Source == CollectionSource.Preview) item.Source = CollectionSource.PropArchive;
             int index = 0;
             foreach (XmlElement ce in ie.SelectNodes("channel")!)
             {

@@ -11,7 +11,7 @@ public partial class SequenceClass
     public int WriteFseq(string path, FseqFormat format)
     {
         foreach (var item in ItemsNeedingRecalc()) item.CalculateIntensityValues(null, 0, 0, CancellationToken.None);
-        var props = PreviewItems.Where(i => i.Source == CollectionSource.Motion && i.PropOrGroup is PropClass).ToList();
+        var props = PreviewItems.Where(i => i.Source == CollectionSource.Preview && i.PropOrGroup is PropClass).ToList();
         int channels = props.Sum(i => i.ChannelCount);
         int frames = TotalTicks;
         int header = format == FseqFormat.FSEQ_V1 ? 28 : 32;

@@ -316,7 +316,7 @@ public partial class SequenceClass : IShellCommandInfo
 
     // The channel rows that go to controllers: props' channels (not archived, not beat).
     public IEnumerable<SeqEventCollectionChannel> StandardLorChannels =>
-        PreviewItems.Where(i => i.Source == CollectionSource.Motion && i.PropOrGroup is PropClass).SelectMany(i => i.Channels);
+        PreviewItems.Where(i => i.Source == CollectionSource.Preview && i.PropOrGroup is PropClass).SelectMany(i => i.Channels);
 
     public int MotionEffectCount => PreviewItems.Sum(i => i.MotionEffectCount);
 
@@ -353,7 +353,7 @@ public partial class SequenceClass : IShellCommandInfo
     {
         if (preview == null) return;
         var all = preview.Props.Cast<PropOrGroupBase>().Concat(preview.Groups).ToList();
-        foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Motion && i.PropOrGroup != null && !all.Contains(i.PropOrGroup)).ToList())
+        foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Preview && i.PropOrGroup != null && !all.Contains(i.PropOrGroup)).ToList())
         {
             item.Source = CollectionSource.PropArchive;
         }
@@ -367,7 +367,7 @@ public partial class SequenceClass : IShellCommandInfo
                 PreviewItems.Add(item);
             }
 
-            item.Source = CollectionSource.Motion;
+            item.Source = CollectionSource.Preview;
         }
 
         AssignChannelNodes();
@@ -460,7 +460,7 @@ public partial class SequenceClass : IShellCommandInfo
     // Links every channel row to its preview node again (after props changed); rows of nodes that are gone are dropped.
     public void AssignChannelNodes()
     {
-        foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Motion && i.PropOrGroup is PropClass))
+        foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Preview && i.PropOrGroup is PropClass))
         {
             BuildChannelRows(item, (PropClass)item.PropOrGroup!);
             item.NeedsRecalc = true;
@@ -500,7 +500,7 @@ public partial class SequenceClass : IShellCommandInfo
     {
         var warnings = new List<string>();
         var entries = map.SequenceProps.Concat(map.SequenceGroups).ToList();
-        foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Motion).ToList())
+        foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Preview).ToList())
         {
             var entry = entries.FirstOrDefault(e => e.Item == item.PropOrGroup);
             if (entry?.MatchedItem != null)

@@ -132,7 +132,8 @@ public enum GridItemCategory
 // Where a grid row comes from.
 public enum CollectionSource
 {
-    Motion,
+    Preview, // a prop or group of the sequence's preview
+    Motion, // a motion-effect row
     Beat,
     Subsequence,
     RgbAggregate,

@@ -18,7 +18,7 @@ public class SequenceGridItem : ModelNode
 
     public GridItemCategory Category { get; private set; }
 
-    public CollectionSource Source { get; set; } = CollectionSource.Motion;
+    public CollectionSource Source { get; set; } = CollectionSource.Preview;
 
     public bool Expand { get; set; }
 
@@ -118,6 +118,7 @@ public class SequenceGridItem : ModelNode
         {
             case SeqEventCollectionEffects fx:
                 item.SeqItemProp = fx.SeqItem;
+                item.Source = CollectionSource.Motion;
                 break;
             case SeqEventCollectionChannel ch:
                 item.SeqItemProp = ch.SeqItem as SequenceItemProp;
@@ -137,7 +138,7 @@ public class SequenceGridItem : ModelNode
                 break;
         }
 
-        if (item.SeqItemProp != null && row is not SeqEventCollectionLoops && item.Source == CollectionSource.Motion)
+        if (item.SeqItemProp != null && row is not SeqEventCollectionLoops && item.Source == CollectionSource.Preview)
         {
             item.Source = item.SeqItemProp.Source;
         }

@@ -19,7 +19,7 @@ public abstract class SequenceItemBase
 
     public virtual PropOrGroupBase? PropOrGroup => null;
 
-    public CollectionSource Source { get; set; } = CollectionSource.Motion;
+    public CollectionSource Source { get; set; } = CollectionSource.Preview;
 
     // Every grid row of the item.
     public abstract IEnumerable<ISeqEventCollection> EventCollections { get; }
