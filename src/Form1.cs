@@ -545,7 +545,7 @@ namespace ZenriVel.Sequencer
             seq.FinishLoad();
             seq.UndoRedo.ClearUndoRedo();
             seq.UnsavedChanges = true;
-            AddSequenceControl(seq, "noname", AudioWizards.NONE);
+            AddSequenceControl(seq, "noname", seq.IsMidiMedia ? AudioWizards.MIDI_WIZARD : AudioWizards.NONE);
         }
 
         /// <summary>Edits the sequencer preferences and applies them to the open tabs.</summary>
@@ -707,6 +707,10 @@ namespace ZenriVel.Sequencer
                             if (form.ShowDialog(this) != DialogResult.OK)
                                 return null;
                         }
+
+                        // Revert/Update and Import As New Preview change the installed previews.
+                        if (PreviewCollections.Previews.UnsavedChanges)
+                            SavePreviewFile();
                     }
 
                     if (!previewChangeMap.UsesSequencePreview)
@@ -1569,6 +1573,8 @@ official ZenriVel store preview to convert this sequence to the S5 format?", tit
                 //
                 SaveFormLocations();
 
+                if (PreviewCollections.Previews.UnsavedChanges)
+                    SavePreviewFile();
                 PreviewCollections.Dispose();
 
                 //

@@ -662,6 +662,7 @@ namespace ZenriVel.Sequencer
                 // if we cancel, quit
                 if (frm.ShowDialog(this) != DialogResult.OK) return;
             }
+            if (PreviewCollections.Previews.UnsavedChanges) mainForm.SavePreviewFile();
 
             // SetPreviewMap returns warnings instead of throwing. They are shown only after the
             // change has been applied and the property list refreshed.

@@ -147,13 +147,14 @@ public class PreviewChangeMap
     }
 
     // The sequence keeps its own copy of the preview, added to the installed previews under a new
-    // Id (and a unique name), so every item matches itself.
+    // Id (and a unique name), so every item matches itself. A new Id is a change of the sequence.
     public void UseSequencePreview()
     {
         var own = Sequence.Preview ?? throw new InvalidOperationException("The sequence has no preview");
         if (PreviewCollections.Previews.FindById(own.Id) != null)
         {
             own.AssignNewId();
+            Sequence.UnsavedChanges = true;
         }
 
         own.Name = PreviewCollections.Previews.CreateUniqueName(own.Name);
