@@ -310,10 +310,10 @@ internal static class PreviewXml
     private static void Attr(XmlWriter w, string name, object value) =>
         w.WriteAttributeString(name, Convert.ToString(value, Inv));
 
-    private static int Int(XmlElement e, string name) =>
+    internal static int Int(XmlElement e, string name) =>
         int.TryParse(e.GetAttribute(name), NumberStyles.Integer, Inv, out int v) ? v : 0;
 
-    private static float Float(XmlElement e, string name) =>
+    internal static float Float(XmlElement e, string name) =>
         float.TryParse(e.GetAttribute(name), NumberStyles.Float, Inv, out float v) ? v : 0;
 
     private static bool Bool(XmlElement e, string name) =>
