@@ -10,7 +10,6 @@ internal sealed class FormAudioWizardMidi : FormAudioWizard
             "Tick the tracks whose notes should become timings, then create the timing grid.")
     {
         Options.Controls.Add(listTracks);
-        listTracks.ItemCheck += (_, _) => BeginInvoke(new Action(ShowCount));
         try
         {
             foreach (var track in AudioWizardAnalysis.ReadMidiNotes(MediaFilename))
@@ -23,6 +22,10 @@ internal sealed class FormAudioWizardMidi : FormAudioWizard
         {
             SetStatus("The MIDI file could not be read: " + ex.Message);
         }
+
+        // Subscribed after the items are added: the count is shown once the check has been applied,
+        // which needs the window handle.
+        listTracks.ItemCheck += (_, _) => BeginInvoke(new Action(ShowCount));
     }
 
     protected override IList<int> GetMarks() =>

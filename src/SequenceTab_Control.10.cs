@@ -362,6 +362,26 @@ namespace ZenriVel.Sequencer
             return true;
         }
 
+        /// <summary>
+        /// With the lights on, playback warns once (until the network settings change) of LOR
+        /// networks and Regular-network unit IDs beyond the licence, and of motion effects on
+        /// enabled networks that are not enhanced; it plays on after the warnings.
+        /// </summary>
+        private void CheckLorNetworks()
+        {
+            lorNetworksChecked = true;
+            var lorProps = Sequence.Preview.Props.Where(p => p.DeviceType == LORDeviceType.LOR).ToList();
+            int maxNetwork = lorProps.Select(p => p.FirstChannel.NetworkNumber).DefaultIfEmpty(-1).Max();
+            int maxRegUnit = lorProps.Where(p => !IsBeyondMaxLorNetwork(p) && p.FirstChannel.NetworkNumber == 0).Select(p => p.FirstChannel.UnitNumber).DefaultIfEmpty(0).Max();
+            var message = GetLorNetworkCheckMessage(maxNetwork, maxRegUnit);
+            if (!string.IsNullOrEmpty(message))
+            {
+                FlexibleMessageBox.Show(mainForm, message, "License Check");
+            }
+
+            CheckForMotionEffectsOnStdLOR(SharedOutput.Instance.LightController.EnabledLorNetworks);
+        }
+
         private bool CheckForMotionEffectsOnStdLOR(List<int> enabledLorNetworks)
         {
             if (Sequence == null)
@@ -676,6 +696,11 @@ namespace ZenriVel.Sequencer
                 return;
             }
 
+            if (SharedOutput.Instance.LightController.LightsEnabled && !lorNetworksChecked)
+            {
+                CheckLorNetworks();
+            }
+
             timeline_Control1.VisibleRange(out int visibleStartMSec, out int visibleEndMSec);
             int total = Sequence.TotalCentiseconds;
             int startCSec;
@@ -805,10 +830,12 @@ namespace ZenriVel.Sequencer
         }
 
         /// <summary>
-        /// The lights are switched off by the lights worker, which owns the connection.
+        /// At stop the lights are switched off only when "Turn lights off when playback stops" is
+        /// set, by the lights worker, which owns the connection.
         /// </summary>
         private void LightsOff()
         {
+            if (!SharedOutput.Instance.LightController.LightsOffWhenStopped) return;
             turnLightsOff = true;
             sendPreviewFrameToLightsSignal.Set();
         }

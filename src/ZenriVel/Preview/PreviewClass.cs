@@ -64,9 +64,9 @@ public class PreviewClass : INamedObject
         return copy;
     }
 
-    // Licence problems of the props: LOR networks or Regular-network unit IDs beyond the licence,
-    // and non-LOR devices without a licence for them. With checkDuplicateChannels, channels used
-    // by more than one prop are reported too.
+    // Problems of the props themselves: with checkDuplicateChannels, channels used by more than one
+    // prop. The licence levels are not the preview's problems (they gate the lights, not playback),
+    // so activation is not consulted.
     public IEnumerable<PropWarning> GetPropWarnings(bool checkDuplicateChannels, ILORActivation activation)
     {
         var used = new Dictionary<ChannelStruct, PropClass>();
@@ -75,22 +75,6 @@ public class PreviewClass : INamedObject
             var warning = new PropWarning(prop);
             foreach (var ch in prop.NodeList.SelectMany(n => n.Channels).Distinct())
             {
-                if (ch.DeviceType == LORDeviceType.LOR)
-                {
-                    if (ch.NetworkNumber > activation.MaxLorNetwork)
-                    {
-                        warning.Warnings.Add($"Channel {ch} uses a LOR network not supported by your license");
-                    }
-                    else if (ch.NetworkNumber == 0 && ch.UnitNumber > activation.MaxLorUnit)
-                    {
-                        warning.Warnings.Add($"Channel {ch} uses a unit ID not supported by your license");
-                    }
-                }
-                else if (ch.DeviceType != LORDeviceType.None && !activation.SupportsNonLorNetworks)
-                {
-                    warning.Warnings.Add($"Channel {ch} uses a {ch.DeviceType} network not supported by your license");
-                }
-
                 if (checkDuplicateChannels)
                 {
                     if (used.TryGetValue(ch, out var other) && other != prop)
