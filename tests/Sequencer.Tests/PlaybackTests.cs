@@ -16,7 +16,7 @@ public class PlaybackCollection;
 public class PlaybackTests
 {
     /// <summary>Pumps the message loop until done() is true; false after timeoutMs.</summary>
-    private static bool PumpUntil(Func<bool> done, int timeoutMs)
+    internal static bool PumpUntil(Func<bool> done, int timeoutMs)
     {
         var clock = Stopwatch.StartNew();
         while (!done())
@@ -37,10 +37,10 @@ public class PlaybackTests
     /// Builds the tab of an animation of the given length as Form1.AddSequenceControl builds it, but docked in host, so
     /// the main window's start-up (command line, messages) stays out of the test, and starts it with the space bar.
     /// </summary>
-    private static SequenceTab_Control PlayAnimation(Form1 mainForm, Form host, int centiseconds)
+    internal static SequenceTab_Control PlayAnimation(Form1 mainForm, Form host, int centiseconds, PreviewClass? preview = null)
     {
         var activation = (ILORActivation)Global.Services.GetService(typeof(ILORActivation));
-        var seq = new SequenceClass(null, false, activation) { IsAnimation = true, Preview = new PreviewClass(Guid.NewGuid().ToString()) { Name = "Playback test" } };
+        var seq = new SequenceClass(null, false, activation) { IsAnimation = true, Preview = preview ?? new PreviewClass(Guid.NewGuid().ToString()) { Name = "Playback test" } };
         seq.SetTotalCentiseconds(centiseconds);
         seq.FinishLoad();
         var tab = SequenceJobsTests.OpenTab(mainForm, host, seq);

@@ -38,6 +38,7 @@ internal static class TestHost
                 {
                     foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
+                        if (Answer?.Invoke(dialog) == true) continue;
                         dialogTexts.Add(string.Join("\n", Controls(dialog).Select(c => c.Text)));
                         dialog.DialogResult = DialogResult.No;
                     }
@@ -63,6 +64,9 @@ internal static class TestHost
     });
 
     private static List<string> dialogTexts = new();
+
+    /// <summary>A test's own answer to a modal dialog: true when the test answered it (or lets it run), so it is not answered No.</summary>
+    public static Func<Form, bool>? Answer { get; set; }
 
     /// <summary>Runs body on the program's UI thread; gives the texts of the dialogs it opened.</summary>
     public static List<string> RunSta(Action body)
