@@ -293,7 +293,8 @@ public partial class SequenceClass
             var prop = props.FirstOrDefault(p => p.Id == ie.GetAttribute("propId"));
             var item = new SequenceItemProp(this, prop, ie.GetAttribute("id"))
             {
-                Source = Enum.TryParse(ie.GetAttribute("source"), out CollectionSource src) ? src : CollectionSource.Preview,
+                // Files written before items had their own source value say Motion for a preview item.
+                Source = Enum.TryParse(ie.GetAttribute("source"), out CollectionSource src) && src != CollectionSource.Motion ? src : CollectionSource.Preview,
                 OverlayMotionRows = Bool(ie, "overlay", false),
                 EnablePixelChannels = Bool(ie, "pixelChannels", false),
                 DisplayGroupMembers = Bool(ie, "groupMembers", false),
