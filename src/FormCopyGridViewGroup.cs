@@ -3,6 +3,7 @@ namespace ZenriVel.Sequencer;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ZenriVel.Sequence;
 
 /// <summary>The grid view to copy an item to: an existing one, or a new one while the view limit allows.</summary>
 public partial class FormCopyGridViewGroup : CommonControls.FormFixedDialog
@@ -44,7 +45,7 @@ public partial class FormCopyGridViewGroup : CommonControls.FormFixedDialog
     private void ButtonOK_Click(object? sender, EventArgs e)
     {
         string error = DestViewName.Length == 0 ? (IsNew ? "Enter a name for the new grid view." : "Choose a grid view.")
-            : IsNew && viewNames.Contains(DestViewName, StringComparer.CurrentCultureIgnoreCase) ? "A grid view with this name already exists."
+            : IsNew && viewNames.Append(GridView.AllItemsName).Contains(DestViewName, StringComparer.CurrentCultureIgnoreCase) ? "A grid view with this name already exists."
             : string.Empty;
         if (error.Length > 0)
         {

@@ -126,14 +126,15 @@ internal class SeqRegistry : INotifyPropertyChanged
             {
                 if (key != null)
                 {
+                    // The value names are the categories' names, as SaveGridSortPriorities writes them.
                     // "as int?" gives null both for a missing value and for a value of another
                     // registry type, so either case falls back to the default.
-                    itemSortPriorities[ItemSortCategory.previewProp] = key.GetValue("PreviewProps") as int? ?? 1;
-                    itemSortPriorities[ItemSortCategory.previewGroup] = key.GetValue("PreviewGroups") as int? ?? 1;
-                    itemSortPriorities[ItemSortCategory.seqGroup] = key.GetValue("GridViewGroups") as int? ?? 1;
-                    itemSortPriorities[ItemSortCategory.subsequence] = key.GetValue("Subsequences") as int? ?? 4;
-                    itemSortPriorities[ItemSortCategory.rgbAggregate] = key.GetValue("RgbAggregates") as int? ?? 5;
-                    itemSortPriorities[ItemSortCategory.archivedProp] = key.GetValue("ArchivedProps") as int? ?? 6;
+                    itemSortPriorities[ItemSortCategory.previewProp] = key.GetValue(nameof(ItemSortCategory.previewProp)) as int? ?? 1;
+                    itemSortPriorities[ItemSortCategory.previewGroup] = key.GetValue(nameof(ItemSortCategory.previewGroup)) as int? ?? 1;
+                    itemSortPriorities[ItemSortCategory.seqGroup] = key.GetValue(nameof(ItemSortCategory.seqGroup)) as int? ?? 1;
+                    itemSortPriorities[ItemSortCategory.subsequence] = key.GetValue(nameof(ItemSortCategory.subsequence)) as int? ?? 4;
+                    itemSortPriorities[ItemSortCategory.rgbAggregate] = key.GetValue(nameof(ItemSortCategory.rgbAggregate)) as int? ?? 5;
+                    itemSortPriorities[ItemSortCategory.archivedProp] = key.GetValue(nameof(ItemSortCategory.archivedProp)) as int? ?? 6;
                 }
             }
 

@@ -273,7 +273,6 @@ namespace ZenriVel.Sequencer
 
             Sequence.AddLoopChannel(Sequence.LoopChannels.ChannelCount);
             Sequence.UnsavedChanges = true;
-            LoadTree0();
             InvalidateGrid();
         }
 

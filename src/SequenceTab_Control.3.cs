@@ -332,9 +332,9 @@ namespace ZenriVel.Sequencer {
                 return;
             }
 
+            // The tree moves its first row and its scroll bar with it; the grid follows the tree.
             int rows = -e.Delta * SystemInformation.MouseWheelScrollLines / 120;
-            int maxValue = Math.Max(vScrollBar1.Minimum, vScrollBar1.Maximum - vScrollBar1.LargeChange + 1);
-            vScrollBar1.Value = Math.Clamp(vScrollBar1.Value + rows, vScrollBar1.Minimum, maxValue);
+            treeView1.FirstVisibleRow += rows;
             InvalidateGrid();
         }
 

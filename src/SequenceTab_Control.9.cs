@@ -635,8 +635,6 @@ namespace ZenriVel.Sequencer
 
             parent.Nodes.RemoveAt(srcIndex);
             parent.Nodes.Insert(destIndex, dragSrc);
-            if (tree == treeView1)
-               GridTreeReloadMain();
          }
          else if (effect == DragDropEffects.Copy && dragSrc.EventCollectionChannel != null && dragDest.EventCollection != null)
          {
@@ -678,6 +676,8 @@ namespace ZenriVel.Sequencer
          treeView1.BeginUpdate();
          DoDragDrop(treeView1, dragSrc, dragDest, e.Effect);
          treeView1.EndUpdate();
+         // The view's layout is read from the tree, which shows the new order only after EndUpdate.
+         GridTreeReloadMain();
 
          Sequence.UnsavedChanges = true;
          InvalidateGrid();

@@ -273,7 +273,12 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
          var msg = "Are you sure you want to delete " + listItem + "?";
 
          if (FlexibleMessageBox.Show(mainForm, msg, "Delete Beat Channel", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+         {
             Sequence.DeleteBeatChannel(listItem.EventCollectionChannel);
+            listItem.Parent?.Nodes.Remove(listItem);
+            UpdateMetaTreeViewHeight();
+            InvalidateGrid();
+         }
       }
    }
 
@@ -364,8 +369,8 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
       collapseAllToolStripMenuItem.Enabled = canExpand;
 
       convertToGroupToolStripMenuItem.Enabled              = isNotProtected && listItem.CanGroup;
-      duplicateChildrenToNewGroupToolStripMenuItem.Enabled = isNotProtected && listItem.Category == GridItemCategory.Aggregate;
-      degroupToolStripMenuItem.Enabled                     = isNotProtected && listItem.Category == GridItemCategory.Aggregate;
+      duplicateChildrenToNewGroupToolStripMenuItem.Enabled = isNotProtected && listItem.Category == GridItemCategory.Group;
+      degroupToolStripMenuItem.Enabled                     = isNotProtected && listItem.Category == GridItemCategory.Group;
       changeGroupNameToolStripMenuItem.Enabled             = isNotProtected && listItem.CanChangeName;
 
       copyToOtherGridViewToolStripMenuItemProps.Enabled      = isNotProtected && listItem.CanCopyRemoveInsert;

@@ -220,13 +220,12 @@ namespace ZenriVel.Sequencer
                     else
                     {
                         ModelNode parent = model.Parent;
-                        // Each selected item is removed at the position of the first one. This
-                        // assumes the selection is contiguous and in tree order, so each removal
-                        // brings the next selected item into that slot.
+                        // The new group takes the place of the first selected item; each selected
+                        // item is removed itself, so unselected siblings between them stay.
                         int index = parent.Nodes.IndexOf(items[0]);
                         foreach (SequenceGridItem c in items)
                         {
-                            parent.Nodes.RemoveAt(index);
+                            parent.Nodes.Remove(c);
                             newItem.Nodes.Add(c);
                         }
                         parent.Nodes.Insert(index, newItem);

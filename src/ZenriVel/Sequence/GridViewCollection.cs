@@ -1,3 +1,5 @@
+using ZenriVel.CommonControls.TreeViewAdv;
+
 namespace ZenriVel.Sequence;
 
 // The grid views of a sequence: the system view first, then the user's views in creation order.
@@ -33,7 +35,7 @@ public class GridViewCollection
     {
         var view = GetView(name);
         if (view != null) return view;
-        view = new GridView(name);
+        view = new GridView(name) { TreeRootMain = new TreeState("root", GridItemCategory.Root, true) };
         views.Add(view);
         return view;
     }

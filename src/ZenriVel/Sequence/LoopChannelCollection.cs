@@ -25,17 +25,23 @@ public class LoopChannelCollection
     // Outermost level first, as the meta tree shows them.
     public IEnumerable<SeqEventCollectionLoops> GetLoopLevelsInDisplayOrder() => levels.OrderByDescending(l => l.Index);
 
+    // A new level at index; the levels from index on move up one.
     public SeqEventCollectionLoops Add(int index)
     {
-        var level = GetLevel(index);
-        if (level != null) return level;
-        level = new SeqEventCollectionLoops(index) { Sequence = Sequence };
+        foreach (var l in levels.Where(l => l.Index >= index)) l.Index++;
+        var level = new SeqEventCollectionLoops(index) { Sequence = Sequence };
         levels.Add(level);
         levels.Sort((a, b) => a.Index.CompareTo(b.Index));
         return level;
     }
 
-    public bool Remove(int index) => levels.RemoveAll(l => l.Index == index) > 0;
+    // The levels above the removed one move down one, so the numbers stay without a gap.
+    public bool Remove(int index)
+    {
+        if (levels.RemoveAll(l => l.Index == index) == 0) return false;
+        foreach (var l in levels.Where(l => l.Index > index)) l.Index--;
+        return true;
+    }
 
     // A loop may not overlap another loop of its level, and must lie inside any loop of the next level up that it touches.
     public bool CanAddEffect(int index, int startCSec, int endCSec)

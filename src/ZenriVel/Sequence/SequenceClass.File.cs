@@ -163,7 +163,6 @@ public partial class SequenceClass
         A("endColor", SavedEndColor);
         A("gridView", InitGridView);
         A("dragEventsWithTimings", DragEventsWithTimings);
-        A("maxMetaChannelRows", MaxMetaChannelRows);
         A("beatRows", BeatChannels.MaxDisplayedRows);
         A("chaseType", ChaseType);
         A("chaseClearFirst", ChaseClearFirst);
@@ -198,7 +197,6 @@ public partial class SequenceClass
         SavedEndColor = SKColor.TryParse(e.GetAttribute("endColor"), out var c1) ? c1 : SKColors.White;
         InitGridView = e.GetAttribute("gridView") is { Length: > 0 } gv ? gv : GridView.AllItemsName;
         DragEventsWithTimings = Bool(e, "dragEventsWithTimings", true);
-        MaxMetaChannelRows = Int(e, "maxMetaChannelRows", 4);
         BeatChannels.MaxDisplayedRows = Int(e, "beatRows", 4);
         ChaseType = Enum.TryParse(e.GetAttribute("chaseType"), out ChaseType ct) ? ct : ChaseType.Automatic;
         ChaseClearFirst = Bool(e, "chaseClearFirst", false);

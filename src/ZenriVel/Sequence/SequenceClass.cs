@@ -251,7 +251,8 @@ public partial class SequenceClass : IShellCommandInfo
     // Moving a timing mark also moves event edges that sit on it.
     public bool DragEventsWithTimings { get; set; } = true;
 
-    public int MaxMetaChannelRows { get; set; } = 4;
+    // The meta tree's row limit is the one the Beat Channel Row Count dialog sets.
+    public int MaxMetaChannelRows => BeatChannels.MaxDisplayedRows;
 
     // Effects closer than this (cs) are merged when imported.
     public int MergeEffectsDelta { get; set; }
@@ -632,11 +633,14 @@ public partial class SequenceClass : IShellCommandInfo
     {
         LoopChannels.Add(index);
         UnsavedChanges = true;
+        PropListUpdated?.Invoke(this, EventArgs.Empty);
     }
 
     public void DeleteLoopChannel(int index)
     {
-        if (LoopChannels.Remove(index)) UnsavedChanges = true;
+        if (!LoopChannels.Remove(index)) return;
+        UnsavedChanges = true;
+        PropListUpdated?.Invoke(this, EventArgs.Empty);
     }
 
     public void ClearLoopChannel(int index) => LoopChannels.GetLevel(index)?.Clear();

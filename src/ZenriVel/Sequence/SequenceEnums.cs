@@ -138,7 +138,8 @@ public enum CollectionSource
     RgbAggregate,
     PropArchive,
     CommandProp,
-    MetaChannel,
     LoopGroup,
     RGBAggregate = RgbAggregate,
+    // A row of the meta tree that is a channel: a beat channel.
+    MetaChannel = Beat,
 }

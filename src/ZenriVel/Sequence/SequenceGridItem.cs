@@ -46,7 +46,7 @@ public class SequenceGridItem : ModelNode
 
     public bool IsGroupNone => SeqItemProp?.PropOrGroup is PropGroup g && (g.BufferWi == 0 || g.BufferHt == 0);
 
-    public bool CanGroup => Category is GridItemCategory.Prop or GridItemCategory.Group or GridItemCategory.Aggregate && !IsRgbChild;
+    public bool CanGroup => (Category is GridItemCategory.Prop or GridItemCategory.Group or GridItemCategory.Aggregate || Source == CollectionSource.Beat) && !IsRgbChild;
 
     public bool CanCopyRemoveInsert => !IsRgbChild && Category != GridItemCategory.Root;
 

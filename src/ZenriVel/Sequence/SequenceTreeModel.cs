@@ -90,6 +90,11 @@ public class SequenceTreeModel : TreeModel
             }
         }
 
+        // Rows keep the order the saved layout gives them (a channel sort); rows it does not name follow.
+        var order = state?.Children.Select(c => c.Id).ToList() ?? new List<string>();
+        var rows = node.Nodes.OfType<SequenceGridItem>().OrderBy(c => order.IndexOf(c.Id) is var i && i >= 0 ? i : int.MaxValue).ToList();
+        node.Nodes.Clear();
+        rows.ForEach(node.Nodes.Add);
         if (state != null) node.Expand = state.Expanded;
         return node;
     }
