@@ -39,7 +39,7 @@ internal static class TestHost
                     foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
                         dialogTexts.Add(string.Join("\n", Controls(dialog).Select(c => c.Text)));
-                        dialog.DialogResult = DialogResult.No;
+                        dialog.DialogResult = answer?.Invoke(dialog) ?? DialogResult.No;
                     }
                 };
                 timer.Start();
@@ -64,9 +64,15 @@ internal static class TestHost
 
     private static List<string> dialogTexts = new();
 
-    /// <summary>Runs body on the program's UI thread; gives the texts of the dialogs it opened.</summary>
-    public static List<string> RunSta(Action body)
+    private static Func<Form, DialogResult>? answer;
+
+    /// <summary>
+    /// Runs body on the program's UI thread; gives the texts of the dialogs it opened. answer, when given, fills in
+    /// each dialog and gives its result instead of No.
+    /// </summary>
+    public static List<string> RunSta(Action body, Func<Form, DialogResult>? answer = null)
     {
+        TestHost.answer = answer;
         var texts = dialogTexts = new List<string>();
         Exception? error = null;
         using var done = new ManualResetEventSlim();
