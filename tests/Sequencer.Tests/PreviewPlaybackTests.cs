@@ -102,7 +102,6 @@ public class PreviewPlaybackTests
         var file = Path.Combine(Path.GetTempPath(), $"mapped-{Guid.NewGuid():N}{SequenceClass.FileExtension}");
         SequenceClass opened = null!;
         // The loading dialog runs its course; the mapping dialog is answered Import As New Preview, then OK.
-        Answer = dialog => dialog is ZenriVel.CommonControls.FormRunTask || (dialog is FormPreviewMapping mapping && ImportAsNew(mapping));
         try
         {
             RunSta(() =>
@@ -120,11 +119,10 @@ public class PreviewPlaybackTests
                 seq.Save(file, false, new LORResult());
                 using var mainForm = new Form1(null);
                 opened = (SequenceClass)Call(mainForm, "OpenSequenceFile", file)!;
-            });
+            }, dialog => dialog is ZenriVel.CommonControls.FormRunTask || (dialog is FormPreviewMapping mapping && ImportAsNew(mapping)) ? DialogResult.None : DialogResult.No);
         }
         finally
         {
-            Answer = null;
             File.Delete(file);
         }
 

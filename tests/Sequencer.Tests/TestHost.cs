@@ -38,9 +38,10 @@ internal static class TestHost
                 {
                     foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
-                        if (Answer?.Invoke(dialog) == true) continue;
+                        var result = answer?.Invoke(dialog) ?? DialogResult.No;
+                        if (result == DialogResult.None) continue;
                         dialogTexts.Add(string.Join("\n", Controls(dialog).Select(c => c.Text)));
-                        dialog.DialogResult = DialogResult.No;
+                        dialog.DialogResult = result;
                     }
                 };
                 timer.Start();
@@ -65,12 +66,15 @@ internal static class TestHost
 
     private static List<string> dialogTexts = new();
 
-    /// <summary>A test's own answer to a modal dialog: true when the test answered it (or lets it run), so it is not answered No.</summary>
-    public static Func<Form, bool>? Answer { get; set; }
+    private static Func<Form, DialogResult>? answer;
 
-    /// <summary>Runs body on the program's UI thread; gives the texts of the dialogs it opened.</summary>
-    public static List<string> RunSta(Action body)
+    /// <summary>
+    /// Runs body on the program's UI thread; gives the texts of the dialogs it opened. answer, when given, fills in
+    /// each dialog and gives its result instead of No (None: the dialog is left to run).
+    /// </summary>
+    public static List<string> RunSta(Action body, Func<Form, DialogResult>? answer = null)
     {
+        TestHost.answer = answer;
         var texts = dialogTexts = new List<string>();
         Exception? error = null;
         using var done = new ManualResetEventSlim();
