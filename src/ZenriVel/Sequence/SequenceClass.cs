@@ -251,7 +251,8 @@ public partial class SequenceClass : IShellCommandInfo
     // Moving a timing mark also moves event edges that sit on it.
     public bool DragEventsWithTimings { get; set; } = true;
 
-    public int MaxMetaChannelRows { get; set; } = 4;
+    // The meta tree's row limit is the one the Beat Channel Row Count dialog sets.
+    public int MaxMetaChannelRows => BeatChannels.MaxDisplayedRows;
 
     // Effects closer than this (cs) are merged when imported.
     public int MergeEffectsDelta { get; set; }
@@ -316,7 +317,7 @@ public partial class SequenceClass : IShellCommandInfo
 
     // The channel rows that go to controllers: props' channels (not archived, not beat).
     public IEnumerable<SeqEventCollectionChannel> StandardLorChannels =>
-        PreviewItems.Where(i => i.Source == CollectionSource.Motion && i.PropOrGroup is PropClass).SelectMany(i => i.Channels);
+        PreviewItems.Where(i => i.Source == CollectionSource.Preview && i.PropOrGroup is PropClass).SelectMany(i => i.Channels);
 
     public int MotionEffectCount => PreviewItems.Sum(i => i.MotionEffectCount);
 
@@ -353,7 +354,7 @@ public partial class SequenceClass : IShellCommandInfo
     {
         if (preview == null) return;
         var all = preview.Props.Cast<PropOrGroupBase>().Concat(preview.Groups).ToList();
-        foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Motion && i.PropOrGroup != null && !all.Contains(i.PropOrGroup)).ToList())
+        foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Preview && i.PropOrGroup != null && !all.Contains(i.PropOrGroup)).ToList())
         {
             item.Source = CollectionSource.PropArchive;
         }
@@ -367,7 +368,7 @@ public partial class SequenceClass : IShellCommandInfo
                 PreviewItems.Add(item);
             }
 
-            item.Source = CollectionSource.Motion;
+            item.Source = CollectionSource.Preview;
         }
 
         AssignChannelNodes();
@@ -460,7 +461,7 @@ public partial class SequenceClass : IShellCommandInfo
     // Links every channel row to its preview node again (after props changed); rows of nodes that are gone are dropped.
     public void AssignChannelNodes()
     {
-        foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Motion && i.PropOrGroup is PropClass))
+        foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Preview && i.PropOrGroup is PropClass))
         {
             BuildChannelRows(item, (PropClass)item.PropOrGroup!);
             item.NeedsRecalc = true;
@@ -500,7 +501,7 @@ public partial class SequenceClass : IShellCommandInfo
     {
         var warnings = new List<string>();
         var entries = map.SequenceProps.Concat(map.SequenceGroups).ToList();
-        foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Motion).ToList())
+        foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Preview).ToList())
         {
             var entry = entries.FirstOrDefault(e => e.Item == item.PropOrGroup);
             if (entry?.MatchedItem != null)
@@ -632,11 +633,14 @@ public partial class SequenceClass : IShellCommandInfo
     {
         LoopChannels.Add(index);
         UnsavedChanges = true;
+        PropListUpdated?.Invoke(this, EventArgs.Empty);
     }
 
     public void DeleteLoopChannel(int index)
     {
-        if (LoopChannels.Remove(index)) UnsavedChanges = true;
+        if (!LoopChannels.Remove(index)) return;
+        UnsavedChanges = true;
+        PropListUpdated?.Invoke(this, EventArgs.Empty);
     }
 
     public void ClearLoopChannel(int index) => LoopChannels.GetLevel(index)?.Clear();
