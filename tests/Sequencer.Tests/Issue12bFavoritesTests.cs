@@ -78,6 +78,43 @@ public class Issue12bFavoritesTests
         });
     }
 
+    /// <summary>A favourite added under a name in the main window's motion effect dialog is saved and shown in Effect Samples.</summary>
+    [Fact]
+    public void MotionFavouriteAddedInTheDialogIsSavedAndShown()
+    {
+        var asked = false;
+        RunSta(() =>
+        {
+            var form = new Form1(null);
+            form.EffectFavorites.InitCollection(null);
+            Call(form, "RunMotionEffectDialog", null, "Motion Effect");
+            try
+            {
+                var saved = new FavTreeModel(NullLogger.Instance, "Favorites") { FileName = form.EffectFavorites.FileName };
+                Task.Run(() => saved.LoadAsync(null, CancellationToken.None)).Wait();
+                Assert.Equal(["Mine"], ((EffectFavNode)saved.Root.Nodes[0]).FavNodes.Select(n => n.Text));
+                var shown = Field<TreeNode>(Field<EffectSamples_Control>(form, "effectSamplesWindow"), "motionFavoritesNode").Nodes[0];
+                Assert.Equal(["Mine"], ((List<EffectFavorite>)shown.Tag).Select(f => f.Name));
+            }
+            finally
+            {
+                File.Delete(form.EffectFavorites.FileName);
+            }
+        }, d =>
+        {
+            // Add is clicked once the dialog runs, the name asked for is given, and the dialog is closed with OK.
+            if (d is FormMotionEffect dialog && !asked)
+            {
+                asked = true;
+                dialog.BeginInvoke(new MethodInvoker(Field<Button>(dialog, "buttonAddFavorite").PerformClick));
+                return DialogResult.None;
+            }
+
+            if (d is not FormMotionEffect) All(d).OfType<TextBox>().Single().Text = "Mine";
+            return DialogResult.OK;
+        });
+    }
+
     /// <summary>A favourite removed in the motion effect dialog is saved, and the change is announced.</summary>
     [Fact]
     public void MotionFavouriteRemovedInTheDialogIsSaved()
