@@ -79,6 +79,9 @@ namespace ZenriVel.Sequencer
                         // The revision is bumped on every accepted edit; import compares revisions
                         // to tell whether a file holds a newer copy of the same preview.
                         preview.Revision++;
+                        // Open sequences on the preview take its new props and groups.
+                        foreach (SequenceTab_Control tab in DockPanel.Contents.OfType<SequenceTab_Control>().Where( s => s.Sequence is not null && s.Sequence.Preview == preview ))
+                            tab.Sequence.Preview = preview;
                         // The list is Sorted, so a rename can move the item; reloading and
                         // reselecting keeps the edited preview highlighted in its new position.
                         if (previousName != preview.Name)

@@ -355,7 +355,10 @@ public partial class SequenceClass : IShellCommandInfo
         var all = preview.Props.Cast<PropOrGroupBase>().Concat(preview.Groups).ToList();
         foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Motion && i.PropOrGroup != null && !all.Contains(i.PropOrGroup)).ToList())
         {
-            item.Source = CollectionSource.PropArchive;
+            // A prop the design view took back as a copy keeps its Id.
+            var same = all.FirstOrDefault(pg => pg.Id == item.PropOrGroup!.Id);
+            if (same != null) item.SetPropOrGroup(same);
+            else item.Source = CollectionSource.PropArchive;
         }
 
         foreach (var pg in all)
