@@ -26,6 +26,7 @@ partial class FormPropDialog
         checkBoxHidden = new System.Windows.Forms.CheckBox();
         buttonOK = new System.Windows.Forms.Button();
         buttonCancel = new System.Windows.Forms.Button();
+        channelAssignment = new ChannelAssignmentControl();
         SuspendLayout();
         // label1
         label1.AutoSize = true;
@@ -91,8 +92,13 @@ partial class FormPropDialog
         buttonCancel.Size = new System.Drawing.Size(80, 26);
         buttonCancel.TabIndex = 10;
         buttonCancel.Text = "Cancel";
+        // channelAssignment
+        channelAssignment.Location = new System.Drawing.Point(420, 8);
+        channelAssignment.Name = "channelAssignment";
+        channelAssignment.Size = new System.Drawing.Size(400, 240);
+        channelAssignment.TabIndex = 11;
         // FormPropDialog
-        ClientSize = new System.Drawing.Size(420, 208);
+        ClientSize = new System.Drawing.Size(828, 256);
         AcceptButton = buttonOK;
         CancelButton = buttonCancel;
         Controls.Add(label1);
@@ -106,6 +112,7 @@ partial class FormPropDialog
         Controls.Add(checkBoxHidden);
         Controls.Add(buttonOK);
         Controls.Add(buttonCancel);
+        Controls.Add(channelAssignment);
         Name = "FormPropDialog";
         Text = "Prop Definition";
         ResumeLayout(false);
@@ -123,4 +130,5 @@ partial class FormPropDialog
     private System.Windows.Forms.CheckBox checkBoxHidden;
     private System.Windows.Forms.Button buttonOK;
     private System.Windows.Forms.Button buttonCancel;
+    private ChannelAssignmentControl channelAssignment;
 }

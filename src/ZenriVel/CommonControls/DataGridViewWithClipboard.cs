@@ -14,6 +14,62 @@ public class DataGridViewWithClipboard : DataGridView
 
     public int DataErrorCount { get; set; }
 
+    // Mono's grid parses an edited value without raising CellParsing, which .NET's raises before
+    // calling the cell's ParseFormattedValue; the text cells raise it there unless it was raised.
+    // Mono's combo cells show and parse the item's text, not its DisplayMember and ValueMember.
+    private bool parsingRaised;
+
+    protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
+    {
+        if (e.Column is DataGridViewTextBoxColumn column && column.CellTemplate?.GetType() == typeof(DataGridViewTextBoxCell))
+            column.CellTemplate = new ParsingTextBoxCell();
+        else if (e.Column is DataGridViewComboBoxColumn combo && combo.CellTemplate?.GetType() == typeof(DataGridViewComboBoxCell))
+            combo.CellTemplate = new MemberComboBoxCell();
+        base.OnColumnAdded(e);
+    }
+
+    protected override void OnCellParsing(DataGridViewCellParsingEventArgs e)
+    {
+        parsingRaised = true;
+        base.OnCellParsing(e);
+    }
+
+    private sealed class ParsingTextBoxCell : DataGridViewTextBoxCell
+    {
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
+        {
+            var grid = (DataGridViewWithClipboard)DataGridView;
+            if (!grid.parsingRaised)
+            {
+                var e = new DataGridViewCellParsingEventArgs(RowIndex, ColumnIndex, formattedValue, ValueType, cellStyle);
+                grid.OnCellParsing(e);
+                if (e.ParsingApplied)
+                {
+                    grid.parsingRaised = false;
+                    return e.Value;
+                }
+            }
+            grid.parsingRaised = false;
+            return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+        }
+    }
+
+    private sealed class MemberComboBoxCell : DataGridViewComboBoxCell
+    {
+        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter valueTypeConverter, System.ComponentModel.TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context) =>
+            Lookup(ValueMember, value, DisplayMember) ?? base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter) =>
+            Lookup(DisplayMember, formattedValue, ValueMember) ?? base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+
+        // The member `to` of the list item whose member `from` reads as value; null when none does.
+        private object? Lookup(string from, object? value, string to) =>
+            string.IsNullOrEmpty(from) || string.IsNullOrEmpty(to) || DataSource is not System.Collections.IEnumerable list ? null
+            : list.Cast<object>().Where(i => Equals(Member(i, from)?.ToString(), value?.ToString())).Select(i => Member(i, to)).FirstOrDefault();
+
+        private static object? Member(object item, string name) => System.ComponentModel.TypeDescriptor.GetProperties(item)[name]?.GetValue(item);
+    }
+
     /// <summary>Shows each row's number (from 1) in its row header.</summary>
     public void UpdateRowNumbers()
     {

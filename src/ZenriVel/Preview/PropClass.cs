@@ -250,7 +250,12 @@ public class PropClass : PropOrGroupBase
             }
         }
 
-        rows.ResetBindings();
+        // Row by row: Mono's grid rebuilds every row on a list reset, leaving its current cell behind.
+        for (int i = 0; i < rows.Count; i++)
+        {
+            rows.ResetItem(i);
+        }
+
         AssignNodeChannels();
     }
 
