@@ -48,7 +48,8 @@ public class FormLoadLegacyAnim : Form
             var channel = cell.Channel;
             var deviceType = channel.DeviceType == null ? LORDeviceType.None
                 : Enum.TryParse(channel.DeviceType, true, out LORDeviceType parsed) ? parsed : LORDeviceType.Unknown;
-            var prop = PropClass.CreatePropBulb(preview.Props.CreateUniqueName(channel.Name), deviceType, channel.Network, channel.Unit, channel.Circuit, 1);
+            var prop = PropClass.CreatePropBulb(preview.Props.CreateUniqueName(channel.Name), deviceType, channel.Network, channel.Unit, channel.Circuit, 1, "Custom");
+            prop.CustomBulbColor = channel.Color;
             prop.AddBulb(cell.Column, upgrader.AnimationRows - 1 - cell.Row);
             preview.Props.Add(prop);
         }
