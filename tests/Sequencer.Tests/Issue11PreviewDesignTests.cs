@@ -131,7 +131,7 @@ public class Issue11PreviewDesignTests
             seq.Preview = preview;
 
             Assert.Same(item, seq.FindItem(preview.Props.Single()));
-            Assert.Equal(CollectionSource.Motion, item.Source);
+            Assert.Equal(CollectionSource.Preview, item.Source);
             Assert.Equal("Gone", seq.ArchivedProps.Single().ItemName);
         });
     }
