@@ -865,6 +865,7 @@ namespace ZenriVel.Sequencer
                 // never leaves any tab playing.
                 newSeqCtl.StopLocalPlayback(false);
                 this.lastActiveSequenceControl = newSeqCtl;
+                newSeqCtl.UpdateStatusBar();
                 newSeqCtl.UpdatePlaybackWindowStatus(this.HasCurrentMotionEffect);
                 this.audioSettingsWindow.SetTimelineControl(newSeqCtl, newSeqCtl.WaveformHeight);
             }
@@ -948,6 +949,7 @@ namespace ZenriVel.Sequencer
                 this.fileSystemWatcherCommonData.EnableRaisingEvents = true;
 
                 KeyMaps.Instance.Load();
+                SequenceTooltipSettings.Load();
                 this.telemetry = await Telemetry.GetInstanceAsync();
             }
             catch (Exception ex)

@@ -82,6 +82,7 @@ namespace ZenriVel.Sequencer
         private bool closeAllCancelled;
         private int sequenceOpenCount;
         private DateTime startTime = DateTime.UtcNow;
+        private double effectGenSeconds;
 
         // Dock windows, created in the constructor and placed by Form1_Load.
         private StartPage_Control? startPage;
@@ -323,6 +324,10 @@ namespace ZenriVel.Sequencer
                 mruFiles.AddFile(cur.Sequence.Filepath);
                 mruFiles.Save();
                 UpdateMRUMenu();
+                if (SeqRegistry.Instance.SaveCopyOnSave)
+                {
+                    cur.SaveFileCopy();
+                }
             }
         }
 
@@ -358,6 +363,9 @@ namespace ZenriVel.Sequencer
 
         internal void InvalidatePlaybackPreview() => previewPlaybackWindow.InvalidatePreview();
 
+        /// <summary>Adds the time a preview design view was open to the session's telemetry.</summary>
+        internal void AddPreviewDesignTime(double seconds) => telemetry?.AddPreviewDesignTime(seconds);
+
         /// <summary>Shows the playback window's toolbar for the current tab's preview.</summary>
         internal void UpdatePlaybackWindowToolbar()
         {
@@ -365,8 +373,8 @@ namespace ZenriVel.Sequencer
             previewPlaybackWindow.PreviewName = preview?.Name;
         }
 
-        /// <summary>Left status text plus the sequence length and selection times; -1 clears a field.</summary>
-        internal void UpdateStatusBar(int totalCSec, int startCSec, int endCSec, string? text, bool showSelection)
+        /// <summary>Left status text plus the sequence length and selection times; -1 clears a field. The last flag is not read.</summary>
+        internal void UpdateStatusBar(int totalCSec, int startCSec, int endCSec, string? text, bool unused)
         {
             toolStripStatusLabelLeft.Text = text ?? string.Empty;
             var parts = new List<string>();
@@ -375,7 +383,7 @@ namespace ZenriVel.Sequencer
                 parts.Add("Length " + LORTime.FormatCSec(totalCSec));
             }
 
-            if (showSelection && startCSec >= 0 && endCSec >= 0)
+            if (startCSec >= 0 && endCSec >= 0)
             {
                 parts.Add("Selection " + LORTime.FormatCSec(startCSec) + " - " + LORTime.FormatCSec(endCSec) +
                           " (" + LORTime.FormatCSec(endCSec - startCSec) + ")");
@@ -468,6 +476,7 @@ namespace ZenriVel.Sequencer
         {
             StopPlayback(false);
             EffectDialogVisible = true;
+            var opened = DateTime.UtcNow;
             try
             {
                 using var form = new FormMotionEffect(effect) { Text = title };
@@ -476,6 +485,7 @@ namespace ZenriVel.Sequencer
             finally
             {
                 EffectDialogVisible = false;
+                effectGenSeconds += (DateTime.UtcNow - opened).TotalSeconds;
             }
         }
 
@@ -542,6 +552,8 @@ namespace ZenriVel.Sequencer
 
         private void OpenNewSequence(SequenceClass seq)
         {
+            // One fixed grid in its plainest form is the new sequence's current grid (SavedTimingGridIdx 0).
+            seq.AddTimingGrid(new TimingGridFixed { Name = "Fixed 0.10" });
             seq.FinishLoad();
             seq.UndoRedo.ClearUndoRedo();
             seq.UnsavedChanges = true;
@@ -553,6 +565,8 @@ namespace ZenriVel.Sequencer
         {
             StopPlayback(false);
             using var form = new FormPreferences();
+            // The video choices follow the licence; this runs after the form's own Load has set them from the settings.
+            form.Load += (_, _) => form.EnableVideoOptions(lorActivation.SupportsVideo, lorActivation.SupportsFullScreenVideo);
             if (form.ShowDialog(this) != DialogResult.OK)
             {
                 return;
@@ -1545,13 +1559,24 @@ official ZenriVel store preview to convert this sequence to the S5 format?", tit
                 // already have been saved.
                 bool okToClose = openSeqs.All(CheckBeforeClosing);
                 e.Cancel = !okToClose;
+                // The session's telemetry is saved once closing goes ahead; a failure never stops the exit.
+                if (okToClose && this.telemetry != null && this.systemInfo != null)
+                {
+                    try
+                    {
+                        await this.telemetry.SequencerClosing((DateTime.UtcNow - startTime).TotalSeconds, effectGenSeconds, PreviewCollections.Previews.Count,
+                            EffectFavorites.FavCount, sequenceOpenCount, AppVersionText, OpenglVersion?.VersionString ?? string.Empty, systemInfo, lorActivation);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
                 if (okToClose == false)
                 {
                     //
-                    // If everything hasn't closed successfully then we'll need to re-open the "closing files" wait handler since we 
-                    // probably closed it to see if they wanted to close w/o savings changes that were entered
+                    // The exit was cancelled at a save prompt: the "closing files" wait window is put away, as nothing is closing
                     //
-                    this.closeFileWait.Show();
+                    this.closeFileWait.Hide();
                 }
             }
         }

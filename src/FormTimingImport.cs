@@ -354,6 +354,8 @@ namespace ZenriVel.Sequencer
                         switch (dataGridView1.Rows[i].Tag)
                         {
                             case Sequence.TimingGridFree grid:
+                                // The imported grid is a new grid of this sequence, with an id of its own.
+                                grid.Id = Guid.NewGuid().ToString("N");
                                 grid.Name = name;
                                 sequence.AddTimingGrid(grid);
                                 totalGridsSelected++;

@@ -30,6 +30,20 @@ namespace ZenriVel.Sequencer
 
         private int SelectedCount => listBoxItems.SelectedIndices.Count;
 
+        /// <summary>Shows the preview design view; the time it stays open is added to the session's preview design time.</summary>
+        private DialogResult ShowDesignView( FormPreviewDesign designForm )
+        {
+            var opened = DateTime.UtcNow;
+            try
+            {
+                return designForm.ShowDialog( MainForm );
+            }
+            finally
+            {
+                MainForm?.AddPreviewDesignTime( (DateTime.UtcNow - opened).TotalSeconds );
+            }
+        }
+
         private Form1? MainForm
         {
             get
@@ -74,7 +88,7 @@ namespace ZenriVel.Sequencer
                 string previousName = preview.Name;
                 using (FormPreviewDesign designForm = new FormPreviewDesign( preview, null ))
                 {
-                    if (designForm.ShowDialog( mainForm ) == DialogResult.OK)
+                    if (ShowDesignView( designForm ) == DialogResult.OK)
                     {
                         // The revision is bumped on every accepted edit; import compares revisions
                         // to tell whether a file holds a newer copy of the same preview.
@@ -448,7 +462,7 @@ namespace ZenriVel.Sequencer
                     if (answer == DialogResult.Yes)
                     {
                         using FormPreviewDesign designForm = new FormPreviewDesign( existing, imported );
-                        if (designForm.ShowDialog( mainForm ) == DialogResult.OK)
+                        if (ShowDesignView( designForm ) == DialogResult.OK)
                         {
                             // The merged preview takes a revision one above the imported file, so
                             // importing that same file again is reported as an older version
@@ -514,7 +528,7 @@ namespace ZenriVel.Sequencer
             }
 
             using FormPreviewDesign designForm = new FormPreviewDesign( preview, null ) { CheckForUniqueName = true };
-            if (designForm.ShowDialog( mainForm ) != DialogResult.OK)
+            if (ShowDesignView( designForm ) != DialogResult.OK)
             {
                 FlexibleMessageBox.Show( mainForm, cancelMessage, DialogCaption );
                 return;

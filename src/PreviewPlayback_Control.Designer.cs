@@ -19,7 +19,9 @@ partial class PreviewPlayback_Control
         toolStripLabelPreview = new System.Windows.Forms.ToolStripLabel();
         labelEffect = new System.Windows.Forms.Label();
         components = new System.ComponentModel.Container();
-        glControlPreview = new OpenTK.GLControl();
+        // Bulb Quality (Preferences > Previews) is the number of samples the view takes; it is read once, when the view is made.
+        var mode = OpenTK.Graphics.GraphicsMode.Default;
+        glControlPreview = new OpenTK.GLControl(new OpenTK.Graphics.GraphicsMode(mode.ColorFormat, mode.Depth, mode.Stencil, SeqRegistry.Instance.AntiAlias));
         timerEffect = new System.Windows.Forms.Timer(components);
         trackBarVolume = new System.Windows.Forms.TrackBar();
         statusStrip1 = new System.Windows.Forms.StatusStrip();

@@ -29,7 +29,8 @@ static class Program
         // ability to create a "single instance app" and even process the command line args automatically for us.
 
         // Element 0 is the program's own path; Run takes only the arguments, which a later launch forwards.
-        var args = Environment.GetCommandLineArgs().Skip(1).ToArray();
+        // Paths are made absolute here, as the running window may resolve them in another folder.
+        var args = Environment.GetCommandLineArgs().Skip(1).Select(a => a.StartsWith("-") ? a : Path.GetFullPath(a)).ToArray();
 
         MainApp = new SequencerApp();
         MainApp.Run(args);

@@ -735,6 +735,8 @@ namespace ZenriVel.Sequencer
             if (StartPlayback(true))
             {
                 PlayCount++;
+                // The sequence's shell command, if any, runs as it starts (when K3 allows it).
+                mainForm.RunShellCommand(Sequence);
             }
         }
 

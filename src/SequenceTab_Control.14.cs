@@ -1084,7 +1084,7 @@ namespace ZenriVel.Sequencer
                 mainForm?.MakeVisibleEffectSamples();
             }
         }
-        private void UpdateStatusBar()
+        internal void UpdateStatusBar()
         {
             // The status bar is only updated while playback is stopped, for an unprotected
             // sequence, and only by the tab that is currently active.

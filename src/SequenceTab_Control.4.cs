@@ -428,6 +428,7 @@ namespace ZenriVel.Sequencer
                     // The timeline is only updated when the length was applied, so it stays in
                     // step with the sequence.
                     timeline_Control1.ChangeTotalCentiseconds(newVal);
+                    UpdateStatusBar();
                 }
             }
         }

@@ -16,13 +16,23 @@ public class GLControl : UserControl
     private bool vsync;
 
     public GLControl()
+        : this(GraphicsMode.Default)
     {
+    }
+
+    /// <summary>A control whose context takes the given mode (colour, depth, stencil, samples).</summary>
+    public GLControl(GraphicsMode mode)
+    {
+        GraphicsMode = mode;
         SetStyle(ControlStyles.Opaque | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
         DoubleBuffered = false;
     }
 
     [Browsable(false)]
     public IGraphicsContext? Context => context;
+
+    [Browsable(false)]
+    public GraphicsMode GraphicsMode { get; }
 
     [Browsable(false)]
     public bool HasValidContext => context != null && !context.IsDisposed;
@@ -120,7 +130,7 @@ public class GLControl : UserControl
             windowInfo = Utilities.CreateWindowsWindowInfo(Handle);
         }
 
-        var ctx = new GraphicsContext(GraphicsMode.Default, windowInfo);
+        var ctx = new GraphicsContext(GraphicsMode, windowInfo);
         ctx.MakeCurrent(windowInfo);
         ctx.LoadAll();
         ctx.SwapInterval = vsync ? 1 : 0;

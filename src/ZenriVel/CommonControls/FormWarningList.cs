@@ -41,8 +41,9 @@ public class FormWarningList : Form
     {
         listBox.BeginUpdate();
         listBox.Items.Clear();
+        // A warning of several lines is listed whole, one row per line.
         foreach (var w in warnings)
-            listBox.Items.Add(w);
+            listBox.Items.AddRange(w.TrimEnd().Replace("\r", string.Empty).Split('\n'));
         listBox.EndUpdate();
     }
 }

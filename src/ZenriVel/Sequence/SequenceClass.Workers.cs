@@ -57,7 +57,6 @@ public partial class SequenceClass
         string path = string.IsNullOrEmpty(parms.Path) ? Filepath : parms.Path;
         if (string.IsNullOrEmpty(path)) throw new InvalidOperationException("The sequence has no file name.");
         (sender as BackgroundWorker)?.ReportProgress(10);
-        ModifiedBy = Environment.UserName;
         Save(path, parms.Protected, parms.Result);
         if (!parms.Protected)
         {

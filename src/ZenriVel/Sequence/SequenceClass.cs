@@ -164,6 +164,8 @@ public partial class SequenceClass : IShellCommandInfo
     public void ChangeMusicFile(string newPath)
     {
         MediaRelPath = MakeRelative(newPath);
+        // An empty media name makes the sequence an animation.
+        if (MediaRelPath.Length == 0) IsAnimation = true;
         Audio.Clear();
         UnsavedChanges = true;
         AudioChanged?.Invoke(this, EventArgs.Empty);
