@@ -16,7 +16,7 @@ internal static class TestHost
     /// <summary>
     /// The program's UI thread: an STA thread running a message loop for the whole test run, so the
     /// windows the tests leave behind still answer calls marshalled to them. Each modal dialog opened
-    /// on it is answered No (closing it) and the texts of its controls are kept.
+    /// on it is answered (No unless RunSta is told otherwise) and the texts of its controls are kept.
     /// </summary>
     private static readonly Lazy<Control> Ui = new(() =>
     {
@@ -38,8 +38,9 @@ internal static class TestHost
                 {
                     foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
+                        if (answer(dialog) is not DialogResult result) continue;
                         dialogTexts.Add(string.Join("\n", Controls(dialog).Select(c => c.Text)));
-                        dialog.DialogResult = DialogResult.No;
+                        dialog.DialogResult = result;
                     }
                 };
                 timer.Start();
@@ -63,11 +64,16 @@ internal static class TestHost
     });
 
     private static List<string> dialogTexts = new();
+    private static Func<Form, DialogResult?> answer = _ => DialogResult.No;
 
-    /// <summary>Runs body on the program's UI thread; gives the texts of the dialogs it opened.</summary>
-    public static List<string> RunSta(Action body)
+    /// <summary>
+    /// Runs body on the program's UI thread; gives the texts of the dialogs it opened. answerWith answers each
+    /// modal dialog (No when not given); null leaves the dialog to close itself.
+    /// </summary>
+    public static List<string> RunSta(Action body, Func<Form, DialogResult?>? answerWith = null)
     {
         var texts = dialogTexts = new List<string>();
+        answer = answerWith ?? (_ => DialogResult.No);
         Exception? error = null;
         using var done = new ManualResetEventSlim();
         Ui.Value.BeginInvoke(new MethodInvoker(() =>
@@ -76,6 +82,7 @@ internal static class TestHost
             done.Set();
         }));
         Assert.True(done.Wait(60000), "the UI thread did not finish");
+        answer = _ => DialogResult.No;
         if (error != null) throw new TargetInvocationException(error);
         return texts;
     }
