@@ -298,6 +298,25 @@ namespace ZenriVel.Sequencer
             flowLayoutPanelSelectActions.ResumeLayout();
         }
 
+        /// <summary>
+        /// Mono sizes a table layout in this flow, and its Percent rows, to all the room its row offers, and wraps the last
+        /// button of a flowing tool strip measured at its own width; .NET sizes them to their contents, as the designer
+        /// lays them out.
+        /// </summary>
+        private void FlowLayoutPanelSelectActions_Layout(object sender, LayoutEventArgs e)
+        {
+            foreach (TableLayoutPanel panel in flowLayoutPanelSelectActions.Controls)
+            {
+                foreach (RowStyle row in panel.RowStyles)
+                    row.SizeType = SizeType.AutoSize;
+                foreach (ToolStrip strip in panel.Controls.OfType<ToolStrip>())
+                    if (strip.LayoutSettings is FlowLayoutSettings flow)
+                        flow.WrapContents = false;
+                panel.MaximumSize = Size.Empty;
+                panel.MaximumSize = new Size(panel.GetPreferredSize(Size.Empty).Width, 0);
+            }
+        }
+
         private void ChangeIconStyle(ToolStripItemDisplayStyle newStyle)
         {
             // The style is applied only when it changes, which avoids a relayout on every click.

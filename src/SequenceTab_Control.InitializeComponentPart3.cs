@@ -674,6 +674,7 @@ namespace ZenriVel.Sequencer
             this.flowLayoutPanelSelectActions.Padding = new System.Windows.Forms.Padding(1);
             this.flowLayoutPanelSelectActions.Size = new System.Drawing.Size(1710, 124);
             this.flowLayoutPanelSelectActions.TabIndex = 9;
+            this.flowLayoutPanelSelectActions.Layout += new System.Windows.Forms.LayoutEventHandler(this.FlowLayoutPanelSelectActions_Layout);
             // 
             // contextMenuStripToolbar3
             // 

@@ -8,6 +8,9 @@ public class ToolStripNumericUpDown : ToolStripControlHost
     {
     }
 
+    // Mono measures an up-down control by its inner parts (a few pixels tall): the host takes the control's own size.
+    public override Size GetPreferredSize(Size constrainingSize) => Control.Size;
+
     public NumericUpDown NumericUpDownControl => (NumericUpDown)Control;
 
     public decimal Value
