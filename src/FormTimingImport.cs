@@ -50,6 +50,8 @@ namespace ZenriVel.Sequencer
         {
             buttonDoStep.Text = "Import";
             tabControl1.TabPages.Add(tabPage2);
+            // Mono shows the added tab only once it is selected; removing tabPage1 alone leaves the control blank.
+            tabControl1.SelectedTab = tabPage2;
             tabControl1.TabPages.Remove(tabPage1);
         }
 

@@ -51,4 +51,25 @@ public class Issue7MonoRuntimeTests
             Assert.True(Field<ToolStripItem>(tab, "toolStripButtonColorEndRandom").Enabled);
         });
     }
+
+    /// <summary>Import Timings: once a label file is read, step 2's page is shown with its grid, and the button imports it.</summary>
+    [Fact]
+    public void TimingImportShowsStepTwo()
+    {
+        var file = Path.Combine(Path.GetTempPath(), $"labels-{Guid.NewGuid():N}.txt");
+        File.WriteAllText(file, "1.0\t1.0\tone\n2.5\t2.5\ttwo\n4\t4\tthree\n");
+        RunSta(() =>
+        {
+            var seq = new SequenceClass(null, false, Activation) { Preview = new PreviewClass(Guid.NewGuid().ToString()) };
+            seq.SetTotalCentiseconds(1000);
+            using var form = new FormTimingImport(seq);
+            form.Show();
+            Call(form, "LoadAudacityFile", file);
+            var tabs = Field<TabControl>(form, "tabControl1");
+            Assert.True(Field<TabPage>(form, "tabPage2").Visible);
+            Assert.Equal(1, Field<DataGridView>(form, "dataGridView1").RowCount);
+            Call(form, "ButtonDoStep_Click", null, EventArgs.Empty);
+            Assert.Contains(seq.TimingGrids, g => g.Name == Path.GetFileNameWithoutExtension(file));
+        });
+    }
 }
