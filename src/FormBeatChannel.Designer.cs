@@ -51,7 +51,6 @@ partial class FormBeatChannel
         buttonColor.TabIndex = 4;
         buttonColor.Text = "";
         // buttonOK
-        buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
         buttonOK.Location = new System.Drawing.Point(240, 108);
         buttonOK.Name = "buttonOK";
         buttonOK.Size = new System.Drawing.Size(80, 26);

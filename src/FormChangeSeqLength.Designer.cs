@@ -37,7 +37,6 @@ partial class FormChangeSeqLength
         textBoxTime.Size = new System.Drawing.Size(246, 23);
         textBoxTime.TabIndex = 2;
         // buttonOK
-        buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
         buttonOK.Location = new System.Drawing.Point(240, 97);
         buttonOK.Name = "buttonOK";
         buttonOK.Size = new System.Drawing.Size(80, 26);

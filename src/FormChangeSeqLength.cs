@@ -32,11 +32,11 @@ public partial class FormChangeSeqLength : CommonControls.FormFixedDialog
         if (LORTime.TryParse(textBoxTime.Text, out int cs) && cs > 0)
         {
             TimeValue = cs;
+            DialogResult = DialogResult.OK;
         }
         else
         {
             MessageBox.Show(this, "Enter a length greater than zero, such as 3:25.50.", Text);
-            DialogResult = DialogResult.None;
         }
     }
 }

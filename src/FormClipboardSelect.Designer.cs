@@ -44,7 +44,6 @@ partial class FormClipboardSelect
         textBoxName.Size = new System.Drawing.Size(246, 23);
         textBoxName.TabIndex = 3;
         // buttonOK
-        buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
         buttonOK.Location = new System.Drawing.Point(240, 239);
         buttonOK.Name = "buttonOK";
         buttonOK.Size = new System.Drawing.Size(80, 26);

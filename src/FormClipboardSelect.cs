@@ -62,10 +62,10 @@ public partial class FormClipboardSelect : CommonControls.FormFixedDialog
         if (error.Length > 0)
         {
             MessageBox.Show(this, error, Text);
-            DialogResult = DialogResult.None;
             return;
         }
 
         SelectedName = name;
+        DialogResult = DialogResult.OK;
     }
 }

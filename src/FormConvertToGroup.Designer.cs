@@ -52,7 +52,6 @@ partial class FormConvertToGroup
         checkBoxLeaveCopies.TabIndex = 4;
         checkBoxLeaveCopies.Text = "Leave copies of the items where they are";
         // buttonOK
-        buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
         buttonOK.Location = new System.Drawing.Point(240, 310);
         buttonOK.Name = "buttonOK";
         buttonOK.Size = new System.Drawing.Size(80, 26);

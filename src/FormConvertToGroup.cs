@@ -37,7 +37,9 @@ public partial class FormConvertToGroup : CommonControls.FormFixedDialog
         if (error.Length > 0)
         {
             MessageBox.Show(this, error, Text);
-            DialogResult = DialogResult.None;
+            return;
         }
+
+        DialogResult = DialogResult.OK;
     }
 }

@@ -68,7 +68,6 @@ partial class FormCopyGridViewGroup
         labelLimit.ForeColor = System.Drawing.Color.DarkRed;
         labelLimit.Visible = false;
         // buttonOK
-        buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
         buttonOK.Location = new System.Drawing.Point(240, 170);
         buttonOK.Name = "buttonOK";
         buttonOK.Size = new System.Drawing.Size(80, 26);

@@ -49,7 +49,9 @@ public partial class FormCopyGridViewGroup : CommonControls.FormFixedDialog
         if (error.Length > 0)
         {
             MessageBox.Show(this, error, Text);
-            DialogResult = DialogResult.None;
+            return;
         }
+
+        DialogResult = DialogResult.OK;
     }
 }

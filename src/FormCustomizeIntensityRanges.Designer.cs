@@ -32,7 +32,6 @@ partial class FormCustomizeIntensityRanges
         dataGridViewRanges.Size = new System.Drawing.Size(396, 240);
         dataGridViewRanges.TabIndex = 1;
         // buttonOK
-        buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
         buttonOK.Location = new System.Drawing.Point(240, 308);
         buttonOK.Name = "buttonOK";
         buttonOK.Size = new System.Drawing.Size(80, 26);

@@ -37,9 +37,10 @@ public partial class FormCustomizeIntensityRanges : CommonControls.FormFixedDial
             if (row[1] is not int start || row[2] is not int end || start < 0 || start > 100 || end < 0 || end > 100)
             {
                 MessageBox.Show(this, "Start and end must be whole numbers from 0 to 100.", Text);
-                DialogResult = DialogResult.None;
                 return;
             }
         }
+
+        DialogResult = DialogResult.OK;
     }
 }

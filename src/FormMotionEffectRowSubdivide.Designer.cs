@@ -97,7 +97,6 @@ partial class FormMotionEffectRowSubdivide
         labelExample.Size = new System.Drawing.Size(396, 20);
         labelExample.TabIndex = 11;
         // buttonOK
-        buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
         buttonOK.Location = new System.Drawing.Point(240, 243);
         buttonOK.Name = "buttonOK";
         buttonOK.Size = new System.Drawing.Size(80, 26);

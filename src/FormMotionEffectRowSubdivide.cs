@@ -83,12 +83,12 @@ public partial class FormMotionEffectRowSubdivide : CommonControls.FormFixedDial
         if (SectionRows * SectionColumns > rowsAllowed)
         {
             MessageBox.Show(this, $"Only {rowsAllowed} more motion rows can be added.", Text);
-            DialogResult = DialogResult.None;
             return;
         }
 
         SeqRegistry.Instance.SubdivideBaseName = textBoxBaseName.Text;
         SeqRegistry.Instance.SubdivideRowPrefix = textBoxRowPrefix.Text;
         SeqRegistry.Instance.SubdivideColPrefix = textBoxColPrefix.Text;
+        DialogResult = DialogResult.OK;
     }
 }

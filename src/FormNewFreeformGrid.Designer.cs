@@ -104,7 +104,6 @@ partial class FormNewFreeformGrid
         numericUpDownSpacing.Increment = 0.01M;
         numericUpDownSpacing.Value = 1M;
         // buttonOK
-        buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
         buttonOK.Location = new System.Drawing.Point(240, 297);
         buttonOK.Name = "buttonOK";
         buttonOK.Size = new System.Drawing.Size(80, 26);

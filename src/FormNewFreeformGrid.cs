@@ -50,12 +50,14 @@ public partial class FormNewFreeformGrid : CommonControls.FormFixedDialog
         if (GridName.Length == 0)
         {
             MessageBox.Show(this, "Enter a name for the timing grid.", Text);
-            DialogResult = DialogResult.None;
         }
         else if (radioButtonIntervals.Checked && numericUpDownSpacing.Value < 0.01M)
         {
             MessageBox.Show(this, "The interval must be at least 0.01 seconds.", Text);
-            DialogResult = DialogResult.None;
+        }
+        else
+        {
+            DialogResult = DialogResult.OK;
         }
     }
 }

@@ -46,7 +46,6 @@ partial class FormPasteTiming
         numericUpDownCount.Maximum = 10000;
         numericUpDownCount.Value = 1M;
         // buttonOK
-        buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
         buttonOK.Location = new System.Drawing.Point(240, 80);
         buttonOK.Name = "buttonOK";
         buttonOK.Size = new System.Drawing.Size(80, 26);

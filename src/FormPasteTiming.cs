@@ -26,7 +26,9 @@ public partial class FormPasteTiming : CommonControls.FormFixedDialog
         if (!LORTime.TryParse(textBoxStart.Text, out int cs) || cs < 0)
         {
             MessageBox.Show(this, "Enter the paste time, such as 1:05.20.", Text);
-            DialogResult = DialogResult.None;
+            return;
         }
+
+        DialogResult = DialogResult.OK;
     }
 }

@@ -1767,7 +1767,6 @@ namespace ZenriVel.Sequencer
             // buttonOK
             // 
             buttonOK.Anchor = AnchorStyles.None;
-            buttonOK.DialogResult = DialogResult.OK;
             buttonOK.Location = new System.Drawing.Point(20, 10);
             buttonOK.Margin = new Padding(20, 10, 20, 10);
             buttonOK.Name = "buttonOK";

@@ -297,9 +297,10 @@ namespace ZenriVel.Sequencer
 
         private void ButtonOK_Click(object sender, EventArgs e)
         {
-            // buttonOK has DialogResult OK, so a rejected entry must reset DialogResult to None to
-            // keep the dialog open. This check and the row-order prompt come before any setting is
-            // written, so cancelling leaves every setting untouched.
+            // buttonOK carries no DialogResult (under Mono a modal dialog closes as soon as it is set):
+            // the dialog closes with OK at the end, once every entry is accepted. This check and the
+            // row-order prompt come before any setting is written, so cancelling leaves every setting
+            // untouched.
             if (radioButtonSaveCopyText.Checked && textBoxSaveCopyText.Text.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
             {
                 errorProviderSaveCopy.SetError(textBoxSaveCopyText, "Contains invalid characters");
@@ -412,6 +413,7 @@ namespace ZenriVel.Sequencer
             SeqRegistry.Instance.DragEdgesDefault = checkBoxDragEdges.Checked;
             SeqRegistry.Instance.ClickingEffectTypeSelectsCreateTool = checkBoxEffectTypeSelectsCreate.Checked;
             SeqRegistry.Instance.EssentialColorButtonsOnly = checkBoxEssentialColorButtons.Checked;
+            DialogResult = DialogResult.OK;
         }
 
         /// <summary>

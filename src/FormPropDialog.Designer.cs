@@ -78,7 +78,6 @@ partial class FormPropDialog
         checkBoxHidden.TabIndex = 8;
         checkBoxHidden.Text = "Hidden (not shown in the preview)";
         // buttonOK
-        buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
         buttonOK.Location = new System.Drawing.Point(240, 170);
         buttonOK.Name = "buttonOK";
         buttonOK.Size = new System.Drawing.Size(80, 26);

@@ -44,7 +44,9 @@ public partial class FormPropDialog : CommonControls.FormFixedDialog
         if (error.Length > 0)
         {
             MessageBox.Show(this, error, Text);
-            DialogResult = DialogResult.None;
+            return;
         }
+
+        DialogResult = DialogResult.OK;
     }
 }

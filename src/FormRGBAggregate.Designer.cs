@@ -70,7 +70,6 @@ partial class FormRGBAggregate
         comboBoxBlue.Size = new System.Drawing.Size(288, 23);
         comboBoxBlue.TabIndex = 7;
         // buttonOK
-        buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
         buttonOK.Location = new System.Drawing.Point(240, 146);
         buttonOK.Name = "buttonOK";
         buttonOK.Size = new System.Drawing.Size(80, 26);

@@ -87,7 +87,6 @@ partial class FormShellCommand
 		// buttonOK
 		// 
 		buttonOK.Anchor = System.Windows.Forms.AnchorStyles.None;
-		buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 		buttonOK.Location = new System.Drawing.Point(385, 12);
 		buttonOK.Margin = new System.Windows.Forms.Padding(3, 3, 25, 3);
 		buttonOK.Name = "buttonOK";

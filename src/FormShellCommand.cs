@@ -133,9 +133,13 @@ public partial class FormShellCommand : CommonControls.FormFixedDialog
 		if ((radioButtonCmdNew.Checked) && (string.IsNullOrWhiteSpace(textBoxCmdNew.Text)))
 		{
 			CommonControls.FlexibleMessageBox.Show(this, "New command cannot be blank", Text);
-			// Clearing the result cancels the OK that buttonOK sets, so the dialog stays open for
-			// the user to correct the entry.
+			// buttonOK carries no DialogResult (under Mono a modal dialog closes as soon as it is
+			// set), so the dialog stays open for the user to correct the entry.
 			DialogResult = DialogResult.None;
+		}
+		else
+		{
+			DialogResult = DialogResult.OK;
 		}
 	}
 

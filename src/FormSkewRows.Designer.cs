@@ -274,7 +274,6 @@ namespace ZenriVel.Sequencer
             // buttonOK
             // 
             buttonOK.Anchor = System.Windows.Forms.AnchorStyles.None;
-            buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             buttonOK.Location = new System.Drawing.Point(18, 18);
             buttonOK.Name = "buttonOK";
             buttonOK.Size = new System.Drawing.Size(87, 27);

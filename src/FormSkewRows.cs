@@ -117,11 +117,16 @@ namespace ZenriVel.Sequencer
 
         private void ButtonOK_Click(object sender, EventArgs e)
         {
-            // Clearing DialogResult keeps the form open even though buttonOK has DialogResult.OK.
+            // buttonOK carries no DialogResult (under Mono a modal dialog closes as soon as it is set):
+            // the form closes with OK only once an action is ticked.
             if (!SkewEffects && SkewTimingMarks == SkewTimingGrids.none)
             {
                 MessageBox.Show(this, "No action specified!", Text);
                 DialogResult = System.Windows.Forms.DialogResult.None;
+            }
+            else
+            {
+                DialogResult = System.Windows.Forms.DialogResult.OK;
             }
         }
 

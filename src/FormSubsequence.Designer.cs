@@ -78,7 +78,6 @@ partial class FormSubsequence
         checkedListBoxProps.TabIndex = 8;
         checkedListBoxProps.CheckOnClick = true;
         // buttonOK
-        buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
         buttonOK.Location = new System.Drawing.Point(240, 341);
         buttonOK.Name = "buttonOK";
         buttonOK.Size = new System.Drawing.Size(80, 26);

@@ -48,7 +48,6 @@ partial class FormTimingExport
         radioButtonAudacity.TabIndex = 3;
         radioButtonAudacity.Text = "Audacity label file (*.txt), one grid";
         // buttonOK
-        buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
         buttonOK.Location = new System.Drawing.Point(240, 290);
         buttonOK.Name = "buttonOK";
         buttonOK.Size = new System.Drawing.Size(80, 26);

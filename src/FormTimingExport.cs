@@ -35,7 +35,6 @@ public partial class FormTimingExport : CommonControls.FormFixedDialog
         if (error.Length > 0)
         {
             MessageBox.Show(this, error, Text);
-            DialogResult = DialogResult.None;
             return;
         }
 
@@ -49,7 +48,6 @@ public partial class FormTimingExport : CommonControls.FormFixedDialog
         };
         if (dlg.ShowDialog(this) != DialogResult.OK)
         {
-            DialogResult = DialogResult.None;
             return;
         }
 
@@ -72,5 +70,7 @@ public partial class FormTimingExport : CommonControls.FormFixedDialog
                 return s + "\t" + s + "\t";
             }));
         }
+
+        DialogResult = DialogResult.OK;
     }
 }

@@ -59,7 +59,6 @@ partial class FormUpgradeBuildPreview
         listBoxPreviews.Size = new System.Drawing.Size(396, 140);
         listBoxPreviews.TabIndex = 5;
         // buttonOK
-        buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
         buttonOK.Location = new System.Drawing.Point(240, 315);
         buttonOK.Name = "buttonOK";
         buttonOK.Size = new System.Drawing.Size(80, 26);

@@ -48,12 +48,12 @@ public partial class FormUpgradeBuildPreview : CommonControls.FormFixedDialog
         if (error.Length > 0)
         {
             MessageBox.Show(this, error, Text);
-            DialogResult = DialogResult.None;
             return;
         }
 
         Convert(radioButtonNew.Checked ? null : (PreviewClass)listBoxPreviews.SelectedItem, textBoxPreviewName.Text.Trim());
         Success = true;
+        DialogResult = DialogResult.OK;
     }
 
     /// <summary>

@@ -72,4 +72,37 @@ public class Issue7MonoRuntimeTests
             Assert.Contains(seq.TimingGrids, g => g.Name == Path.GetFileNameWithoutExtension(file));
         });
     }
+
+    /// <summary>
+    /// Preferences refuses a save-copy suffix that cannot stand in a file name and stays open; corrected, OK closes it.
+    /// </summary>
+    [Fact]
+    public void RefusedPreferencesStayOpen()
+    {
+        RunSta(() =>
+        {
+            using var form = new FormPreferences();
+            var (closings, closedOnRefusal) = (0, -1);
+            form.FormClosing += (_, e) =>
+            {
+                // The test host answers every modal dialog No; this one is answered by its own buttons.
+                if (form.DialogResult == DialogResult.No)
+                    (e.Cancel, form.DialogResult) = (true, DialogResult.None);
+                else
+                    closings++;
+            };
+            form.Shown += (_, _) =>
+            {
+                var prompt = Field<RadioButton>(form, "radioButtonSaveCopyPrompt").Checked;
+                Field<RadioButton>(form, "radioButtonSaveCopyText").Checked = true;
+                Field<TextBox>(form, "textBoxSaveCopyText").Text = "copy/of";
+                Field<Button>(form, "buttonOK").PerformClick();
+                closedOnRefusal = closings;
+                Field<RadioButton>(form, prompt ? "radioButtonSaveCopyPrompt" : "radioButtonSaveCopyDate").Checked = true;
+                Field<Button>(form, "buttonOK").PerformClick();
+            };
+            Assert.Equal(DialogResult.OK, form.ShowDialog());
+            Assert.Equal(0, closedOnRefusal);
+        });
+    }
 }
