@@ -120,7 +120,10 @@ public class GLControl : UserControl
             windowInfo = Utilities.CreateWindowsWindowInfo(Handle);
         }
 
-        var ctx = new GraphicsContext(GraphicsMode.Default, windowInfo);
+        // Single-buffered: Mesa's front buffer of a double-buffered window reads back as 0,0,0,0 under Xvfb, while
+        // the program finds timing marks and grab handles by reading back the colours it drew there.
+        var mode = GraphicsMode.Default;
+        var ctx = new GraphicsContext(new GraphicsMode(mode.ColorFormat, mode.Depth, mode.Stencil, mode.Samples, mode.AccumulatorFormat, 1), windowInfo);
         ctx.MakeCurrent(windowInfo);
         ctx.LoadAll();
         ctx.SwapInterval = vsync ? 1 : 0;

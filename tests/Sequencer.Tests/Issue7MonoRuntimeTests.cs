@@ -105,4 +105,28 @@ public class Issue7MonoRuntimeTests
             Assert.Equal(0, closedOnRefusal);
         });
     }
+
+    /// <summary>The grid's read-back finds the drawn marks of an unlocked freeform grid, where a drag picks them up.</summary>
+    [Fact]
+    public void GridReadBackFindsDrawnTimingMarks()
+    {
+        RunSta(() =>
+        {
+            using var mainForm = new Form1(null);
+            using var host = new Form { Size = new Size(1600, 1000) };
+            var seq = new SequenceClass(null, false, Activation) { Preview = SequenceJobsTests.PreviewOf(SequenceJobsTests.ThreeChannelProp("Arch", 1)) };
+            seq.SetTotalCentiseconds(1000);
+            var marks = new TimingGridFree { Name = "Marks" };
+            marks.AddTimingMark(500);
+            seq.AddTimingGrid(marks);
+            seq.FinishLoad();
+            var tab = SequenceJobsTests.OpenTab(mainForm, host, seq);
+            Field<ToolStripButton>(tab, "toolStripButtonTimingLocked").Checked = false;
+            var grid = Field<Control>(tab, "glControlGrid");
+            grid.Refresh();
+            var hits = Enumerable.Range(0, grid.Width).Where(x => (bool)Call(tab, "IsOnMovableTimingMark", x, 5)!).ToList();
+            Assert.NotEmpty(hits);
+            Assert.True(hits.Count < grid.Width / 10);
+        });
+    }
 }
