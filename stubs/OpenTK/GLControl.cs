@@ -84,6 +84,14 @@ public class GLControl : UserControl
         base.OnPaint(e);
     }
 
+    // A click gives the control the keyboard focus, as OpenTK's does; Mono would only make it its container's active
+    // control, which takes the focus only while the window holds it.
+    protected override void OnMouseDown(MouseEventArgs e)
+    {
+        Focus();
+        base.OnMouseDown(e);
+    }
+
     protected override void OnResize(EventArgs e)
     {
         if (HasValidContext)

@@ -129,4 +129,31 @@ public class Issue7MonoRuntimeTests
             Assert.True(hits.Count < grid.Width / 10);
         });
     }
+
+    /// <summary>
+    /// A click on the grid takes the keyboard focus from another window's field (as after a dialog), so the grid's keys
+    /// work again.
+    /// </summary>
+    [Fact]
+    public void ClickGivesTheGridTheFocus()
+    {
+        RunSta(() =>
+        {
+            using var mainForm = new Form1(null);
+            using var host = new Form { Size = new Size(1600, 1000) };
+            var tab = OpenNewTab(mainForm, host);
+            using var other = new Form();
+            var field = new TextBox();
+            other.Controls.Add(field);
+            other.Show();
+            field.Focus();
+            Application.DoEvents();
+            Assert.True(field.Focused);
+            var grid = Field<Control>(tab, "glControlGrid");
+            foreach (var msg in new[] { 0x0201, 0x0202 })
+                Call(grid, "WndProc", Message.Create(grid.Handle, msg, (IntPtr)(msg == 0x0201 ? 1 : 0), (IntPtr)((10 << 16) | 10)));
+            Application.DoEvents();
+            Assert.True(grid.Focused);
+        });
+    }
 }
