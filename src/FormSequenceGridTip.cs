@@ -11,6 +11,17 @@ public partial class FormSequenceGridTip : Form
     /// <summary>Shown without taking the focus from the grid.</summary>
     protected override bool ShowWithoutActivation => true;
 
+    /// <summary>Mono focuses a form as it shows it, activation or not: the focus goes back to the control that had it.</summary>
+    protected override void SetVisibleCore(bool value)
+    {
+        Control? focused = Owner;
+        while (focused is ContainerControl { ActiveControl: { } active })
+            focused = active;
+        base.SetVisibleCore(value);
+        if (value && focused is { Focused: false })
+            focused.Focus();
+    }
+
     /// <summary>Caption of the row line, e.g. "Prop:".</summary>
     public string RowType
     {

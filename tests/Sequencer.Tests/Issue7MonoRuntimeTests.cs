@@ -131,11 +131,11 @@ public class Issue7MonoRuntimeTests
     }
 
     /// <summary>
-    /// A click on the grid takes the keyboard focus from another window's field (as after a dialog), so the grid's keys
-    /// work again.
+    /// A click on the grid takes the keyboard focus from another window's field (as after a dialog), and the hover tip
+    /// opening over the grid leaves it there, so the grid's keys work.
     /// </summary>
     [Fact]
-    public void ClickGivesTheGridTheFocus()
+    public void GridKeepsTheKeyboardFocus()
     {
         RunSta(() =>
         {
@@ -154,6 +154,10 @@ public class Issue7MonoRuntimeTests
                 Call(grid, "WndProc", Message.Create(grid.Handle, msg, (IntPtr)(msg == 0x0201 ? 1 : 0), (IntPtr)((10 << 16) | 10)));
             Application.DoEvents();
             Assert.True(grid.Focused);
+            Call(tab, "OpenTooltip");
+            Application.DoEvents();
+            Assert.True(grid.Focused);
+            Call(tab, "HideTooltip");
         });
     }
 }
