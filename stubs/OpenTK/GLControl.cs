@@ -94,6 +94,14 @@ public class GLControl : UserControl
         base.OnPaint(e);
     }
 
+    // A click gives the control the keyboard focus, as OpenTK's does; Mono would only make it its container's active
+    // control, which takes the focus only while the window holds it.
+    protected override void OnMouseDown(MouseEventArgs e)
+    {
+        Focus();
+        base.OnMouseDown(e);
+    }
+
     protected override void OnResize(EventArgs e)
     {
         if (HasValidContext)
@@ -130,7 +138,10 @@ public class GLControl : UserControl
             windowInfo = Utilities.CreateWindowsWindowInfo(Handle);
         }
 
-        var ctx = new GraphicsContext(GraphicsMode, windowInfo);
+        // Single-buffered: Mesa's front buffer of a double-buffered window reads back as 0,0,0,0 under Xvfb, while
+        // the program finds timing marks and grab handles by reading back the colours it drew there.
+        var mode = GraphicsMode;
+        var ctx = new GraphicsContext(new GraphicsMode(mode.ColorFormat, mode.Depth, mode.Stencil, mode.Samples, mode.AccumulatorFormat, 1), windowInfo);
         ctx.MakeCurrent(windowInfo);
         ctx.LoadAll();
         ctx.SwapInterval = vsync ? 1 : 0;

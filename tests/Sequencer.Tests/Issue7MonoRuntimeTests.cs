@@ -1,0 +1,163 @@
+using ZenriVel.CommonControls;
+using ZenriVel.DotNetShared;
+using ZenriVel.DotNetShared.OS.Interfaces;
+using ZenriVel.Preview;
+using ZenriVel.Sequence;
+using ZenriVel.Sequencer;
+using static Sequencer.Tests.TestHost;
+
+namespace Sequencer.Tests;
+
+/// <summary>Jobs that Mono's runtime stood in the way of: the tab's tool panels, dialogs that refuse input, and the rest.</summary>
+public class Issue7MonoRuntimeTests
+{
+    private static ILORActivation Activation => (ILORActivation)Global.Services.GetService(typeof(ILORActivation));
+
+    /// <summary>A new sequence of ten seconds on an empty preview, open in its tab.</summary>
+    private static SequenceTab_Control OpenNewTab(Form1 mainForm, Form host)
+    {
+        var seq = new SequenceClass(null, false, Activation) { Preview = new PreviewClass(Guid.NewGuid().ToString()) { Name = "Issue 7" } };
+        seq.SetTotalCentiseconds(1000);
+        seq.FinishLoad();
+        return SequenceJobsTests.OpenTab(mainForm, host, seq);
+    }
+
+    /// <summary>
+    /// The tool panels stand in one row above the grid, each as wide as its contents and its buttons in one line; the
+    /// intensity spinners are tall enough to use, and ticking off Ignore frees the end colour's buttons.
+    /// </summary>
+    [Fact]
+    public void ToolPanelsStandInARowAndWork()
+    {
+        RunSta(() =>
+        {
+            using var mainForm = new Form1(null);
+            using var host = new Form { Size = new Size(1600, 1000) };
+            var tab = OpenNewTab(mainForm, host);
+            var flow = Field<FlowLayoutPanel>(tab, "flowLayoutPanelSelectActions");
+            var panels = flow.Controls.Cast<Control>().Where(p => p.Visible).ToList();
+            Assert.Equal(4, panels.Count);
+            Assert.All(panels, p => Assert.Equal(panels[0].Top, p.Top));
+            Assert.All(panels, p => Assert.Equal(p.GetPreferredSize(Size.Empty).Width, p.Width));
+            Assert.True(flow.Height < 2 * panels[0].Height);
+            var strip = Field<ToolStrip>(tab, "toolStripSelectAction");
+            Assert.True(strip.Height < 2 * strip.Items[0].Height);
+            Assert.True(Field<ToolStripNumericUpDown>(tab, "toolStripNumericUpDown1").Height >= new NumericUpDown().PreferredHeight);
+
+            var ignore = Field<ToolStripCheckbox>(tab, "toolStripCheckboxIgnoreEndColor");
+            Assert.True(ignore.Checked);
+            Call(ignore.CheckBoxControl, "OnClick", EventArgs.Empty);
+            Assert.False(ignore.Checked);
+            Assert.True(Field<ToolStripItem>(tab, "toolStripButtonColorEndRandom").Enabled);
+        });
+    }
+
+    /// <summary>Import Timings: once a label file is read, step 2's page is shown with its grid, and the button imports it.</summary>
+    [Fact]
+    public void TimingImportShowsStepTwo()
+    {
+        var file = Path.Combine(Path.GetTempPath(), $"labels-{Guid.NewGuid():N}.txt");
+        File.WriteAllText(file, "1.0\t1.0\tone\n2.5\t2.5\ttwo\n4\t4\tthree\n");
+        RunSta(() =>
+        {
+            var seq = new SequenceClass(null, false, Activation) { Preview = new PreviewClass(Guid.NewGuid().ToString()) };
+            seq.SetTotalCentiseconds(1000);
+            using var form = new FormTimingImport(seq);
+            form.Show();
+            Call(form, "LoadAudacityFile", file);
+            var tabs = Field<TabControl>(form, "tabControl1");
+            Assert.True(Field<TabPage>(form, "tabPage2").Visible);
+            Assert.Equal(1, Field<DataGridView>(form, "dataGridView1").RowCount);
+            Call(form, "ButtonDoStep_Click", null, EventArgs.Empty);
+            Assert.Contains(seq.TimingGrids, g => g.Name == Path.GetFileNameWithoutExtension(file));
+        });
+    }
+
+    /// <summary>
+    /// Preferences refuses a save-copy suffix that cannot stand in a file name and stays open; corrected, OK closes it.
+    /// </summary>
+    [Fact]
+    public void RefusedPreferencesStayOpen()
+    {
+        RunSta(() =>
+        {
+            using var form = new FormPreferences();
+            var (closings, closedOnRefusal) = (0, -1);
+            form.FormClosing += (_, e) =>
+            {
+                // The test host answers every modal dialog No; this one is answered by its own buttons.
+                if (form.DialogResult == DialogResult.No)
+                    (e.Cancel, form.DialogResult) = (true, DialogResult.None);
+                else
+                    closings++;
+            };
+            form.Shown += (_, _) =>
+            {
+                var prompt = Field<RadioButton>(form, "radioButtonSaveCopyPrompt").Checked;
+                Field<RadioButton>(form, "radioButtonSaveCopyText").Checked = true;
+                Field<TextBox>(form, "textBoxSaveCopyText").Text = "copy/of";
+                Field<Button>(form, "buttonOK").PerformClick();
+                closedOnRefusal = closings;
+                Field<RadioButton>(form, prompt ? "radioButtonSaveCopyPrompt" : "radioButtonSaveCopyDate").Checked = true;
+                Field<Button>(form, "buttonOK").PerformClick();
+            };
+            Assert.Equal(DialogResult.OK, form.ShowDialog());
+            Assert.Equal(0, closedOnRefusal);
+        });
+    }
+
+    /// <summary>The grid's read-back finds the drawn marks of an unlocked freeform grid, where a drag picks them up.</summary>
+    [Fact]
+    public void GridReadBackFindsDrawnTimingMarks()
+    {
+        RunSta(() =>
+        {
+            using var mainForm = new Form1(null);
+            using var host = new Form { Size = new Size(1600, 1000) };
+            var seq = new SequenceClass(null, false, Activation) { Preview = SequenceJobsTests.PreviewOf(SequenceJobsTests.ThreeChannelProp("Arch", 1)) };
+            seq.SetTotalCentiseconds(1000);
+            var marks = new TimingGridFree { Name = "Marks" };
+            marks.AddTimingMark(500);
+            seq.AddTimingGrid(marks);
+            seq.FinishLoad();
+            var tab = SequenceJobsTests.OpenTab(mainForm, host, seq);
+            Field<ToolStripButton>(tab, "toolStripButtonTimingLocked").Checked = false;
+            var grid = Field<Control>(tab, "glControlGrid");
+            grid.Refresh();
+            var hits = Enumerable.Range(0, grid.Width).Where(x => (bool)Call(tab, "IsOnMovableTimingMark", x, 5)!).ToList();
+            Assert.NotEmpty(hits);
+            Assert.True(hits.Count < grid.Width / 10);
+        });
+    }
+
+    /// <summary>
+    /// A click on the grid takes the keyboard focus from another window's field (as after a dialog), and the hover tip
+    /// opening over the grid leaves it there, so the grid's keys work.
+    /// </summary>
+    [Fact]
+    public void GridKeepsTheKeyboardFocus()
+    {
+        RunSta(() =>
+        {
+            using var mainForm = new Form1(null);
+            using var host = new Form { Size = new Size(1600, 1000) };
+            var tab = OpenNewTab(mainForm, host);
+            using var other = new Form();
+            var field = new TextBox();
+            other.Controls.Add(field);
+            other.Show();
+            field.Focus();
+            Application.DoEvents();
+            Assert.True(field.Focused);
+            var grid = Field<Control>(tab, "glControlGrid");
+            foreach (var msg in new[] { 0x0201, 0x0202 })
+                Call(grid, "WndProc", Message.Create(grid.Handle, msg, (IntPtr)(msg == 0x0201 ? 1 : 0), (IntPtr)((10 << 16) | 10)));
+            Application.DoEvents();
+            Assert.True(grid.Focused);
+            Call(tab, "OpenTooltip");
+            Application.DoEvents();
+            Assert.True(grid.Focused);
+            Call(tab, "HideTooltip");
+        });
+    }
+}
