@@ -15,6 +15,9 @@ public partial class FormChannelEffect : CommonControls.FormFixedDialog
             comboBoxEffect.Items.Add(effect);
         }
 
+        // The spinners take the row's range: DMX levels 0-255, the others 0-MaxIntensity percent.
+        comboBoxEffect.SelectedIndexChanged += (_, _) => numericUpDownStart.Maximum = numericUpDownEnd.Maximum =
+            Effect == ChannelEffectEnum.DMX ? 255 : Sequence.SequenceClass.MaxIntensity;
         comboBoxEffect.SelectedIndex = 0;
         checkBoxChangeIntensity.CheckedChanged += (_, _) => numericUpDownStart.Enabled = numericUpDownEnd.Enabled = ChangeIntensity;
     }
@@ -28,13 +31,13 @@ public partial class FormChannelEffect : CommonControls.FormFixedDialog
     public int StartIntensity
     {
         get => (int)numericUpDownStart.Value;
-        set => numericUpDownStart.Value = Math.Max(0, Math.Min(255, value));
+        set => numericUpDownStart.Value = Math.Max(0, Math.Min((int)numericUpDownStart.Maximum, value));
     }
 
     public int EndIntensity
     {
         get => (int)numericUpDownEnd.Value;
-        set => numericUpDownEnd.Value = Math.Max(0, Math.Min(255, value));
+        set => numericUpDownEnd.Value = Math.Max(0, Math.Min((int)numericUpDownEnd.Maximum, value));
     }
 
     /// <summary>Shows the choice to keep the existing intensities (used when modifying effects).</summary>

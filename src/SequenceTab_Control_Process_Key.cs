@@ -825,7 +825,7 @@ namespace ZenriVel.Sequencer
         /// <summary>
         /// Pastes the clipboard file into the target rows from the selection start. Clipboard rows
         /// go to the target rows in turn, repeated down repeatV times; each row is pasted repeatH
-        /// times across (REPEAT fills the selection), spaced by the horizontal spacing. By cell the
+        /// times across (REPEAT fills the selection), spaced by the horizontal spacing in timing cells. By cell the
         /// copy covers as many timing cells as were copied; by time it keeps its length; STRETCH
         /// fits it to the selection.
         /// </summary>
@@ -911,15 +911,8 @@ namespace ZenriVel.Sequencer
 
                         row.PasteCell(start, end, cells, !byCell && parms.PasteMode != PasteMode.STRETCH, parms.DestForeground);
 
-                        if (byCell)
-                        {
-                            int nextIdx = SequenceClass.FindTimingIndex(parms.TimingGrid, end) + Math.Max(0, parms.HorizontalSpacing);
-                            start = Math.Max(end, Sequence.StartCentisecond(parms.TimingGrid, nextIdx));
-                        }
-                        else
-                        {
-                            start = end + Math.Max(0, parms.HorizontalSpacing);
-                        }
+                        int nextIdx = SequenceClass.FindTimingIndex(parms.TimingGrid, end) + Math.Max(0, parms.HorizontalSpacing);
+                        start = Math.Max(end, Sequence.StartCentisecond(parms.TimingGrid, nextIdx));
                     }
                     pasted++;
                 }

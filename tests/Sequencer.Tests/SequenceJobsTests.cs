@@ -16,7 +16,7 @@ public class SequenceJobsTests
     private static ILORActivation Activation => (ILORActivation)Global.Services.GetService(typeof(ILORActivation));
 
     /// <summary>A single-colour prop with three nodes of one channel each: three channel rows.</summary>
-    private static PropClass ThreeChannelProp(string name, int unit)
+    internal static PropClass ThreeChannelProp(string name, int unit)
     {
         var prop = new PropClass { Name = name };
         for (int n = 0; n < 3; n++)
@@ -29,7 +29,7 @@ public class SequenceJobsTests
         return prop;
     }
 
-    private static PreviewClass PreviewOf(params PropClass[] props)
+    internal static PreviewClass PreviewOf(params PropClass[] props)
     {
         var preview = new PreviewClass(Guid.NewGuid().ToString()) { Name = "Sequence jobs test" };
         foreach (var p in props) preview.Props.Add(p);

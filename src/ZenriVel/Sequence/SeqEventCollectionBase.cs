@@ -185,20 +185,34 @@ public abstract class SeqEventCollectionBase<T> : ISeqEventCollection
         events.RemoveAll(e => e.StartCSec >= startCSec && e.EndCSec <= endCSec);
     }
 
-    protected void Insert(SeqEvent<T> e)
+    // Puts e on the row, replacing what it lands on; with keepExisting only its parts over empty stretches are put.
+    protected void Insert(SeqEvent<T> e, bool keepExisting = false)
     {
         if (e.EndCSec <= e.StartCSec) return;
+        if (keepExisting)
+        {
+            int t = e.StartCSec;
+            foreach (var x in events.Where(x => x.Overlaps(e.StartCSec, e.EndCSec)).ToList())
+            {
+                if (x.StartCSec > t) Insert(new SeqEvent<T>(t, x.StartCSec, IntensityAt(e, t), IntensityAt(e, x.StartCSec), e.Effect));
+                t = Math.Max(t, x.EndCSec);
+            }
+
+            if (t >= e.EndCSec) return;
+            e = new SeqEvent<T>(t, e.EndCSec, IntensityAt(e, t), e.EndIntensity, e.Effect);
+        }
+
         RemoveRange(e.StartCSec, e.EndCSec);
         int i = events.FindIndex(x => x.StartCSec >= e.StartCSec);
         events.Insert(i < 0 ? events.Count : i, e);
     }
 
-    protected void AddEvent(int startCSec, int endCSec, int startIntensity, int endIntensity, T effect)
+    protected void AddEvent(int startCSec, int endCSec, int startIntensity, int endIntensity, T effect, bool keepExisting = false)
     {
         if (endCSec < startCSec) (startCSec, endCSec) = (endCSec, startCSec);
         if (endCSec == startCSec) return;
         RecordUndo();
-        Insert(new SeqEvent<T>(startCSec, endCSec, startIntensity, endIntensity, effect));
+        Insert(new SeqEvent<T>(startCSec, endCSec, startIntensity, endIntensity, effect), keepExisting);
         OnEventsChanged();
     }
 
@@ -227,11 +241,20 @@ public abstract class SeqEventCollectionBase<T> : ISeqEventCollection
 
     // Stretches the events on either side of the gaps in [startCSec, endCSec) so the gaps close.
     // Each gap is given to the event before it (or the one after, when the gap starts the range).
+    // A range inside the gap between two events fills that gap with a ramp from the one's end to the other's start.
     public bool Fill(int startCSec, int endCSec)
     {
         if (endCSec < startCSec) (startCSec, endCSec) = (endCSec, startCSec);
         var inRange = events.Where(e => e.Overlaps(startCSec, endCSec)).ToList();
-        if (inRange.Count == 0) return false;
+        if (inRange.Count == 0)
+        {
+            var before = events.LastOrDefault(e => e.EndCSec <= startCSec);
+            var after = events.FirstOrDefault(e => e.StartCSec >= endCSec);
+            if (before == null || after == null) return false;
+            AddEvent(before.EndCSec, after.StartCSec, before.EndIntensity, after.StartIntensity, before.Effect);
+            return true;
+        }
+
         bool changed = false;
         RecordUndo();
         for (int i = 0; i < inRange.Count; i++)
@@ -363,11 +386,12 @@ public abstract class SeqEventCollectionBase<T> : ISeqEventCollection
         ChangeLevels(startCSec, endCSec, (e, _) => (Apply(e.StartIntensity, f), Apply(e.EndIntensity, f)));
     }
 
+    // Each event in the range becomes a ramp from the start level to the end level.
     public void ReplaceIntensity(int startCSec, int endCSec, int startIntensity255, int endIntensity255)
     {
         int v0 = From255(startIntensity255);
         int v1 = From255(endIntensity255);
-        ChangeLevels(startCSec, endCSec, (e, _) => (Interpolate(v0, v1, Ratio(startCSec, e.StartCSec, endCSec)), Interpolate(v0, v1, Ratio(startCSec, e.EndCSec, endCSec))));
+        ChangeLevels(startCSec, endCSec, (_, _) => (v0, v1));
     }
 
     private void ChangeLevels(int startCSec, int endCSec, Func<SeqEvent<T>, int, (int, int)> levels)
@@ -405,7 +429,7 @@ public abstract class SeqEventCollectionBase<T> : ISeqEventCollection
         OnEventsChanged();
     }
 
-    // Scales the events in [startCSec, endCSec) to fit [startCSec, newEndCSec).
+    // Scales the events in [startCSec, endCSec) to fit [startCSec, newEndCSec); later events stay where they are.
     public void ChangeLength(int startCSec, int endCSec, int newEndCSec)
     {
         if (endCSec <= startCSec || newEndCSec <= startCSec || newEndCSec == endCSec) return;
@@ -415,14 +439,6 @@ public abstract class SeqEventCollectionBase<T> : ISeqEventCollection
         var scaled = events.Where(e => e.StartCSec >= startCSec && e.EndCSec <= endCSec).ToList();
         events.RemoveAll(scaled.Contains);
         int Map(int t) => startCSec + (int)Math.Round((long)(t - startCSec) * (newEndCSec - startCSec) / (double)(endCSec - startCSec));
-        var after = events.Where(e => e.StartCSec >= endCSec).ToList();
-        events.RemoveAll(after.Contains);
-        foreach (var e in after)
-        {
-            e.StartCSec += newEndCSec - endCSec;
-            e.EndCSec += newEndCSec - endCSec;
-        }
-
         foreach (var e in scaled)
         {
             e.StartCSec = Map(e.StartCSec);
@@ -430,7 +446,6 @@ public abstract class SeqEventCollectionBase<T> : ISeqEventCollection
             Insert(e);
         }
 
-        foreach (var e in after) Insert(e);
         OnEventsChanged();
     }
 
@@ -461,7 +476,7 @@ public abstract class SeqEventCollectionBase<T> : ISeqEventCollection
     }
 
     // Pastes a ClipboardCopy text into [startCSec, endCSec): by time keeps the copied durations (cut off at
-    // endCSec), otherwise the copy is stretched or squeezed to the span.
+    // endCSec), otherwise the copy is stretched or squeezed to the span. Without clearFirst the events there are kept.
     public void PasteCell(int startCSec, int endCSec, string cells, bool byTime, bool clearFirst)
     {
         if (endCSec < startCSec) (startCSec, endCSec) = (endCSec, startCSec);
@@ -478,7 +493,7 @@ public abstract class SeqEventCollectionBase<T> : ISeqEventCollection
             int t = startCSec + (int)Math.Round(int.Parse(f[1], CultureInfo.InvariantCulture) * scale);
             if (s >= endCSec) continue;
             t = Math.Min(t, endCSec);
-            Insert(new SeqEvent<T>(s, t, int.Parse(f[2], CultureInfo.InvariantCulture), int.Parse(f[3], CultureInfo.InvariantCulture), EffectFromString(string.Join("\t", f.Skip(4)))));
+            Insert(new SeqEvent<T>(s, t, int.Parse(f[2], CultureInfo.InvariantCulture), int.Parse(f[3], CultureInfo.InvariantCulture), EffectFromString(string.Join("\t", f.Skip(4)))), !clearFirst);
         }
 
         OnEventsChanged();

@@ -107,12 +107,13 @@ public class SeqEventCollectionChannel : SeqEventCollectionBase<ChannelEffectEnu
         Add(startCSec, endCSec, startIntensity, endIntensity, effect, true, true, true, true);
 
     // The four flags are the paste layer choices (source/destination foreground and background); a channel row has
-    // one layer, so nothing is added when neither source layer is taken.
+    // one layer, so nothing is added when neither source layer is taken, and without the destination foreground
+    // only the empty stretches are filled.
     public void Add(int startCSec, int endCSec, int startIntensity, int endIntensity, ChannelEffectEnum effect,
         bool srcForeground, bool srcBackground, bool dstForeground, bool dstBackground)
     {
         if (!srcForeground && !srcBackground) return;
-        AddEvent(startCSec, endCSec, startIntensity, endIntensity, effect);
+        AddEvent(startCSec, endCSec, startIntensity, endIntensity, effect, !dstForeground);
     }
 
     public int Modify(int startCSec, int endCSec, ChannelEffectEnum effect) => ModifyEvents(startCSec, endCSec, e => e.Effect = effect);

@@ -97,9 +97,11 @@ public partial class SequenceClass
         if (timingGrids.Remove(grid)) OnTimingGridsChanged(null);
     }
 
+    // A freeform copy of the grid's marks inside the sequence.
     public TimingGridBase DuplicateTimingGrid(TimingGridBase grid, string newName)
     {
-        var copy = grid.Clone(TimingGridUniqueName(newName));
+        var copy = new TimingGridFree { Name = TimingGridUniqueName(newName) };
+        for (int i = 1; i < TimingMarkCount(grid); i++) copy.AddTimingMark(grid.GetCentisecond(i));
         AddTimingGrid(copy);
         return copy;
     }
@@ -133,8 +135,10 @@ public partial class SequenceClass
         return added;
     }
 
+    // Deletes the mark closest to cSec (never mark 0).
     public bool DeleteTimingMark(TimingGridFree grid, int cSec)
     {
+        cSec = grid.GetCentisecond(grid.FindClosestTimingIndex(cSec));
         if (!grid.DeleteTimingMark(cSec)) return false;
         UndoRedo.Push(() => AddTimingMark(grid, cSec), "Delete Timing Mark");
         OnTimingGridsChanged(grid);
@@ -185,16 +189,16 @@ public partial class SequenceClass
         }, "Move Timing Mark");
     }
 
-    // Spreads the marks strictly between i0 and i1 evenly, spacing cs apart from mark i0 (capped before mark i1).
+    // Moves the marks after i0 up to and including i1 spacing cs apart from mark i0 (capped before the mark after i1).
     public void SpaceTimings(TimingGridFree grid, int i0, int i1, int spacing)
     {
-        if (i1 - i0 < 2 || spacing <= 0) return;
+        if (i1 <= i0 || spacing <= 0) return;
         var before = grid.Marks.ToList();
         int start = grid.Marks[i0];
-        int end = i1 < grid.Marks.Count ? grid.Marks[i1] : totalCentiseconds;
-        for (int i = i0 + 1; i < i1 && i < grid.Marks.Count; i++)
+        int end = i1 + 1 < grid.Marks.Count ? grid.Marks[i1 + 1] : totalCentiseconds;
+        for (int i = i0 + 1; i <= i1 && i < grid.Marks.Count; i++)
         {
-            grid.SetMark(i, Math.Min(end - (i1 - i), start + (i - i0) * spacing));
+            grid.SetMark(i, Math.Min(end - (i1 + 1 - i), start + (i - i0) * spacing));
         }
 
         UndoRedo.Push(() => { for (int i = 0; i < before.Count && i < grid.Marks.Count; i++) grid.SetMark(i, before[i]); OnTimingGridsChanged(grid); }, "Space Timings");

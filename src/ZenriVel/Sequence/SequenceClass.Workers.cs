@@ -223,7 +223,7 @@ public partial class SequenceClass
         OnTimingGridsChanged(grid);
     }
 
-    // The events in [StartCSec, EndCSec) are stretched so the span ends at EndCSec + DeltaCSec; later events follow.
+    // The events in [StartCSec, EndCSec) are stretched so the span ends at EndCSec + DeltaCSec.
     public void ChangeEffectLength_DoWork(object? sender, DoWorkEventArgs e)
     {
         var p = (SkewParameters)e.Argument!;
