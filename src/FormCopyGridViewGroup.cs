@@ -50,7 +50,9 @@ public partial class FormCopyGridViewGroup : CommonControls.FormFixedDialog
         if (error.Length > 0)
         {
             MessageBox.Show(this, error, Text);
-            DialogResult = DialogResult.None;
+            return;
         }
+
+        DialogResult = DialogResult.OK;
     }
 }

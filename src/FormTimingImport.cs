@@ -50,6 +50,8 @@ namespace ZenriVel.Sequencer
         {
             buttonDoStep.Text = "Import";
             tabControl1.TabPages.Add(tabPage2);
+            // Mono shows the added tab only once it is selected; removing tabPage1 alone leaves the control blank.
+            tabControl1.SelectedTab = tabPage2;
             tabControl1.TabPages.Remove(tabPage1);
         }
 
@@ -354,6 +356,8 @@ namespace ZenriVel.Sequencer
                         switch (dataGridView1.Rows[i].Tag)
                         {
                             case Sequence.TimingGridFree grid:
+                                // The imported grid is a new grid of this sequence, with an id of its own.
+                                grid.Id = Guid.NewGuid().ToString("N");
                                 grid.Name = name;
                                 sequence.AddTimingGrid(grid);
                                 totalGridsSelected++;

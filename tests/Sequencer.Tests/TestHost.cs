@@ -16,7 +16,7 @@ internal static class TestHost
     /// <summary>
     /// The program's UI thread: an STA thread running a message loop for the whole test run, so the
     /// windows the tests leave behind still answer calls marshalled to them. Each modal dialog opened
-    /// on it is answered No (closing it) and the texts of its controls are kept.
+    /// on it is answered (No unless RunSta is told otherwise) and the texts of its controls are kept.
     /// </summary>
     private static readonly Lazy<Control> Ui = new(() =>
     {
@@ -84,6 +84,7 @@ internal static class TestHost
             done.Set();
         }));
         Assert.True(done.Wait(60000), "the UI thread did not finish");
+        TestHost.answer = null;
         if (error != null) throw new TargetInvocationException(error);
         return texts;
     }
