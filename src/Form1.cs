@@ -479,7 +479,8 @@ namespace ZenriVel.Sequencer
             var opened = DateTime.UtcNow;
             try
             {
-                using var form = new FormMotionEffect(effect) { Text = title };
+                using var form = new FormMotionEffect(effect) { Text = title, Favorites = EffectFavorites };
+                form.FavoritesChanged += EffectDialogOnFavoritesChanged;
                 return form.ShowDialog(this) == DialogResult.OK ? form.Result : null;
             }
             finally
@@ -1540,6 +1541,10 @@ official ZenriVel store preview to convert this sequence to the S5 format?", tit
             if (!e.Cancel)
             {
                 EffectThumbnails.Instance.StopGenerator();
+                if (SequenceCollections.ColorTransitions.UnsavedChanges)
+                {
+                    SequenceCollections.ColorTransitions.Save();
+                }
 
                 // shutdown some of the stuff running on our UI thread
                 // that might cause re-entrancy problems while we are closing down
