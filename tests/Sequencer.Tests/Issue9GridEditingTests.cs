@@ -31,6 +31,14 @@ public class Issue9GridEditingTests
         return seq;
     }
 
+    private static SequenceClass ArchSequence()
+    {
+        var seq = Sequence(1000);
+        seq.Preview = PreviewOf(ThreeChannelProp("Arch", 1));
+        seq.FinishLoad();
+        return seq;
+    }
+
     /// <summary>Empty Areas ▸ at Max (AddEffect without the destination foreground) fills only the empty part.</summary>
     [Fact]
     public void EmptyAreasFillOnlyTheEmptyParts()
@@ -93,9 +101,7 @@ public class Issue9GridEditingTests
         {
             using var mainForm = new Form1(null);
             using var host = new Form { Size = new Size(1000, 700) };
-            var seq = Sequence(1000);
-            seq.Preview = PreviewOf(ThreeChannelProp("Arch", 1));
-            seq.FinishLoad();
+            var seq = ArchSequence();
             var grid = new TimingGridFixed { Name = "Half", Spacing = 50 };
             seq.AddTimingGrid(grid);
             var tab = OpenTab(mainForm, host, seq);
@@ -158,5 +164,52 @@ public class Issue9GridEditingTests
         Assert.Equal(new[] { 0, 450, 490, 530, 570, 650 }, grid.Marks);
         seq.SpaceTimings(grid, 1, 2, 30);
         Assert.Equal(new[] { 0, 450, 480, 530, 570, 650 }, grid.Marks);
+    }
+
+    /// <summary>
+    /// Manage Intensity Presets keeps the presets typed into the dialog's new row: OK lists them in the Presets menu,
+    /// where a click sets the range.
+    /// </summary>
+    [Fact]
+    public void PresetsTypedInManageIntensityPresetsAreListedAndSetTheRange()
+    {
+        bool typed = false, clicked = false;
+        RunSta(() =>
+        {
+            using var mainForm = new Form1(null);
+            using var host = new Form { Size = new Size(1000, 700) };
+            IntensityRangeCollection.RangeData.Clear();
+            var tab = OpenTab(mainForm, host, ArchSequence());
+            Call(tab, "ManageIntensityPresetsToolStripMenuItem_Click", null, EventArgs.Empty);
+            var presets = Field<ToolStripDropDownButton>(tab, "toolStripDropDownButtonIntensityPresets").DropDownItems.OfType<ToolStripMenuItem>().ToList();
+            Assert.Contains(presets, i => i.Text == "Mid");
+            presets.Single(i => i.Text == "Dim").PerformClick();
+            Assert.Equal(new[] { 10m, 25m }, new[] { "toolStripNumericUpDown1", "toolStripNumericUpDown2" }.Select(n => Field<ZenriVel.CommonControls.ToolStripNumericUpDown>(tab, n).Value));
+        }, dialog =>
+        {
+            // A refusal's message is answered OK, a refused dialog cancelled; OK is clicked from the dialog's own queue.
+            if (dialog is not FormCustomizeIntensityRanges) return DialogResult.OK;
+            if (typed) return clicked && dialog.DialogResult != DialogResult.OK ? DialogResult.Cancel : DialogResult.None;
+            typed = true;
+            var grid = Field<DataGridView>(dialog, "dataGridViewRanges");
+            foreach (var preset in new[] { new[] { "Mid", "30", "70" }, new[] { "Dim", "10", "25" } })
+            {
+                int row = grid.NewRowIndex;
+                for (int c = 0; c < 3; c++)
+                {
+                    grid.CurrentCell = grid[c, row];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = preset[c];
+                    grid.NotifyCurrentCellDirty(true);
+                }
+            }
+
+            dialog.BeginInvoke(new MethodInvoker(() =>
+            {
+                Call(dialog, "ButtonOK_Click", null, EventArgs.Empty);
+                clicked = true;
+            }));
+            return DialogResult.None;
+        });
     }
 }
