@@ -136,6 +136,9 @@ namespace ZenriVel.Sequencer
             // The context menus are collected once so that ContextMenuVisible can check all of
             // them. The array is empty when the designer created no component container.
             contextMenus = components?.Components.OfType<ContextMenuStrip>().ToArray() ?? Array.Empty<ContextMenuStrip>();
+            // Mono's ContextMenuStrip(IContainer) does not add the menu to the container: the menus are then read from the fields.
+            if (contextMenus.Length == 0)
+                contextMenus = GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Select(f => f.GetValue(this)).OfType<ContextMenuStrip>().ToArray();
 
             this.mediaWindow = mediaWindow;
             timerGridTip.Interval = FullPlaybackSpeed;

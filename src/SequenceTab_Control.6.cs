@@ -275,10 +275,12 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
         if (toolStripButtonTimingLocked.Checked) //on
         {
             // The items are copied into a new list first because AddRange re-parents each item and
-            // removes it from its current owner, which changes the collection being read. Locking
+            // removes it from its current owner, which changes the collection being read (Mono does
+            // not remove them, so the old menu is cleared beside it). Locking
             // moves the timing items under the grid menu, and unlocking moves them back into their
             // own menu.
             List<ToolStripItem?> items = contextMenuStripTiming.Items.OfType<ToolStripItem>().ToArray().ToList();
+            contextMenuStripTiming.Items.Clear();
             timingMarkToolStripMenuItem.DropDownItems.AddRange(items.ToArray());
             glControlGrid.ContextMenuStrip = contextMenuStripGrid;
             toolStripButtonTimingLocked.Image = Resources.lock16;
@@ -289,6 +291,7 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
             //off
             List<ToolStripItem?> items =
                 timingMarkToolStripMenuItem.DropDownItems.OfType<ToolStripItem>().ToArray().ToList();
+            timingMarkToolStripMenuItem.DropDownItems.Clear();
             contextMenuStripTiming.Items.AddRange(items.ToArray());
             glControlGrid.ContextMenuStrip = contextMenuStripTiming;
             toolStripButtonTimingLocked.Image = Resources.unlock16;

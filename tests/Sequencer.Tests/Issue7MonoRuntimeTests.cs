@@ -160,4 +160,33 @@ public class Issue7MonoRuntimeTests
             Call(tab, "HideTooltip");
         });
     }
+
+    /// <summary>
+    /// Unlocking the timing marks moves the Timing Mark items into the timing menu, and locking moves them back; the tab
+    /// knows when one of its menus is open (the grid's hover tip then stays hidden).
+    /// </summary>
+    [Fact]
+    public void TimingMarkItemsMoveBetweenMenus()
+    {
+        RunSta(() =>
+        {
+            using var mainForm = new Form1(null);
+            using var host = new Form { Size = new Size(1600, 1000) };
+            var tab = OpenNewTab(mainForm, host);
+            var locked = Field<ToolStripButton>(tab, "toolStripButtonTimingLocked");
+            var submenu = Field<ToolStripMenuItem>(tab, "timingMarkToolStripMenuItem").DropDownItems;
+            var timingMenu = Field<ContextMenuStrip>(tab, "contextMenuStripTiming").Items;
+            var count = submenu.Count + timingMenu.Count;
+            locked.Checked = false;
+            Assert.Empty(submenu);
+            Assert.Equal(count, timingMenu.Count);
+            locked.Checked = true;
+            Assert.Empty(timingMenu);
+            Assert.Equal(count, submenu.Count);
+            var gridMenu = Field<ContextMenuStrip>(tab, "contextMenuStripGrid");
+            gridMenu.Show(host, Point.Empty);
+            Assert.True((bool)Call(tab, "get_ContextMenuVisible")!);
+            gridMenu.Close();
+        });
+    }
 }
