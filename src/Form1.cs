@@ -1193,7 +1193,7 @@ official ZenriVel store preview to convert this sequence to the S5 format?", tit
                     //
                     // Check to see if there is currently an open window matching this filename
                     //
-                    SequenceTab_Control curTab = dockPanel1.ActiveDocument as SequenceTab_Control;
+                    SequenceTab_Control curTab = currentSequence;
                     // The duplicate check uses the name as typed in the dialog, not lorpath. It
                     // blocks saving over a file that is open in a different tab, while re-saving
                     // the active tab's own file is allowed.

@@ -1,3 +1,4 @@
+using System.Reflection;
 using ZenriVel.CommonControls;
 using ZenriVel.DotNetShared;
 using ZenriVel.DotNetShared.OS.Interfaces;
@@ -188,5 +189,38 @@ public class Issue7MonoRuntimeTests
             Assert.True((bool)Call(tab, "get_ContextMenuVisible")!);
             gridMenu.Close();
         });
+    }
+
+    /// <summary>Save As keeping the tab's own file name saves the tab there while another document (the start page) is Mono's active one.</summary>
+    [Fact]
+    public void SaveAsKeepsTheTabsOwnName()
+    {
+        var file = Path.Combine(Path.GetTempPath(), $"saveas-{Guid.NewGuid():N}{SequenceClass.FileExtension}");
+        AnswerDialog = f =>
+        {
+            var save = Controls(f).OfType<Button>().FirstOrDefault(b => b.Text.Contains("Save"));
+            save?.PerformClick();
+            return save != null;
+        };
+        try
+        {
+            RunSta(() =>
+            {
+                using var mainForm = new Form1(null);
+                mainForm.Show();
+                typeof(Form1).GetProperty("CommClient", BindingFlags.NonPublic | BindingFlags.Instance)!.SetValue(mainForm, new CommClient());
+                var seq = new SequenceClass(file, false, Activation) { Preview = SequenceJobsTests.PreviewOf(SequenceJobsTests.ThreeChannelProp("Arch", 1)) };
+                seq.SetTotalCentiseconds(1000);
+                seq.FinishLoad();
+                Call(mainForm, "AddSequenceControl", seq, "saveas", AudioWizards.NONE);
+                Call(mainForm, "SaveAsToolStripMenuItem_Click", null, EventArgs.Empty);
+            });
+        }
+        finally
+        {
+            AnswerDialog = null;
+        }
+
+        Assert.True(File.Exists(file));
     }
 }

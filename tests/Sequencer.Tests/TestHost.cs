@@ -39,7 +39,8 @@ internal static class TestHost
                     foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
                         dialogTexts.Add(string.Join("\n", Controls(dialog).Select(c => c.Text)));
-                        dialog.DialogResult = DialogResult.No;
+                        if (AnswerDialog?.Invoke(dialog) != true)
+                            dialog.DialogResult = DialogResult.No;
                     }
                 };
                 timer.Start();
@@ -64,6 +65,9 @@ internal static class TestHost
 
     private static List<string> dialogTexts = new();
 
+    /// <summary>While set, each modal dialog is offered to it first; one it answers (returning true) is not answered No.</summary>
+    public static Func<Form, bool>? AnswerDialog;
+
     /// <summary>Runs body on the program's UI thread; gives the texts of the dialogs it opened.</summary>
     public static List<string> RunSta(Action body)
     {
@@ -80,7 +84,7 @@ internal static class TestHost
         return texts;
     }
 
-    private static IEnumerable<Control> Controls(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Controls));
+    internal static IEnumerable<Control> Controls(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Controls));
 
     /// <summary>Runs a non-public method (a handler) of the program's object, as its event would.</summary>
     public static object? Call(object target, string method, params object?[] args) =>
