@@ -68,7 +68,8 @@ public class Ribbon : Control
         if (!IsHandleCreated)
             return;
         strip.SuspendLayout();
-        foreach (ToolStripItem old in strip.Items)
+        // Disposing an item takes it out of strip.Items, so the loop runs over a copy.
+        foreach (var old in strip.Items.Cast<ToolStripItem>().ToArray())
             old.Dispose();
         strip.Items.Clear();
         var tabShown = Tabs.FirstOrDefault();

@@ -223,4 +223,21 @@ public class Issue7MonoRuntimeTests
 
         Assert.True(File.Exists(file));
     }
+
+    /// <summary>A protected sequence's tab finishes its setup: its editing panels are hidden and its grid menu is off.</summary>
+    [Fact]
+    public void ProtectedSequenceTabFinishesItsSetup()
+    {
+        RunSta(() =>
+        {
+            using var mainForm = new Form1(null);
+            using var host = new Form { Size = new Size(1600, 1000) };
+            var seq = new SequenceClass(null, false, Activation) { Preview = SequenceJobsTests.PreviewOf(SequenceJobsTests.ThreeChannelProp("Arch", 1)), IsProtected = true };
+            seq.SetTotalCentiseconds(1000);
+            seq.FinishLoad();
+            var tab = SequenceJobsTests.OpenTab(mainForm, host, seq);
+            Assert.False(Field<FlowLayoutPanel>(tab, "flowLayoutPanelSelectActions").Visible);
+            Assert.False(Field<ContextMenuStrip>(tab, "contextMenuStripGrid").Enabled);
+        });
+    }
 }
