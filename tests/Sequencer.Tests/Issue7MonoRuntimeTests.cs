@@ -1,9 +1,11 @@
 using System.Reflection;
 using ZenriVel.CommonControls;
+using ZenriVel.CommonControls.DropDownControls;
 using ZenriVel.DotNetShared;
 using ZenriVel.DotNetShared.OS.Interfaces;
 using ZenriVel.Preview;
 using ZenriVel.Sequence;
+using ZenriVel.Sequence.MotionEffects;
 using ZenriVel.Sequencer;
 using static Sequencer.Tests.TestHost;
 
@@ -238,6 +240,39 @@ public class Issue7MonoRuntimeTests
             var tab = SequenceJobsTests.OpenTab(mainForm, host, seq);
             Assert.False(Field<FlowLayoutPanel>(tab, "flowLayoutPanelSelectActions").Visible);
             Assert.False(Field<ContextMenuStrip>(tab, "contextMenuStripGrid").Enabled);
+        });
+    }
+
+    /// <summary>
+    /// The grouped effect list drops down tall enough for every group (so each effect can be clicked), and Return in the
+    /// open list picks the item and closes the list without pressing the dialog's OK.
+    /// </summary>
+    [Fact]
+    public void GroupedEffectListShowsEveryGroupAndKeepsReturn()
+    {
+        RunSta(() =>
+        {
+            using var form = new Form();
+            var ok = new Button();
+            int okClicks = 0;
+            ok.Click += (_, _) => okClicks++;
+            var combo = new GroupedComboBox { DropDownStyle = ComboBoxStyle.DropDownList, IntegralHeight = false };
+            form.Controls.AddRange(new Control[] { combo, ok });
+            form.AcceptButton = ok;
+            form.Show();
+            combo.DataSource = SequenceCollections.Effects.UserSelectableEffects;
+            combo.GroupMember = nameof(EffectInfo.Category);
+            combo.DisplayMember = nameof(EffectInfo.Name);
+            combo.Focus();
+            combo.DroppedDown = true;
+            var list = (Control)typeof(ComboBox).GetField("listbox_ctrl", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(combo)!;
+            Assert.True(list.ClientSize.Height >= Enumerable.Range(0, combo.Items.Count).Sum(combo.GetItemHeight));
+
+            var msg = Message.Create(combo.Handle, 0x0100, (IntPtr)Keys.Return, IntPtr.Zero);
+            if (!combo.PreProcessMessage(ref msg))
+                Call(combo, "WndProc", msg);
+            Assert.False(combo.DroppedDown);
+            Assert.Equal(0, okClicks);
         });
     }
 }

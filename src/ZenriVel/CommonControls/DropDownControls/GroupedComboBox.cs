@@ -45,6 +45,9 @@ public class GroupedComboBox : ComboBox
         var display = DisplayMember;
         base.DataSource = items;
         DisplayMember = display;
+        // Mono sizes an open list that needs no scroll bar by ItemHeight alone: it is kept at the items' average height.
+        if (items.Count > 0)
+            ItemHeight = (int)Math.Ceiling(Enumerable.Range(0, items.Count).Average(HeightOf));
     }
 
     private string GroupOf(object item)
@@ -58,12 +61,16 @@ public class GroupedComboBox : ComboBox
         !string.IsNullOrEmpty(groupMember) && index >= 0 && index < items.Count &&
         (index == 0 || GroupOf(items[index]) != GroupOf(items[index - 1]));
 
+    // Return in the open list picks the item and closes the list, as on Windows; Mono would first hand it to the dialog's
+    // OK button.
+    protected override bool IsInputKey(Keys keyData) => keyData == Keys.Return && DroppedDown || base.IsInputKey(keyData);
+
+    private int HeightOf(int index) => (Font.Height + 4) * (StartsGroup(index) ? 2 : 1);
+
     protected override void OnMeasureItem(MeasureItemEventArgs e)
     {
         base.OnMeasureItem(e);
-        e.ItemHeight = Font.Height + 4;
-        if (StartsGroup(e.Index))
-            e.ItemHeight *= 2;
+        e.ItemHeight = HeightOf(e.Index);
     }
 
     protected override void OnDrawItem(DrawItemEventArgs e)
