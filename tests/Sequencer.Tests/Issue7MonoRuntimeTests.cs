@@ -16,14 +16,20 @@ public class Issue7MonoRuntimeTests
 {
     private static ILORActivation Activation => (ILORActivation)Global.Services.GetService(typeof(ILORActivation));
 
-    /// <summary>A new sequence of ten seconds on an empty preview, open in its tab.</summary>
-    private static SequenceTab_Control OpenNewTab(Form1 mainForm, Form host)
+    /// <summary>
+    /// Runs body on the tab of a ten-second sequence of one three-channel prop, set up by prepare before it is loaded,
+    /// docked in a 1600×1000 host.
+    /// </summary>
+    private static void WithTab(Action<SequenceClass> prepare, Action<SequenceTab_Control, Form> body) => RunSta(() =>
     {
-        var seq = new SequenceClass(null, false, Activation) { Preview = new PreviewClass(Guid.NewGuid().ToString()) { Name = "Issue 7" } };
+        using var mainForm = new Form1(null);
+        using var host = new Form { Size = new Size(1600, 1000) };
+        var seq = new SequenceClass(null, false, Activation) { Preview = SequenceJobsTests.PreviewOf(SequenceJobsTests.ThreeChannelProp("Arch", 1)) };
         seq.SetTotalCentiseconds(1000);
+        prepare(seq);
         seq.FinishLoad();
-        return SequenceJobsTests.OpenTab(mainForm, host, seq);
-    }
+        body(SequenceJobsTests.OpenTab(mainForm, host, seq), host);
+    });
 
     /// <summary>
     /// The tool panels stand in one row above the grid, each as wide as its contents and its buttons in one line; the
@@ -32,11 +38,8 @@ public class Issue7MonoRuntimeTests
     [Fact]
     public void ToolPanelsStandInARowAndWork()
     {
-        RunSta(() =>
+        WithTab(_ => { }, (tab, host) =>
         {
-            using var mainForm = new Form1(null);
-            using var host = new Form { Size = new Size(1600, 1000) };
-            var tab = OpenNewTab(mainForm, host);
             var flow = Field<FlowLayoutPanel>(tab, "flowLayoutPanelSelectActions");
             var panels = flow.Controls.Cast<Control>().Where(p => p.Visible).ToList();
             Assert.Equal(4, panels.Count);
@@ -77,53 +80,65 @@ public class Issue7MonoRuntimeTests
     }
 
     /// <summary>
-    /// Preferences refuses a save-copy suffix that cannot stand in a file name and stays open; corrected, OK closes it.
+    /// A dialog that refuses its input stays open with the user's changes (Preferences marks a save-copy suffix that
+    /// cannot stand in a file name; Skew says "No action specified!"); corrected, OK closes it.
     /// </summary>
     [Fact]
-    public void RefusedPreferencesStayOpen()
+    public void RefusedDialogsStayOpen()
     {
         RunSta(() =>
         {
-            using var form = new FormPreferences();
-            var (closings, closedOnRefusal) = (0, -1);
-            form.FormClosing += (_, e) =>
+            using (var prefs = new FormPreferences())
             {
-                // The test host answers every modal dialog No; this one is answered by its own buttons.
-                if (form.DialogResult == DialogResult.No)
-                    (e.Cancel, form.DialogResult) = (true, DialogResult.None);
-                else
-                    closings++;
-            };
-            form.Shown += (_, _) =>
-            {
-                var prompt = Field<RadioButton>(form, "radioButtonSaveCopyPrompt").Checked;
-                Field<RadioButton>(form, "radioButtonSaveCopyText").Checked = true;
-                Field<TextBox>(form, "textBoxSaveCopyText").Text = "copy/of";
-                Field<Button>(form, "buttonOK").PerformClick();
-                closedOnRefusal = closings;
-                Field<RadioButton>(form, prompt ? "radioButtonSaveCopyPrompt" : "radioButtonSaveCopyDate").Checked = true;
-                Field<Button>(form, "buttonOK").PerformClick();
-            };
-            Assert.Equal(DialogResult.OK, form.ShowDialog());
-            Assert.Equal(0, closedOnRefusal);
+                var prompt = Field<RadioButton>(prefs, "radioButtonSaveCopyPrompt");
+                var wasPrompt = prompt.Checked;
+                StaysOpenWhenRefused(prefs, () =>
+                {
+                    Field<RadioButton>(prefs, "radioButtonSaveCopyText").Checked = true;
+                    Field<TextBox>(prefs, "textBoxSaveCopyText").Text = "copy/of";
+                }, () => (wasPrompt ? prompt : Field<RadioButton>(prefs, "radioButtonSaveCopyDate")).Checked = true);
+            }
+
+            using var skew = new FormSkewRows();
+            StaysOpenWhenRefused(skew, () => (skew.SkewEffects, skew.SkewTimingMarks) = (false, SkewTimingGrids.none), () => skew.SkewEffects = true);
         });
+    }
+
+    /// <summary>Shows dialog, presses OK on the refused input, then on the corrected one; it must close only then.</summary>
+    private static void StaysOpenWhenRefused(Form dialog, Action refuse, Action correct)
+    {
+        var (closings, closedOnRefusal) = (0, -1);
+        dialog.FormClosing += (_, _) => closings++;
+        dialog.Shown += (_, _) =>
+        {
+            var ok = Field<Button>(dialog, "buttonOK");
+            refuse();
+            ok.PerformClick();
+            closedOnRefusal = closings;
+            correct();
+            ok.PerformClick();
+        };
+        AnswerDialog = f => f == dialog;
+        try
+        {
+            Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+        }
+        finally
+        {
+            AnswerDialog = null;
+        }
+
+        Assert.Equal(0, closedOnRefusal);
     }
 
     /// <summary>The grid's read-back finds the drawn marks of an unlocked freeform grid, where a drag picks them up.</summary>
     [Fact]
     public void GridReadBackFindsDrawnTimingMarks()
     {
-        RunSta(() =>
+        var marks = new TimingGridFree { Name = "Marks" };
+        marks.AddTimingMark(500);
+        WithTab(seq => seq.AddTimingGrid(marks), (tab, _) =>
         {
-            using var mainForm = new Form1(null);
-            using var host = new Form { Size = new Size(1600, 1000) };
-            var seq = new SequenceClass(null, false, Activation) { Preview = SequenceJobsTests.PreviewOf(SequenceJobsTests.ThreeChannelProp("Arch", 1)) };
-            seq.SetTotalCentiseconds(1000);
-            var marks = new TimingGridFree { Name = "Marks" };
-            marks.AddTimingMark(500);
-            seq.AddTimingGrid(marks);
-            seq.FinishLoad();
-            var tab = SequenceJobsTests.OpenTab(mainForm, host, seq);
             Field<ToolStripButton>(tab, "toolStripButtonTimingLocked").Checked = false;
             var grid = Field<Control>(tab, "glControlGrid");
             grid.Refresh();
@@ -140,11 +155,8 @@ public class Issue7MonoRuntimeTests
     [Fact]
     public void GridKeepsTheKeyboardFocus()
     {
-        RunSta(() =>
+        WithTab(_ => { }, (tab, host) =>
         {
-            using var mainForm = new Form1(null);
-            using var host = new Form { Size = new Size(1600, 1000) };
-            var tab = OpenNewTab(mainForm, host);
             using var other = new Form();
             var field = new TextBox();
             other.Controls.Add(field);
@@ -171,11 +183,8 @@ public class Issue7MonoRuntimeTests
     [Fact]
     public void TimingMarkItemsMoveBetweenMenus()
     {
-        RunSta(() =>
+        WithTab(_ => { }, (tab, host) =>
         {
-            using var mainForm = new Form1(null);
-            using var host = new Form { Size = new Size(1600, 1000) };
-            var tab = OpenNewTab(mainForm, host);
             var locked = Field<ToolStripButton>(tab, "toolStripButtonTimingLocked");
             var submenu = Field<ToolStripMenuItem>(tab, "timingMarkToolStripMenuItem").DropDownItems;
             var timingMenu = Field<ContextMenuStrip>(tab, "contextMenuStripTiming").Items;
@@ -230,14 +239,8 @@ public class Issue7MonoRuntimeTests
     [Fact]
     public void ProtectedSequenceTabFinishesItsSetup()
     {
-        RunSta(() =>
+        WithTab(seq => seq.IsProtected = true, (tab, _) =>
         {
-            using var mainForm = new Form1(null);
-            using var host = new Form { Size = new Size(1600, 1000) };
-            var seq = new SequenceClass(null, false, Activation) { Preview = SequenceJobsTests.PreviewOf(SequenceJobsTests.ThreeChannelProp("Arch", 1)), IsProtected = true };
-            seq.SetTotalCentiseconds(1000);
-            seq.FinishLoad();
-            var tab = SequenceJobsTests.OpenTab(mainForm, host, seq);
             Assert.False(Field<FlowLayoutPanel>(tab, "flowLayoutPanelSelectActions").Visible);
             Assert.False(Field<ContextMenuStrip>(tab, "contextMenuStripGrid").Enabled);
         });
