@@ -865,6 +865,7 @@ namespace ZenriVel.Sequencer
                 // never leaves any tab playing.
                 newSeqCtl.StopLocalPlayback(false);
                 this.lastActiveSequenceControl = newSeqCtl;
+                newSeqCtl.UpdateStatusBar();
                 newSeqCtl.UpdatePlaybackWindowStatus(this.HasCurrentMotionEffect);
                 this.audioSettingsWindow.SetTimelineControl(newSeqCtl, newSeqCtl.WaveformHeight);
             }
@@ -931,6 +932,9 @@ namespace ZenriVel.Sequencer
                 {
                     _ = await this.EffectFavorites.LoadAsync(new Progress<int>(), CancellationToken.None);
                 }
+                // The user's folder comes before the read-only shared favourites installed beside the program.
+                this.EffectFavorites.InitCollection(null);
+                this.EffectFavorites.ReadSharedFavorites(Path.Combine(Application.StartupPath, "SharedFavorites.xml"));
                 this.effectSamplesWindow.ReloadEffectTreeFavs(this.EffectFavorites);
 
                 this.CommClient = new CommClient();
@@ -948,6 +952,7 @@ namespace ZenriVel.Sequencer
                 this.fileSystemWatcherCommonData.EnableRaisingEvents = true;
 
                 KeyMaps.Instance.Load();
+                SequenceTooltipSettings.Load();
                 this.telemetry = await Telemetry.GetInstanceAsync();
             }
             catch (Exception ex)
@@ -1089,7 +1094,7 @@ namespace ZenriVel.Sequencer
 
         private void ManagePictureEffectsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("List the picture effects of the current sequence and the image files they use, for replacing or removing.");
+            this.CurrentSeqCtl?.ManagePictureEffects();
         }
 
         /// <summary>Sets how strongly runs of effects are merged into fades; the menu buckets are 0, 1-2, 3-4 and 5 up.</summary>

@@ -428,6 +428,7 @@ namespace ZenriVel.Sequencer
                     // The timeline is only updated when the length was applied, so it stays in
                     // step with the sequence.
                     timeline_Control1.ChangeTotalCentiseconds(newVal);
+                    UpdateStatusBar();
                 }
             }
         }
@@ -803,6 +804,23 @@ namespace ZenriVel.Sequencer
                 form.ShowDialog(mainForm);
                 this.LoadSubsequences([..form.UpdatedSubsequences]);
             }
+        }
+
+        /// <summary>Sequence > Manage Picture Effects: the Picture effects' image files, replaced or removed in place.</summary>
+        internal void ManagePictureEffects()
+        {
+            if (Sequence == null)
+            {
+                return;
+            }
+
+            using (var form = new FormFileReferences(Sequence, true))
+            {
+                form.ShowDialog(mainForm);
+            }
+
+            this.StartBackgroundCalcIntensities();
+            InvalidateGrid();
         }
 
         internal int UpdatePlayState()

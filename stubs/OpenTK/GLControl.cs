@@ -16,13 +16,23 @@ public class GLControl : UserControl
     private bool vsync;
 
     public GLControl()
+        : this(GraphicsMode.Default)
     {
+    }
+
+    /// <summary>A control whose context takes the given mode (colour, depth, stencil, samples).</summary>
+    public GLControl(GraphicsMode mode)
+    {
+        GraphicsMode = mode;
         SetStyle(ControlStyles.Opaque | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
         DoubleBuffered = false;
     }
 
     [Browsable(false)]
     public IGraphicsContext? Context => context;
+
+    [Browsable(false)]
+    public GraphicsMode GraphicsMode { get; }
 
     [Browsable(false)]
     public bool HasValidContext => context != null && !context.IsDisposed;
@@ -130,7 +140,7 @@ public class GLControl : UserControl
 
         // Single-buffered: Mesa's front buffer of a double-buffered window reads back as 0,0,0,0 under Xvfb, while
         // the program finds timing marks and grab handles by reading back the colours it drew there.
-        var mode = GraphicsMode.Default;
+        var mode = GraphicsMode;
         var ctx = new GraphicsContext(new GraphicsMode(mode.ColorFormat, mode.Depth, mode.Stencil, mode.Samples, mode.AccumulatorFormat, 1), windowInfo);
         ctx.MakeCurrent(windowInfo);
         ctx.LoadAll();

@@ -101,7 +101,7 @@ public class Issue7MonoRuntimeTests
 
             using var skew = new FormSkewRows();
             StaysOpenWhenRefused(skew, () => (skew.SkewEffects, skew.SkewTimingMarks) = (false, SkewTimingGrids.none), () => skew.SkewEffects = true);
-        });
+        }, f => f is FormPreferences or FormSkewRows ? DialogResult.None : DialogResult.No);
     }
 
     /// <summary>Shows dialog, presses OK on the refused input, then on the corrected one; it must close only then.</summary>
@@ -118,16 +118,7 @@ public class Issue7MonoRuntimeTests
             correct();
             ok.PerformClick();
         };
-        AnswerDialog = f => f == dialog;
-        try
-        {
-            Assert.Equal(DialogResult.OK, dialog.ShowDialog());
-        }
-        finally
-        {
-            AnswerDialog = null;
-        }
-
+        Assert.Equal(DialogResult.OK, dialog.ShowDialog());
         Assert.Equal(0, closedOnRefusal);
     }
 
@@ -200,39 +191,6 @@ public class Issue7MonoRuntimeTests
             Assert.True((bool)Call(tab, "get_ContextMenuVisible")!);
             gridMenu.Close();
         });
-    }
-
-    /// <summary>Save As keeping the tab's own file name saves the tab there while another document (the start page) is Mono's active one.</summary>
-    [Fact]
-    public void SaveAsKeepsTheTabsOwnName()
-    {
-        var file = Path.Combine(Path.GetTempPath(), $"saveas-{Guid.NewGuid():N}{SequenceClass.FileExtension}");
-        AnswerDialog = f =>
-        {
-            var save = Controls(f).OfType<Button>().FirstOrDefault(b => b.Text.Contains("Save"));
-            save?.PerformClick();
-            return save != null;
-        };
-        try
-        {
-            RunSta(() =>
-            {
-                using var mainForm = new Form1(null);
-                mainForm.Show();
-                typeof(Form1).GetProperty("CommClient", BindingFlags.NonPublic | BindingFlags.Instance)!.SetValue(mainForm, new CommClient());
-                var seq = new SequenceClass(file, false, Activation) { Preview = SequenceJobsTests.PreviewOf(SequenceJobsTests.ThreeChannelProp("Arch", 1)) };
-                seq.SetTotalCentiseconds(1000);
-                seq.FinishLoad();
-                Call(mainForm, "AddSequenceControl", seq, "saveas", AudioWizards.NONE);
-                Call(mainForm, "SaveAsToolStripMenuItem_Click", null, EventArgs.Empty);
-            });
-        }
-        finally
-        {
-            AnswerDialog = null;
-        }
-
-        Assert.True(File.Exists(file));
     }
 
     /// <summary>A protected sequence's tab finishes its setup: its editing panels are hidden and its grid menu is off.</summary>

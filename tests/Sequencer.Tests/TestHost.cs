@@ -16,7 +16,7 @@ internal static class TestHost
     /// <summary>
     /// The program's UI thread: an STA thread running a message loop for the whole test run, so the
     /// windows the tests leave behind still answer calls marshalled to them. Each modal dialog opened
-    /// on it is answered No (closing it) and the texts of its controls are kept.
+    /// on it is answered (No unless RunSta is told otherwise) and the texts of its controls are kept.
     /// </summary>
     private static readonly Lazy<Control> Ui = new(() =>
     {
@@ -38,9 +38,10 @@ internal static class TestHost
                 {
                     foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
+                        var result = answer?.Invoke(dialog) ?? DialogResult.No;
+                        if (result == DialogResult.None) continue;
                         dialogTexts.Add(string.Join("\n", Controls(dialog).Select(c => c.Text)));
-                        if (AnswerDialog?.Invoke(dialog) != true)
-                            dialog.DialogResult = DialogResult.No;
+                        dialog.DialogResult = result;
                     }
                 };
                 timer.Start();
@@ -65,12 +66,15 @@ internal static class TestHost
 
     private static List<string> dialogTexts = new();
 
-    /// <summary>While set, each modal dialog is offered to it first; one it answers (returning true) is not answered No.</summary>
-    public static Func<Form, bool>? AnswerDialog;
+    private static Func<Form, DialogResult>? answer;
 
-    /// <summary>Runs body on the program's UI thread; gives the texts of the dialogs it opened.</summary>
-    public static List<string> RunSta(Action body)
+    /// <summary>
+    /// Runs body on the program's UI thread; gives the texts of the dialogs it opened. answer, when given, fills in
+    /// each dialog and gives its result instead of No (None: the dialog is left to run).
+    /// </summary>
+    public static List<string> RunSta(Action body, Func<Form, DialogResult>? answer = null)
     {
+        TestHost.answer = answer;
         var texts = dialogTexts = new List<string>();
         Exception? error = null;
         using var done = new ManualResetEventSlim();
@@ -80,11 +84,12 @@ internal static class TestHost
             done.Set();
         }));
         Assert.True(done.Wait(60000), "the UI thread did not finish");
+        TestHost.answer = null;
         if (error != null) throw new TargetInvocationException(error);
         return texts;
     }
 
-    internal static IEnumerable<Control> Controls(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Controls));
+    private static IEnumerable<Control> Controls(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Controls));
 
     /// <summary>Runs a non-public method (a handler) of the program's object, as its event would.</summary>
     public static object? Call(object target, string method, params object?[] args) =>

@@ -163,7 +163,6 @@ public partial class SequenceClass
         A("endColor", SavedEndColor);
         A("gridView", InitGridView);
         A("dragEventsWithTimings", DragEventsWithTimings);
-        A("maxMetaChannelRows", MaxMetaChannelRows);
         A("beatRows", BeatChannels.MaxDisplayedRows);
         A("chaseType", ChaseType);
         A("chaseClearFirst", ChaseClearFirst);
@@ -198,7 +197,6 @@ public partial class SequenceClass
         SavedEndColor = SKColor.TryParse(e.GetAttribute("endColor"), out var c1) ? c1 : SKColors.White;
         InitGridView = e.GetAttribute("gridView") is { Length: > 0 } gv ? gv : GridView.AllItemsName;
         DragEventsWithTimings = Bool(e, "dragEventsWithTimings", true);
-        MaxMetaChannelRows = Int(e, "maxMetaChannelRows", 4);
         BeatChannels.MaxDisplayedRows = Int(e, "beatRows", 4);
         ChaseType = Enum.TryParse(e.GetAttribute("chaseType"), out ChaseType ct) ? ct : ChaseType.Automatic;
         ChaseClearFirst = Bool(e, "chaseClearFirst", false);
@@ -293,7 +291,8 @@ public partial class SequenceClass
             var prop = props.FirstOrDefault(p => p.Id == ie.GetAttribute("propId"));
             var item = new SequenceItemProp(this, prop, ie.GetAttribute("id"))
             {
-                Source = Enum.TryParse(ie.GetAttribute("source"), out CollectionSource src) ? src : CollectionSource.Motion,
+                // Files written before items had their own source value say Motion for a preview item.
+                Source = Enum.TryParse(ie.GetAttribute("source"), out CollectionSource src) && src != CollectionSource.Motion ? src : CollectionSource.Preview,
                 OverlayMotionRows = Bool(ie, "overlay", false),
                 EnablePixelChannels = Bool(ie, "pixelChannels", false),
                 DisplayGroupMembers = Bool(ie, "groupMembers", false),
@@ -306,7 +305,7 @@ public partial class SequenceClass
                 item.SubsequenceProps.AddRange(props.OfType<PropClass>().Where(p => ids.Contains(p.Id)));
             }
 
-            if (prop == null && item.Source == CollectionSource.Motion) item.Source = CollectionSource.PropArchive;
+            if (prop == null && item.Source == CollectionSource.Preview) item.Source = CollectionSource.PropArchive;
             int index = 0;
             foreach (XmlElement ce in ie.SelectNodes("channel")!)
             {

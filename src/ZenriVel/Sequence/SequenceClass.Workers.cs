@@ -57,7 +57,6 @@ public partial class SequenceClass
         string path = string.IsNullOrEmpty(parms.Path) ? Filepath : parms.Path;
         if (string.IsNullOrEmpty(path)) throw new InvalidOperationException("The sequence has no file name.");
         (sender as BackgroundWorker)?.ReportProgress(10);
-        ModifiedBy = Environment.UserName;
         Save(path, parms.Protected, parms.Result);
         if (!parms.Protected)
         {
@@ -223,7 +222,7 @@ public partial class SequenceClass
         OnTimingGridsChanged(grid);
     }
 
-    // The events in [StartCSec, EndCSec) are stretched so the span ends at EndCSec + DeltaCSec; later events follow.
+    // The events in [StartCSec, EndCSec) are stretched so the span ends at EndCSec + DeltaCSec.
     public void ChangeEffectLength_DoWork(object? sender, DoWorkEventArgs e)
     {
         var p = (SkewParameters)e.Argument!;

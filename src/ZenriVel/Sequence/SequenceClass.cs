@@ -164,6 +164,8 @@ public partial class SequenceClass : IShellCommandInfo
     public void ChangeMusicFile(string newPath)
     {
         MediaRelPath = MakeRelative(newPath);
+        // An empty media name makes the sequence an animation.
+        if (MediaRelPath.Length == 0) IsAnimation = true;
         Audio.Clear();
         UnsavedChanges = true;
         AudioChanged?.Invoke(this, EventArgs.Empty);
@@ -251,7 +253,8 @@ public partial class SequenceClass : IShellCommandInfo
     // Moving a timing mark also moves event edges that sit on it.
     public bool DragEventsWithTimings { get; set; } = true;
 
-    public int MaxMetaChannelRows { get; set; } = 4;
+    // The meta tree's row limit is the one the Beat Channel Row Count dialog sets.
+    public int MaxMetaChannelRows => BeatChannels.MaxDisplayedRows;
 
     // Effects closer than this (cs) are merged when imported.
     public int MergeEffectsDelta { get; set; }
@@ -316,7 +319,7 @@ public partial class SequenceClass : IShellCommandInfo
 
     // The channel rows that go to controllers: props' channels (not archived, not beat).
     public IEnumerable<SeqEventCollectionChannel> StandardLorChannels =>
-        PreviewItems.Where(i => i.Source == CollectionSource.Motion && i.PropOrGroup is PropClass).SelectMany(i => i.Channels);
+        PreviewItems.Where(i => i.Source == CollectionSource.Preview && i.PropOrGroup is PropClass).SelectMany(i => i.Channels);
 
     public int MotionEffectCount => PreviewItems.Sum(i => i.MotionEffectCount);
 
@@ -353,9 +356,12 @@ public partial class SequenceClass : IShellCommandInfo
     {
         if (preview == null) return;
         var all = preview.Props.Cast<PropOrGroupBase>().Concat(preview.Groups).ToList();
-        foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Motion && i.PropOrGroup != null && !all.Contains(i.PropOrGroup)).ToList())
+        foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Preview && i.PropOrGroup != null && !all.Contains(i.PropOrGroup)).ToList())
         {
-            item.Source = CollectionSource.PropArchive;
+            // A prop the design view took back as a copy keeps its Id.
+            var same = all.FirstOrDefault(pg => pg.Id == item.PropOrGroup!.Id);
+            if (same != null) item.SetPropOrGroup(same);
+            else item.Source = CollectionSource.PropArchive;
         }
 
         foreach (var pg in all)
@@ -367,7 +373,7 @@ public partial class SequenceClass : IShellCommandInfo
                 PreviewItems.Add(item);
             }
 
-            item.Source = CollectionSource.Motion;
+            item.Source = CollectionSource.Preview;
         }
 
         AssignChannelNodes();
@@ -460,7 +466,7 @@ public partial class SequenceClass : IShellCommandInfo
     // Links every channel row to its preview node again (after props changed); rows of nodes that are gone are dropped.
     public void AssignChannelNodes()
     {
-        foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Motion && i.PropOrGroup is PropClass))
+        foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Preview && i.PropOrGroup is PropClass))
         {
             BuildChannelRows(item, (PropClass)item.PropOrGroup!);
             item.NeedsRecalc = true;
@@ -500,7 +506,7 @@ public partial class SequenceClass : IShellCommandInfo
     {
         var warnings = new List<string>();
         var entries = map.SequenceProps.Concat(map.SequenceGroups).ToList();
-        foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Motion).ToList())
+        foreach (var item in PreviewItems.Where(i => i.Source == CollectionSource.Preview).ToList())
         {
             var entry = entries.FirstOrDefault(e => e.Item == item.PropOrGroup);
             if (entry?.MatchedItem != null)
@@ -632,11 +638,14 @@ public partial class SequenceClass : IShellCommandInfo
     {
         LoopChannels.Add(index);
         UnsavedChanges = true;
+        PropListUpdated?.Invoke(this, EventArgs.Empty);
     }
 
     public void DeleteLoopChannel(int index)
     {
-        if (LoopChannels.Remove(index)) UnsavedChanges = true;
+        if (!LoopChannels.Remove(index)) return;
+        UnsavedChanges = true;
+        PropListUpdated?.Invoke(this, EventArgs.Empty);
     }
 
     public void ClearLoopChannel(int index) => LoopChannels.GetLevel(index)?.Clear();

@@ -132,13 +132,15 @@ public enum GridItemCategory
 // Where a grid row comes from.
 public enum CollectionSource
 {
-    Motion,
+    Preview, // a prop or group of the sequence's preview
+    Motion, // a motion-effect row
     Beat,
     Subsequence,
     RgbAggregate,
     PropArchive,
     CommandProp,
-    MetaChannel,
     LoopGroup,
     RGBAggregate = RgbAggregate,
+    // A row of the meta tree that is a channel: a beat channel.
+    MetaChannel = Beat,
 }
