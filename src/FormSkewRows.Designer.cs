@@ -73,6 +73,7 @@ namespace ZenriVel.Sequencer
             // 
             // tableLayoutPanel1
             // 
+            tableLayoutPanel1.AutoSize = true;
             tableLayoutPanel1.ColumnCount = 1;
             tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             tableLayoutPanel1.Controls.Add(pE_GroupBox1, 0, 0);
@@ -298,6 +299,7 @@ namespace ZenriVel.Sequencer
             AcceptButton = buttonOK;
             AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            AutoSize = true;
             CancelButton = buttonCancel;
             ClientSize = new System.Drawing.Size(346, 435);
             Controls.Add(tableLayoutPanel1);

@@ -104,6 +104,22 @@ public class Issue7MonoRuntimeTests
         }, f => f is FormPreferences or FormSkewRows ? DialogResult.None : DialogResult.No);
     }
 
+    /// <summary>Skew's OK and Cancel are shown whole inside the dialog under Mono's fonts, not cut to a sliver.</summary>
+    [Fact]
+    public void SkewButtonsAreShownWhole()
+    {
+        RunSta(() =>
+        {
+            using var skew = new FormSkewRows();
+            skew.Show();
+            foreach (var button in new[] { Field<Button>(skew, "buttonOK"), Field<Button>(skew, "buttonCancel") })
+            {
+                Assert.True(button.Height >= button.GetPreferredSize(Size.Empty).Height);
+                Assert.True(skew.ClientRectangle.Contains(skew.RectangleToClient(button.RectangleToScreen(button.ClientRectangle))));
+            }
+        });
+    }
+
     /// <summary>Shows dialog, presses OK on the refused input, then on the corrected one; it must close only then.</summary>
     private static void StaysOpenWhenRefused(Form dialog, Action refuse, Action correct)
     {
@@ -136,6 +152,29 @@ public class Issue7MonoRuntimeTests
             var hits = Enumerable.Range(0, grid.Width).Where(x => (bool)Call(tab, "IsOnMovableTimingMark", x, 5)!).ToList();
             Assert.NotEmpty(hits);
             Assert.True(hits.Count < grid.Width / 10);
+        });
+    }
+
+    /// <summary>With Drag Events with Timings a moved mark takes the effect edges on it along and leaves an effect spanning it whole.</summary>
+    [Fact]
+    public void MovedTimingMarkLeavesSpanningEffectsWhole()
+    {
+        RunSta(() =>
+        {
+            var seq = new SequenceClass(null, false, Activation) { Preview = SequenceJobsTests.PreviewOf(SequenceJobsTests.ThreeChannelProp("Arch", 1)) };
+            seq.SetTotalCentiseconds(1000);
+            var marks = new TimingGridFree { Name = "Marks" };
+            foreach (int cs in new[] { 100, 200, 300 })
+                marks.AddTimingMark(cs);
+            seq.AddTimingGrid(marks);
+            seq.FinishLoad();
+            var rows = seq.StandardLorChannels.ToList();
+            rows[0].AddLoaded(100, 300, 255, 255, ChannelEffectEnum.On);
+            rows[1].AddLoaded(100, 200, 255, 255, ChannelEffectEnum.On);
+            Assert.Equal(MoveTimingMarkResult.OK, seq.MoveTimingMark(marks, 2, 180));
+            rows[0].GetEvent(0, out int start0, out int end0, out _, out _, out ChannelEffectEnum _);
+            rows[1].GetEvent(0, out int start1, out int end1, out _, out _, out ChannelEffectEnum _);
+            Assert.Equal((100, 300, 100, 180), (start0, end0, start1, end1));
         });
     }
 

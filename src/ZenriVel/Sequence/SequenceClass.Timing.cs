@@ -146,7 +146,7 @@ public partial class SequenceClass
     }
 
     // Moves mark idx to cSec. It may not pass a neighbouring mark; with DragEventsWithTimings the event edges on the
-    // old mark move with it.
+    // old mark move with it (a row whose event spans the mark, or that has none there, is left alone).
     public MoveTimingMarkResult MoveTimingMark(TimingGridFree grid, int idx, int cSec)
     {
         int count = grid.Marks.Count;
@@ -163,7 +163,7 @@ public partial class SequenceClass
             {
                 try
                 {
-                    foreach (var row in AllEventCollections) row.MoveEffectBoundary(old, cSec);
+                    foreach (var row in AllEventCollections.Where(r => r.FindEventIndex(old - 1) != r.FindEventIndex(old))) row.MoveEffectBoundary(old, cSec);
                 }
                 catch (Exception)
                 {
