@@ -9,16 +9,15 @@ namespace ZenriVel.Sequencer.MotionEffectUI
     public class ParmFontNameUI : ParmEnumUI
     {
         public ParmFontNameUI(TableLayoutPanel tableLayoutPanel, ParmFontName parm)
-            : base(tableLayoutPanel, parm, FontItems(parm.Value))
+            : base(tableLayoutPanel, parm, FontItems(parm.Value, parm.DefaultValue))
         {
         }
 
-        /// <summary>The installed families, with a saved font that is not installed first, so it stays selected.</summary>
-        static object[] FontItems(string value)
+        /// <summary>The installed families, with a saved or default font that is not installed first, so either can be selected (Reset).</summary>
+        static object[] FontItems(params string[] values)
         {
             var names = FontFamily.Families.Select(f => f.Name).ToList();
-            if (!string.IsNullOrEmpty(value) && !names.Contains(value))
-                names.Insert(0, value);
+            names.InsertRange(0, values.Distinct().Where(v => !string.IsNullOrEmpty(v) && !names.Contains(v)).ToArray());
             return names.Cast<object>().ToArray();
         }
     }

@@ -107,6 +107,23 @@ public class Issue12MotionEffectTests
 
     private static EffectCollection Effects() => EffectCollection.Instance;
 
+    /// <summary>Opened on a Text effect in another font, Reset shows the default font in the Font row, not an empty box.</summary>
+    [Fact]
+    public void ResetShowsTheDefaultFontOfAnEffectOpenedInAnotherFont()
+    {
+        RunSta(() =>
+        {
+            var text = (TextEffect)Effects().EffectTypes["Text"].GetInstance();
+            text.Font.Value = FontFamily.Families.First(f => f.Name != text.Font.DefaultValue).Name;
+            using var form = new FormMotionEffect(new EffectMixParms(new EffectParms(text.Info, text.Parms2String(), "", false, false), EffectFactory.EffectNone));
+            form.Show();
+            var settings = Field<ZenriVel.Sequencer.EffectGeneratorSettings_Control>(form, "effectSettings");
+            Call(settings, "ResetToolStripButton_Click", null, EventArgs.Empty);
+            var panel = Field<TableLayoutPanel>(settings, "Effect_tableLayout").GetControlFromPosition(0, 3);
+            Assert.Equal(text.Font.DefaultValue, panel.Controls.OfType<ComboBox>().First().Text);
+        });
+    }
+
     /// <summary>A ramp mixed with a second ramp: the second shows as strongly as it is bright, at the brighter one's brightness.</summary>
     [Fact]
     public void MixedEffectCombinesBothByIntensityAtOriginalBrightness()
