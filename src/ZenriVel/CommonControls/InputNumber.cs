@@ -16,11 +16,13 @@ public static class InputNumber
             ClientSize = new Size(380, 130),
         };
         var label = new Label { Text = prompt, Location = new Point(10, 10), Size = new Size(360, 40) };
+        // Hexadecimal goes first: setting it rewrites the same text, and Mono's NumericUpDown takes the next text change for
+        // its own. Set after the range, at the lowest value that was the user's first key; set first, the range makes it.
         var number = new NumericUpDown
         {
+            Hexadecimal = hexadecimal,
             Minimum = minimum,
             Maximum = maximum,
-            Hexadecimal = hexadecimal,
             Value = Math.Max(minimum, Math.Min(maximum, defaultValue)),
             Location = new Point(10, 55),
             Width = 120,
