@@ -117,6 +117,21 @@ public class Issue10TreeViewTests
         }, _ => DialogResult.Yes);
     }
 
+    /// <summary>A one-digit Beat Channel Row Count typed into its dialog, opened at the lowest count, is the count kept.</summary>
+    [Fact]
+    public void TypedBeatRowCountIsKept()
+    {
+        var seq = NewSequence(false, "Beat 1", "Beat 2", "Beat 3", "Beat 4");
+        seq.BeatChannels.MaxDisplayedRows = 2;
+        WithTab(seq, tab => Call(tab, "BeatChannelRowCountToolStripMenuItem_Click", null, EventArgs.Empty), d =>
+        {
+            d.Controls.OfType<NumericUpDown>().Single().Controls.OfType<TextBox>().Single().Text = "3";
+            ((Button)d.AcceptButton).Focus();
+            return DialogResult.OK;
+        });
+        Assert.Equal(3, seq.BeatChannels.MaxDisplayedRows);
+    }
+
     /// <summary>Grouping two beat rows that are not next to each other moves just those two; the row between stays.</summary>
     [Fact]
     public void NonAdjacentRowsAreGrouped()
@@ -132,6 +147,27 @@ public class Issue10TreeViewTests
         }, d =>
         {
             Control<TextBox>(d, "textBoxName").Text = "Drums";
+            Control<CheckedListBox>(d, "checkedListBoxItems").SetItemChecked(2, true);
+            return DialogResult.OK;
+        });
+    }
+
+    /// <summary>A grid-view group made in All Items stays, with its members, when the tree is built again.</summary>
+    [Fact]
+    public void AllItemsGroupSurvivesReload()
+    {
+        var seq = NewSequence(false);
+        WithTab(seq, tab =>
+        {
+            var tree = Tree(tab, 1);
+            tree.SelectedNode = tree.Root.Children[0];
+            Call(tab, "ConvertToGroupToolStripMenuItem_Click", null, EventArgs.Empty);
+            Call(tab, "GridTreeReloadMain");
+            Assert.Equal(new[] { "Odd", "Arch 2", "Arch 4" }, Rows(tree.Root));
+            Assert.Equal(new[] { "Arch 1", "Arch 3" }, Rows(tree.Root.Children[0]));
+        }, d =>
+        {
+            Control<TextBox>(d, "textBoxName").Text = "Odd";
             Control<CheckedListBox>(d, "checkedListBoxItems").SetItemChecked(2, true);
             return DialogResult.OK;
         });

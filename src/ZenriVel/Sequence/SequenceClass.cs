@@ -686,19 +686,21 @@ public partial class SequenceClass : IShellCommandInfo
         return model;
     }
 
-    // Brings the system view's layout up to date: items keep their place, removed items go, new items are appended.
+    // Brings the system view's layout up to date: items and the grid-view groups made in it keep their place, removed
+    // items go, new items are appended.
     public void UpdateAllItemsGridView()
     {
         var view = GridViews.SystemView;
         var ids = new HashSet<string>(PreviewItems.Select(i => i.Id));
         var root = new TreeState("root", GridItemCategory.Root, true);
         var present = new HashSet<string>();
+        void Keep(TreeState state) { present.Add(state.Id); foreach (var c in state.Children) Keep(c); }
         if (view.TreeRootMain != null)
         {
-            foreach (var state in view.TreeRootMain.Children.Where(c => ids.Contains(c.Id)))
+            foreach (var state in view.TreeRootMain.Children.Where(c => ids.Contains(c.Id) || c.Category == GridItemCategory.Group))
             {
                 root.AddChild(Copy(state));
-                present.Add(state.Id);
+                Keep(state);
             }
         }
 
