@@ -564,13 +564,13 @@ namespace ZenriVel.Sequencer
 
         internal void HideTooltip()
         {
-            // The field is cleared before Close, so any code run by Close sees no tooltip and does
-            // not close it a second time.
+            // The field is cleared before Dispose, so any code run by Dispose sees no tooltip and does
+            // not close it a second time. Mono ignores Close while a modal dialog is open.
             var tt = tooltipForm;
             if (tt != null)
             {
                 tooltipForm = null;
-                tt.Close();
+                tt.Dispose();
             }
             tooltipsOpenCount = 0;
         }

@@ -1,6 +1,7 @@
 using System.Reflection;
 using ZenriVel.CommonControls;
 using ZenriVel.CommonControls.DropDownControls;
+using ZenriVel.CommonControls.TreeViewAdv;
 using ZenriVel.DotNetShared;
 using ZenriVel.DotNetShared.OS.Interfaces;
 using ZenriVel.Preview;
@@ -164,6 +165,23 @@ public class Issue7MonoRuntimeTests
             Application.DoEvents();
             Assert.True(grid.Focused);
             Call(tab, "HideTooltip");
+        });
+    }
+
+    /// <summary>The grid's hover tip hidden while a dialog is up (as on saving a new sequence) is gone from the screen.</summary>
+    [Fact]
+    public void HoverTipHiddenUnderADialogGoes()
+    {
+        WithTab(_ => { }, (tab, _) =>
+        {
+            var tree = Field<TreeViewAdv>(tab, "treeView1");
+            tree.SelectedNode = tree.Root.Children[0];
+            Call(tab, "OpenTooltip");
+            var tip = Field<Form>(tab, "tooltipForm");
+            using var dialog = new Form();
+            dialog.Shown += (_, _) => { Call(tab, "HideTooltip"); dialog.Close(); };
+            dialog.ShowDialog();
+            Assert.False(tip.Visible);
         });
     }
 
