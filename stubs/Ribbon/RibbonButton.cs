@@ -65,7 +65,8 @@ public class RibbonButton : RibbonItem
                 break;
             case RibbonElementSizeMode.Compact:
                 b.Image = smallImage ?? Image ?? largeImage;
-                b.DisplayStyle = b.Image != null ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.Text;
+                b.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
+                b.TextImageRelation = TextImageRelation.ImageAboveText;
                 break;
             default:
                 b.Image = smallImage ?? Image ?? largeImage;

@@ -2,7 +2,7 @@
 // System.Windows.Forms), which no registry serves: the enums and event types the program uses.
 namespace System.Windows.Forms;
 
-/// <summary>How much room a ribbon item takes: Large shows the large image above the text, Medium the small image before it, Compact the image only.</summary>
+/// <summary>How much room a ribbon item takes: Large shows the large image above the text, Medium the small image before it, Compact the small image above the text (as narrow as the text).</summary>
 public enum RibbonElementSizeMode
 {
     None,
