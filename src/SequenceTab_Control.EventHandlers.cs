@@ -239,6 +239,8 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
                      Sequence.Preview.Revision++;
 
                   mainForm.SavePreviewFile();
+                  // The rows and the trees take the prop's or group's new name and channels.
+                  Sequence.Preview = Sequence.Preview;
                }
 
                break;

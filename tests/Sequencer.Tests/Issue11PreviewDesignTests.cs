@@ -136,6 +136,31 @@ public class Issue11PreviewDesignTests
         });
     }
 
+    /// <summary>A prop renamed through Prop/Group Definition in a sequence's tree is shown there by its new name.</summary>
+    [Fact]
+    public void TreeShowsThePropRenamedByItsDefinition()
+    {
+        RunSta(() =>
+        {
+            using var mainForm = new Form1(null);
+            using var host = new Form { Size = new Size(1000, 700) };
+            var preview = new PreviewClass((string?)null) { Name = "Rename test" };
+            preview.Props.Add(Bulb("Old", 1));
+            var seq = new SequenceClass(null, false, (ILORActivation)Global.Services.GetService(typeof(ILORActivation))) { Preview = preview };
+            seq.SetTotalCentiseconds(1000);
+            seq.FinishLoad();
+            var tab = SequenceJobsTests.OpenTab(mainForm, host, seq);
+            var tree = Field<ZenriVel.CommonControls.TreeViewAdv.TreeViewAdv>(tab, "treeView1");
+            tree.SelectedNode = tree.RowMap.First(n => (n.Tag as SequenceGridItem)?.PropOrGroup?.Name == "Old");
+            Call(tab, "ViewPropDefinitionToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Contains(tree.RowMap, n => (n.Tag as SequenceGridItem)?.Text == "New");
+        }, dialog =>
+        {
+            Field<TextBox>(dialog, "textBoxName").Text = "New";
+            return DialogResult.OK;
+        });
+    }
+
     /// <summary>Each prop made from a legacy channel, by the animation import and by the upgrade, takes the channel's colour.</summary>
     [Fact]
     public void LegacyImportsGivePropsTheirChannelColours()
