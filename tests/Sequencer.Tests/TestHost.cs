@@ -11,7 +11,12 @@ internal static class TestHost
 {
     private static readonly Lazy<Program.SequencerApp> App = new(() => new Program.SequencerApp());
 
-    public static Program.SequencerApp Init() => App.Value;
+    /// <summary>Also starts the UI thread, so Mono's WinForms context posts there even when a test builds its forms itself.</summary>
+    public static Program.SequencerApp Init()
+    {
+        _ = Ui.Value;
+        return App.Value;
+    }
 
     /// <summary>
     /// The program's UI thread: an STA thread running a message loop for the whole test run, so the
@@ -27,7 +32,9 @@ internal static class TestHost
         {
             try
             {
-                Init();
+                // Mono's WinForms context posts (awaits' continuations) to a control of the thread that first uses it.
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                _ = App.Value;
             // Under Mono the first file dialog built in this process may fail (a clash in its shared table of drives);
             // building one here keeps that out of the program's windows.
                 try { new OpenFileDialog().Dispose(); } catch (ArgumentException) { }
