@@ -171,6 +171,33 @@ public class Issue8FilesLaunchPreferencesTests
         File.Delete(file);
     }
 
+    /// <summary>Converting a legacy animation keeps its fixed grid, so the new sequence has a grid to select cells by.</summary>
+    [Fact]
+    public void LegacyUpgradeKeepsTheFixedTimingGrid()
+    {
+        var file = Path.Combine(Path.GetTempPath(), $"issue8-legacy-{Guid.NewGuid():N}.las");
+        File.WriteAllText(file, """
+            <?xml version="1.0" encoding="utf-8"?>
+            <sequence saveFileVersion="14">
+              <channels><channel name="A1" color="255" centiseconds="1000" deviceType="LOR" network="0" unit="2" circuit="1" savedIndex="0" /></channels>
+              <timingGrids><timingGrid saveID="0" type="fixed" name="Fixed Grid: 0.50" spacing="50" /></timingGrids>
+            </sequence>
+            """);
+        RunSta(() =>
+        {
+            var activation = (ILORActivation)Global.Services.GetService(typeof(ILORActivation));
+            var seq = new SequenceClass(Path.ChangeExtension(file, SequenceClass.FileExtension), true, activation);
+            using var upgrade = new LegacySequenceUpgrader(file, activation);
+            using var dialog = new FormUpgradeBuildPreview(upgrade, seq);
+            dialog.Show();
+            Field<Button>(dialog, "buttonOK").PerformClick();
+            PreviewCollections.Previews.Remove(seq.Preview);
+            PreviewCollections.Save();
+            Assert.Equal(50, Assert.IsType<TimingGridFixed>(seq.TimingGrids.Single()).Spacing);
+        });
+        File.Delete(file);
+    }
+
     [Fact]
     public void LoadWarningOfSeveralLinesIsListedWhole()
     {

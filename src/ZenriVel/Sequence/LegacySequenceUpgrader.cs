@@ -7,7 +7,7 @@ using ZenriVel.DotNetShared.OS.Interfaces;
 namespace ZenriVel.Sequence;
 
 // Reads a legacy .lms (musical) or .las (animation) sequence: root attributes (musicFilename), <channel> elements
-// (name, color as S4 BGR int, deviceType, network, unit, circuit, savedIndex) with <effect> children, freeform <timingGrid>s,
+// (name, color as S4 BGR int, deviceType, network, unit, circuit, savedIndex) with <effect> children, fixed and freeform <timingGrid>s,
 // and of an animation its grid: <animation rows> with <row index> holding <column index channel>, channel being a savedIndex.
 public sealed class LegacySequenceUpgrader : IDisposable
 {
@@ -31,7 +31,7 @@ public sealed class LegacySequenceUpgrader : IDisposable
 
     public List<Legacy.LegacyChannel> Channels { get; } = new();
 
-    public List<TimingGridFree> TimingGrids { get; } = new();
+    public List<TimingGridBase> TimingGrids { get; } = new();
 
     public int AnimationRows { get; private set; }
 
@@ -85,6 +85,11 @@ public sealed class LegacySequenceUpgrader : IDisposable
                     }
 
                     TimingGrids.Add(grid);
+                    break;
+                case "timingGrid" when reader.GetAttribute("type") == "fixed":
+                    var fixedGrid = new TimingGridFixed();
+                    fixedGrid.ReadXml(reader);
+                    TimingGrids.Add(fixedGrid);
                     break;
             }
         }
