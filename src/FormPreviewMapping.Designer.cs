@@ -659,6 +659,7 @@ namespace ZenriVel.Sequencer
             // 
             // buttonOK
             // 
+            this.buttonOK.AutoSize = true;
             this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.buttonOK.Location = new System.Drawing.Point(15, 15);
             this.buttonOK.Margin = new System.Windows.Forms.Padding(15);
@@ -670,6 +671,7 @@ namespace ZenriVel.Sequencer
             // 
             // buttonCancel
             // 
+            this.buttonCancel.AutoSize = true;
             this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.buttonCancel.Location = new System.Drawing.Point(120, 15);
             this.buttonCancel.Margin = new System.Windows.Forms.Padding(15);

@@ -335,6 +335,7 @@ partial class FormShellCommand
 		// 
 		// buttonSelectNew
 		// 
+		buttonSelectNew.AutoSize = true;
 		buttonSelectNew.Enabled = false;
 		buttonSelectNew.Location = new System.Drawing.Point(504, 0);
 		buttonSelectNew.Margin = new System.Windows.Forms.Padding(3, 0, 3, 3);

@@ -121,6 +121,25 @@ public class Issue7MonoRuntimeTests
         });
     }
 
+    /// <summary>
+    /// The preview mapping dialog's Continue and Cancel, and Shell Command's Select..., draw their labels: scaled to Mono's
+    /// font, no button is shorter than the runtime sizes one for its text (shorter, Mono draws none).
+    /// </summary>
+    [Fact]
+    public void ScaledButtonsHoldTheirText()
+    {
+        RunSta(() =>
+        {
+            var preview = SequenceJobsTests.PreviewOf(SequenceJobsTests.ThreeChannelProp("Arch", 1));
+            using var mapping = new FormPreviewMapping(new PreviewChangeMap(new SequenceClass(null, false, Activation) { Preview = preview }, preview, false));
+            using var shell = new FormShellCommand(new ShellCommands(Path.Combine(Path.GetTempPath(), $"shell-{Guid.NewGuid():N}.xml")), null);
+            mapping.Show();
+            shell.Show();
+            foreach (var button in new[] { Field<Button>(mapping, "buttonOK"), Field<Button>(mapping, "buttonCancel"), Field<Button>(shell, "buttonSelectNew") })
+                Assert.True(button.Height >= new Button { AutoSize = true, Text = button.Text, Font = button.Font }.PreferredSize.Height, button.Text);
+        });
+    }
+
     /// <summary>Shows dialog, presses OK on the refused input, then on the corrected one; it must close only then.</summary>
     private static void StaysOpenWhenRefused(Form dialog, Action refuse, Action correct)
     {
