@@ -875,6 +875,9 @@ namespace ZenriVel.Sequencer {
         protected override void Dispose(bool disposing) {
             if (disposing && (components != null)) {
                 components.Dispose();
+                // The watcher and the shared presets' event would otherwise hand changes to this closed window.
+                fileSystemWatcherCommonData?.Dispose();
+                IntensityRangeCollection.DataUpdated -= IntensityRangeCollection_DataUpdated;
             }
             base.Dispose(disposing);
         }
