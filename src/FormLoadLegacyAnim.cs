@@ -46,10 +46,7 @@ public class FormLoadLegacyAnim : Form
         foreach (var cell in upgrader.AnimationCells)
         {
             var channel = cell.Channel;
-            var deviceType = channel.DeviceType == null ? LORDeviceType.None
-                : Enum.TryParse(channel.DeviceType, true, out LORDeviceType parsed) ? parsed : LORDeviceType.Unknown;
-            var prop = PropClass.CreatePropBulb(preview.Props.CreateUniqueName(channel.Name), deviceType, channel.Network, channel.Unit, channel.Circuit, 1, "Custom");
-            prop.CustomBulbColor = channel.Color;
+            var prop = channel.CreateProp(preview);
             prop.AddBulb(cell.Column, upgrader.AnimationRows - 1 - cell.Row);
             preview.Props.Add(prop);
         }

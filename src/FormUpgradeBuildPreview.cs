@@ -115,10 +115,7 @@ public partial class FormUpgradeBuildPreview : CommonControls.FormFixedDialog
         for (int i = 0; i < upgrader.Channels.Count; i++)
         {
             var channel = upgrader.Channels[i];
-            var deviceType = channel.DeviceType == null ? LORDeviceType.None
-                : Enum.TryParse(channel.DeviceType, true, out LORDeviceType parsed) ? parsed : LORDeviceType.Unknown;
-            var prop = PropClass.CreatePropBulb(preview.Props.CreateUniqueName(channel.Name), deviceType, channel.Network, channel.Unit, channel.Circuit, 1, "Custom");
-            prop.CustomBulbColor = channel.Color;
+            var prop = channel.CreateProp(preview);
             prop.AddBulb(i % 16, -(i / 16));
             preview.Props.Add(prop);
         }

@@ -1,4 +1,6 @@
 using SkiaSharp;
+using ZenriVel.DotNetShared;
+using ZenriVel.Preview;
 
 namespace ZenriVel.Sequence.Legacy;
 
@@ -30,6 +32,16 @@ public class LegacyChannel
     public int Circuit { get; }
 
     public SeqEventCollectionChannel Events { get; }
+
+    // A one-bulb prop of the preview, named and addressed after the channel, in the channel's colour.
+    public PropClass CreateProp(PreviewClass preview)
+    {
+        var deviceType = DeviceType == null ? LORDeviceType.None
+            : Enum.TryParse(DeviceType, true, out LORDeviceType parsed) ? parsed : LORDeviceType.Unknown;
+        var prop = PropClass.CreatePropBulb(preview.Props.CreateUniqueName(Name), deviceType, Network, Unit, Circuit, 1, "Custom");
+        prop.CustomBulbColor = Color;
+        return prop;
+    }
 
     public override string ToString() => Name;
 }
