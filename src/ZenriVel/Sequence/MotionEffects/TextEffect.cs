@@ -63,6 +63,7 @@ public sealed class TextEffect : EffectBase
         byte Lerp(byte a, byte b) => (byte)Math.Round(a + (b - a) * f);
         var s = pair.StartColor;
         var e = pair.EndColor;
+        var color = new SKColor(Lerp(s.Red, e.Red), Lerp(s.Green, e.Green), Lerp(s.Blue, e.Blue), Lerp(s.Alpha, e.Alpha));
         for (var y = area.Top; y < area.Bottom; y++)
         for (var x = area.Left; x < area.Right; x++)
         {
@@ -73,8 +74,7 @@ public sealed class TextEffect : EffectBase
             // The text is painted black on white: its darkness is the cover.
             var cover = 255 - image.GetPixel(u, v).Red;
             if (cover > 0)
-                buffer.UpdateColor(x, y, new SKColor(Lerp(s.Red, e.Red), Lerp(s.Green, e.Green), Lerp(s.Blue, e.Blue),
-                    (byte)(Lerp(s.Alpha, e.Alpha) * cover / 255)), false);
+                buffer.UpdateColor(x, y, color.WithAlpha((byte)(color.Alpha * cover / 255)), false);
         }
     }
 
