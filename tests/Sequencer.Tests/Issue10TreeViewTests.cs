@@ -17,9 +17,8 @@ public class Issue10TreeViewTests
     /// <summary>A sequence of four three-channel props (Arch 1-4) with the given beat channels.</summary>
     private static SequenceClass NewSequence(bool animation, params string[] beats)
     {
-        var activation = (ILORActivation)Global.Services.GetService(typeof(ILORActivation));
         var props = Enumerable.Range(1, 4).Select(i => ThreeChannelProp($"Arch {i}", i)).ToArray();
-        var seq = new SequenceClass(null, false, activation) { Preview = PreviewOf(props), IsAnimation = animation };
+        var seq = new SequenceClass(null, false, Activation) { Preview = PreviewOf(props), IsAnimation = animation };
         seq.SetTotalCentiseconds(1000);
         foreach (var b in beats) seq.ImportBeatChannel(b, SKColors.Yellow, true);
         seq.FinishLoad();
@@ -210,7 +209,7 @@ public class Issue10TreeViewTests
         {
             registry.SetGridSortPriority(ItemSortCategory.archivedProp, 0);
             registry.SaveGridSortPriorities();
-            var restarted = (SeqRegistry)Activator.CreateInstance(typeof(SeqRegistry), true);
+            var restarted = SettingsTests.FreshRegistry();
             Assert.Equal(0, restarted.GetGridSortPriority(ItemSortCategory.archivedProp));
         }
         finally

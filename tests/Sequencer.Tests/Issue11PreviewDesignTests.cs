@@ -122,7 +122,7 @@ public class Issue11PreviewDesignTests
             var preview = new PreviewClass((string?)null) { Name = "Follow test" };
             preview.Props.Add(kept);
             preview.Props.Add(gone);
-            var seq = new SequenceClass(null, false, (ILORActivation)Global.Services.GetService(typeof(ILORActivation))) { Preview = preview };
+            var seq = new SequenceClass(null, false, Activation) { Preview = preview };
             var item = seq.FindItem(kept)!;
 
             var copy = (PreviewClass)preview.Clone(false, false);
@@ -146,7 +146,7 @@ public class Issue11PreviewDesignTests
             using var host = new Form { Size = new Size(1000, 700) };
             var preview = new PreviewClass((string?)null) { Name = "Rename test" };
             preview.Props.Add(Bulb("Old", 1));
-            var seq = new SequenceClass(null, false, (ILORActivation)Global.Services.GetService(typeof(ILORActivation))) { Preview = preview };
+            var seq = new SequenceClass(null, false, Activation) { Preview = preview };
             seq.SetTotalCentiseconds(1000);
             seq.FinishLoad();
             var tab = SequenceJobsTests.OpenTab(mainForm, host, seq);
@@ -173,15 +173,14 @@ public class Issue11PreviewDesignTests
         {
             RunSta(() =>
             {
-                var activation = (ILORActivation)Global.Services.GetService(typeof(ILORActivation));
                 var colours = new[] { SkiaSharp.SKColors.Red, SkiaSharp.SKColors.Blue };
                 var animated = new PreviewClass((string?)null) { Name = "Animated" };
-                using (var form = new FormLoadLegacyAnim(new LegacySequenceUpgrader(file, activation), animated))
+                using (var form = new FormLoadLegacyAnim(new LegacySequenceUpgrader(file, Activation), animated))
                 {
                     Call(form, "LoadAnimation");
                 }
 
-                using var upgrade = new FormUpgradeBuildPreview(new LegacySequenceUpgrader(file, activation), new SequenceClass(null, false, activation));
+                using var upgrade = new FormUpgradeBuildPreview(new LegacySequenceUpgrader(file, Activation), new SequenceClass(null, false, Activation));
                 var built = (PreviewClass)Call(upgrade, "BuildPreview", "Upgraded " + Guid.NewGuid())!;
                 PreviewCollections.Previews.Remove(built);
                 PreviewCollections.Save();

@@ -13,7 +13,6 @@ namespace Sequencer.Tests;
 /// <summary>Motion effects: the Picture and Text effects, mixing, SuperStar results and Manage Picture Effects.</summary>
 public class Issue12MotionEffectTests
 {
-    private static ILORActivation Activation => (ILORActivation)Global.Services.GetService(typeof(ILORActivation));
 
     /// <summary>Every cell of the effect's frame at tick 5 of 20 on a 16 x 16 matrix (or on prop over area).</summary>
     private static string Frame(EffectMixParms effect, PropOrGroupBase? prop = null, SubregionDef? area = null, int tick = 5)

@@ -15,7 +15,6 @@ namespace Sequencer.Tests;
 /// <summary>The gradient picker, colour and motion-effect favourites, and the movie row of the effect settings.</summary>
 public class Issue12bFavoritesTests
 {
-    private static IEnumerable<Control> All(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(All));
 
     /// <summary>A palette swatch opens the gradient picker with its favourites list; its solid radio is the one labelled Solid.</summary>
     [Fact]
@@ -33,7 +32,7 @@ public class Issue12bFavoritesTests
         {
             using var dialog = new FormGradientSelectDialog();
             dialog.SetColors(Color.Red, Color.Red);
-            Assert.Equal("Solid (Vertical)", All(dialog).OfType<RadioButton>().Single(r => r.Checked).Text);
+            Assert.Equal("Solid (Vertical)", Controls(dialog).OfType<RadioButton>().Single(r => r.Checked).Text);
         });
     }
 
@@ -110,7 +109,7 @@ public class Issue12bFavoritesTests
                 return DialogResult.None;
             }
 
-            if (d is not FormMotionEffect) All(d).OfType<TextBox>().Single().Text = "Mine";
+            if (d is not FormMotionEffect) Controls(d).OfType<TextBox>().Single().Text = "Mine";
             return DialogResult.OK;
         });
     }

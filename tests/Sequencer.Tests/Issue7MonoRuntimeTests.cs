@@ -15,7 +15,6 @@ namespace Sequencer.Tests;
 /// <summary>Jobs that Mono's runtime stood in the way of: the tab's tool panels, dialogs that refuse input, and the rest.</summary>
 public class Issue7MonoRuntimeTests
 {
-    private static ILORActivation Activation => (ILORActivation)Global.Services.GetService(typeof(ILORActivation));
 
     /// <summary>
     /// Runs body on the tab of a ten-second sequence of one three-channel prop, set up by prepare before it is loaded,

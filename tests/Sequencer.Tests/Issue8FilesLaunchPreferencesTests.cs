@@ -152,7 +152,7 @@ public class Issue8FilesLaunchPreferencesTests
         var file = Path.Combine(Path.GetTempPath(), $"issue8-import-{Guid.NewGuid():N}{SequenceClass.FileExtension}");
         RunSta(() =>
         {
-            var seq = new SequenceClass(null, false, (ILORActivation)Global.Services.GetService(typeof(ILORActivation)));
+            var seq = new SequenceClass(null, false, Activation);
             seq.SetTotalCentiseconds(1000);
             var grid = new TimingGridFree { Name = "Beats" };
             grid.AddTimingMark(250);
@@ -185,9 +185,8 @@ public class Issue8FilesLaunchPreferencesTests
             """);
         RunSta(() =>
         {
-            var activation = (ILORActivation)Global.Services.GetService(typeof(ILORActivation));
-            var seq = new SequenceClass(Path.ChangeExtension(file, SequenceClass.FileExtension), true, activation);
-            using var upgrade = new LegacySequenceUpgrader(file, activation);
+            var seq = new SequenceClass(Path.ChangeExtension(file, SequenceClass.FileExtension), true, Activation);
+            using var upgrade = new LegacySequenceUpgrader(file, Activation);
             using var dialog = new FormUpgradeBuildPreview(upgrade, seq);
             dialog.Show();
             Field<Button>(dialog, "buttonOK").PerformClick();
@@ -212,11 +211,11 @@ public class Issue8FilesLaunchPreferencesTests
     [Fact]
     public void ModifiedByTypedByTheUserIsKeptBySave()
     {
+        Init();
         var file = Path.Combine(Path.GetTempPath(), $"issue8-modified-{Guid.NewGuid():N}{SequenceClass.FileExtension}");
-        var activation = (ILORActivation)Global.Services.GetService(typeof(ILORActivation));
-        var seq = new SequenceClass(null, false, activation) { ModifiedBy = "Typed Person" };
+        var seq = new SequenceClass(null, false, Activation) { ModifiedBy = "Typed Person" };
         seq.SaveFile_DoWork(null, new DoWorkEventArgs(new SequenceClass.SaveFileParameters(file, false)));
-        var loaded = new SequenceClass(file, false, activation);
+        var loaded = new SequenceClass(file, false, Activation);
         loaded.LoadFile(null, new LORResult());
         File.Delete(file);
         Assert.Equal("Typed Person", loaded.ModifiedBy);

@@ -26,7 +26,7 @@ public class Issue9GridEditingTests
     private static SequenceClass Sequence(int totalCSec)
     {
         Init();
-        var seq = new SequenceClass(null, false, (ILORActivation)Global.Services.GetService(typeof(ILORActivation)));
+        var seq = new SequenceClass(null, false, Activation);
         seq.SetTotalCentiseconds(totalCSec);
         return seq;
     }

@@ -35,9 +35,8 @@ public class LegacyTests
         {
             RunSta(() =>
             {
-                var activation = (ILORActivation)Global.Services.GetService(typeof(ILORActivation));
                 var preview = new PreviewClass((string?)null) { Name = "Grid" };
-                using var form = new FormLoadLegacyAnim(new LegacySequenceUpgrader(file, activation), preview);
+                using var form = new FormLoadLegacyAnim(new LegacySequenceUpgrader(file, Activation), preview);
                 form.Show();
                 form.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
 

@@ -5,6 +5,7 @@ using ZenriVel.DotNetShared.OS.Interfaces;
 using ZenriVel.Preview;
 using ZenriVel.Sequence;
 using ZenriVel.Sequencer;
+using static Sequencer.Tests.TestHost;
 
 namespace Sequencer.Tests;
 
@@ -39,8 +40,7 @@ public class PlaybackTests
     /// </summary>
     internal static SequenceTab_Control PlayAnimation(Form1 mainForm, Form host, int centiseconds, PreviewClass? preview = null)
     {
-        var activation = (ILORActivation)Global.Services.GetService(typeof(ILORActivation));
-        var seq = new SequenceClass(null, false, activation) { IsAnimation = true, Preview = preview ?? new PreviewClass(Guid.NewGuid().ToString()) { Name = "Playback test" } };
+        var seq = new SequenceClass(null, false, Activation) { IsAnimation = true, Preview = preview ?? new PreviewClass(Guid.NewGuid().ToString()) { Name = "Playback test" } };
         seq.SetTotalCentiseconds(centiseconds);
         seq.FinishLoad();
         var tab = SequenceJobsTests.OpenTab(mainForm, host, seq);

@@ -13,7 +13,6 @@ namespace Sequencer.Tests;
 /// <summary>A preview's props and groups in the sequence, the previews kept after mapping, and playback on LOR props.</summary>
 public class PreviewPlaybackTests
 {
-    private static ILORActivation Activation => (ILORActivation)Global.Services.GetService(typeof(ILORActivation));
 
     /// <summary>Two one-bulb LOR props on the Regular network, unit 1, and a group of both.</summary>
     private static PreviewClass Yard()
@@ -217,7 +216,7 @@ public class PreviewPlaybackTests
             Call(mainForm, "OpenNewSequence", seq);
             using var wizard = Application.OpenForms.OfType<FormAudioWizardMidi>().Single();
             Assert.Single(Field<CheckedListBox>(wizard, "listTracks").CheckedItems);
-            Assert.DoesNotContain(AllTexts(wizard), t => t.Contains("could not be read"));
+            Assert.DoesNotContain(Controls(wizard).Select(c => c.Text), t => t.Contains("could not be read"));
         });
         File.Delete(midi);
     }
@@ -229,5 +228,4 @@ public class PreviewPlaybackTests
         return true;
     }
 
-    private static IEnumerable<string> AllTexts(Control c) => new[] { c.Text }.Concat(c.Controls.Cast<Control>().SelectMany(AllTexts));
 }

@@ -13,7 +13,6 @@ namespace Sequencer.Tests;
 /// <summary>The Sequence menu's jobs, run through the tab's own methods and dialogs.</summary>
 public class SequenceJobsTests
 {
-    private static ILORActivation Activation => (ILORActivation)Global.Services.GetService(typeof(ILORActivation));
 
     /// <summary>A single-colour prop with three nodes of one channel each: three channel rows.</summary>
     internal static PropClass ThreeChannelProp(string name, int unit)

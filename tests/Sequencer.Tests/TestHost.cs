@@ -96,7 +96,11 @@ internal static class TestHost
         return texts;
     }
 
-    private static IEnumerable<Control> Controls(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Controls));
+    /// <summary>The program's licence service, as its forms get it.</summary>
+    public static ZenriVel.DotNetShared.OS.Interfaces.ILORActivation Activation =>
+        (ZenriVel.DotNetShared.OS.Interfaces.ILORActivation)ZenriVel.DotNetShared.Global.Services.GetService(typeof(ZenriVel.DotNetShared.OS.Interfaces.ILORActivation));
+
+    public static IEnumerable<Control> Controls(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Controls));
 
     /// <summary>Runs a non-public method (a handler) of the program's object, as its event would.</summary>
     public static object? Call(object target, string method, params object?[] args) =>
