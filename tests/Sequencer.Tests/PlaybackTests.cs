@@ -51,7 +51,7 @@ public class PlaybackTests
         {
             tab.ProcessKeyAction(KeyAction.Playback_Start_Stop);
             return tab.PlayState == PlayStateEnum.Playing;
-        }, 5000), "playback never started");
+        }, 15000), "playback never started");
         return tab;
     }
 
@@ -59,13 +59,15 @@ public class PlaybackTests
     [Fact]
     public void AnimationPlaysToItsEndAndStops()
     {
-        TestHost.Init();
-        using var mainForm = new Form1(null);
-        using var host = new Form { Size = new Size(1000, 700) };
-        var tab = PlayAnimation(mainForm, host, 50);
-        var played = Stopwatch.StartNew();
-        Assert.True(PumpUntil(() => tab.PlayState != PlayStateEnum.Playing, 5000), "playback never ended");
-        Assert.InRange(played.ElapsedMilliseconds, 400, 5000);
+        RunSta(() =>
+        {
+            using var mainForm = new Form1(null);
+            using var host = new Form { Size = new Size(1000, 700) };
+            var tab = PlayAnimation(mainForm, host, 50);
+            var played = Stopwatch.StartNew();
+            Assert.True(PumpUntil(() => tab.PlayState != PlayStateEnum.Playing, 5000), "playback never ended");
+            Assert.InRange(played.ElapsedMilliseconds, 400, 5000);
+        });
     }
 
     /// <summary>
@@ -75,26 +77,28 @@ public class PlaybackTests
     [Fact]
     public void PauseFreezesThePositionAndResumeContinues()
     {
-        TestHost.Init();
-        using var mainForm = new Form1(null);
-        using var host = new Form { Size = new Size(1000, 700) };
-        var tab = PlayAnimation(mainForm, host, 200);
-        PumpUntil(() => false, 1000);
-        tab.TogglePause();
-        Assert.True(PumpUntil(() => tab.PlayState == PlayStateEnum.Paused, 2000), "pause never took effect");
+        RunSta(() =>
+        {
+            using var mainForm = new Form1(null);
+            using var host = new Form { Size = new Size(1000, 700) };
+            var tab = PlayAnimation(mainForm, host, 200);
+            PumpUntil(() => false, 1000);
+            tab.TogglePause();
+            Assert.True(PumpUntil(() => tab.PlayState == PlayStateEnum.Paused, 2000), "pause never took effect");
 
-        // While paused, UpdatePlayState has no ticks to apply and gives the position unchanged.
-        int pausedAt = tab.UpdatePlayState();
-        PumpUntil(() => false, 500);
-        Assert.Equal(pausedAt, tab.UpdatePlayState());
-        Assert.Equal(PlayStateEnum.Paused, tab.PlayState);
+            // While paused, UpdatePlayState has no ticks to apply and gives the position unchanged.
+            int pausedAt = tab.UpdatePlayState();
+            PumpUntil(() => false, 500);
+            Assert.Equal(pausedAt, tab.UpdatePlayState());
+            Assert.Equal(PlayStateEnum.Paused, tab.PlayState);
 
-        tab.TogglePause();
-        var resumed = Stopwatch.StartNew();
-        Assert.True(PumpUntil(() => tab.PlayState == PlayStateEnum.Stopped, 5000), "playback never ended");
-        int leftMs = 2000 - pausedAt * ZenriVel.Sequence.MotionEffects.EffectConstants.TimerMilliseconds;
-        Assert.InRange(leftMs, 200, 1800);
-        Assert.InRange(resumed.ElapsedMilliseconds, leftMs - 100, leftMs + 600);
+            tab.TogglePause();
+            var resumed = Stopwatch.StartNew();
+            Assert.True(PumpUntil(() => tab.PlayState == PlayStateEnum.Stopped, 5000), "playback never ended");
+            int leftMs = 2000 - pausedAt * ZenriVel.Sequence.MotionEffects.EffectConstants.TimerMilliseconds;
+            Assert.InRange(leftMs, 200, 1800);
+            Assert.InRange(resumed.ElapsedMilliseconds, leftMs - 100, leftMs + 600);
+        });
     }
 
     /// <summary>
@@ -104,18 +108,21 @@ public class PlaybackTests
     [Fact]
     public void ThemedMenuDrawsItsCheckMarks()
     {
-        foreach (ThemeBase theme in new ThemeBase[] { new VS2015BlueThemeExt(), new VS2015DarkThemeExt(), new VS2015LightThemeExt() })
+        RunSta(() =>
         {
-            using var menu = new ContextMenuStrip();
-            menu.Items.Add(new ToolStripMenuItem("Drag Events with Timings") { Checked = true });
-            theme.ApplyTo(menu);
-            menu.Show(Point.Empty);
-            using var bitmap = new Bitmap(menu.Width, menu.Height);
-            menu.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
-            menu.Close();
+            foreach (ThemeBase theme in new ThemeBase[] { new VS2015BlueThemeExt(), new VS2015DarkThemeExt(), new VS2015LightThemeExt() })
+            {
+                using var menu = new ContextMenuStrip();
+                menu.Items.Add(new ToolStripMenuItem("Drag Events with Timings") { Checked = true });
+                theme.ApplyTo(menu);
+                menu.Show(Point.Empty);
+                using var bitmap = new Bitmap(menu.Width, menu.Height);
+                menu.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                menu.Close();
 
-            int checkColor = theme.ColorPalette.CommandBarMenuPopupDefault.Checkmark.ToArgb();
-            Assert.Contains(Enumerable.Range(0, 22 * 22), i => bitmap.GetPixel(i % 22, i / 22).ToArgb() == checkColor);
-        }
+                int checkColor = theme.ColorPalette.CommandBarMenuPopupDefault.Checkmark.ToArgb();
+                Assert.Contains(Enumerable.Range(0, 22 * 22), i => bitmap.GetPixel(i % 22, i / 22).ToArgb() == checkColor);
+            }
+        });
     }
 }

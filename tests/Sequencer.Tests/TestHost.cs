@@ -45,6 +45,14 @@ internal static class TestHost
                 {
                     foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
+                        // Mono's file dialog reads its folder on a thread that then calls back into it (and ends the
+                        // process if the dialog is gone): it is left open a second first.
+                        if (dialog.GetType().Name == "DialogForm")
+                        {
+                            if (dialog != fileDialog) (fileDialog, fileDialogShown) = (dialog, DateTime.Now);
+                            if (DateTime.Now - fileDialogShown < TimeSpan.FromSeconds(1)) continue;
+                        }
+
                         var result = answer?.Invoke(dialog) ?? DialogResult.No;
                         if (result == DialogResult.None) continue;
                         dialogTexts.Add(string.Join("\n", Controls(dialog).Select(c => c.Text)));
@@ -73,6 +81,10 @@ internal static class TestHost
 
     private static List<string> dialogTexts = new();
 
+    private static Form? fileDialog;
+
+    private static DateTime fileDialogShown;
+
     private static Func<Form, DialogResult>? answer;
 
     /// <summary>
@@ -81,6 +93,10 @@ internal static class TestHost
     /// </summary>
     public static List<string> RunSta(Action body, Func<Form, DialogResult>? answer = null)
     {
+        // The windows earlier tests left are finalized now, while the UI thread waits: under Mono a font finalized
+        // while the UI thread draws text can corrupt the native heap (libgdiplus), which ends the host.
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
         TestHost.answer = answer;
         var texts = dialogTexts = new List<string>();
         Exception? error = null;
