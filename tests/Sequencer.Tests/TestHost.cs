@@ -81,6 +81,8 @@ internal static class TestHost
 
     private static List<string> dialogTexts = new();
 
+    private static bool stopped;
+
     private static Form? fileDialog;
 
     private static DateTime fileDialogShown;
@@ -93,8 +95,11 @@ internal static class TestHost
     /// </summary>
     public static List<string> RunSta(Action body, Func<Form, DialogResult>? answer = null)
     {
-        // The windows earlier tests left are finalized now, while the UI thread waits: under Mono a font finalized
-        // while the UI thread draws text can corrupt the native heap (libgdiplus), which ends the host.
+        // Once the UI thread has stopped, the later tests fail at once rather than each waiting for it.
+        Assert.False(stopped, "the UI thread stopped in an earlier test");
+
+        // The windows earlier tests left are finalized now, while the UI thread waits: under Mono the native heap has
+        // been seen to fail in a font's finalizer (libgdiplus) while a test ran, which stops the host.
         GC.Collect();
         GC.WaitForPendingFinalizers();
         TestHost.answer = answer;
@@ -106,7 +111,8 @@ internal static class TestHost
             try { body(); } catch (Exception e) { error = e; }
             done.Set();
         }));
-        Assert.True(done.Wait(60000), "the UI thread did not finish");
+        stopped = !done.Wait(60000);
+        Assert.False(stopped, "the UI thread did not finish");
         TestHost.answer = null;
         if (error != null) throw new TargetInvocationException(error);
         return texts;
