@@ -97,11 +97,6 @@ internal static class TestHost
     {
         // Once the UI thread has stopped, the later tests fail at once rather than each waiting for it.
         Assert.False(stopped, "the UI thread stopped in an earlier test");
-
-        // The windows earlier tests left are finalized now, while the UI thread waits: under Mono the native heap has
-        // been seen to fail in a font's finalizer (libgdiplus) while a test ran, which stops the host.
-        GC.Collect();
-        GC.WaitForPendingFinalizers();
         TestHost.answer = answer;
         var texts = dialogTexts = new List<string>();
         Exception? error = null;
