@@ -9,11 +9,6 @@ using static Sequencer.Tests.TestHost;
 
 namespace Sequencer.Tests;
 
-/// <summary>Runs alone: Form1 builds file dialogs, and two built on two threads at once clash under Mono.</summary>
-[CollectionDefinition(nameof(PlaybackTests), DisableParallelization = true)]
-public class PlaybackCollection;
-
-[Collection(nameof(PlaybackTests))]
 public class PlaybackTests
 {
     /// <summary>Pumps the message loop until done() is true; false after timeoutMs.</summary>
