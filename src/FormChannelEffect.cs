@@ -1,6 +1,8 @@
 namespace ZenriVel.Sequencer;
 
+using Microsoft.Extensions.DependencyInjection;
 using ZenriVel.DotNetShared;
+using ZenriVel.DotNetShared.OS.Interfaces;
 
 /// <summary>Effect and start/end intensity of a channel event.</summary>
 public partial class FormChannelEffect : CommonControls.FormFixedDialog
@@ -10,7 +12,9 @@ public partial class FormChannelEffect : CommonControls.FormFixedDialog
     public FormChannelEffect()
     {
         InitializeComponent();
-        foreach (var effect in Effects)
+        // DMX is offered only where the activation supports DMX intensity, as on the tool strip.
+        bool dmx = Global.Services.GetRequiredService<ILORActivation>().SupportsDMXIntensity;
+        foreach (var effect in Effects.Where(e => dmx || e != ChannelEffectEnum.DMX))
         {
             comboBoxEffect.Items.Add(effect);
         }
@@ -25,7 +29,7 @@ public partial class FormChannelEffect : CommonControls.FormFixedDialog
     public ChannelEffectEnum Effect
     {
         get => comboBoxEffect.SelectedItem is ChannelEffectEnum e ? e : ChannelEffectEnum.On;
-        set => comboBoxEffect.SelectedItem = Effects.Contains(value) ? value : ChannelEffectEnum.On;
+        set => comboBoxEffect.SelectedItem = comboBoxEffect.Items.Contains(value) ? value : ChannelEffectEnum.On;
     }
 
     public int StartIntensity

@@ -18,6 +18,10 @@ public partial class FormPasteSpecial : CommonControls.FormFixedDialog
         }
 
         comboBoxOperation.SelectedIndex = 0;
+        // A new Mono spinner takes its text's next change for its own until the text has once changed: a spacing typed at
+        // the starting 0 was shown but not read. Stepping the value up and back makes that change.
+        numericUpDownSpacing.Value = 1;
+        numericUpDownSpacing.Value = 0;
         comboBoxRepeatThru.SelectedIndexChanged += (_, _) => numericUpDownRepeatV.Enabled = comboBoxRepeatThru.SelectedIndex <= 0;
     }
 

@@ -57,7 +57,7 @@ public class Issue9GridEditingTests
         Assert.Equal("[0-50 100>100] [50-100 100>60] [100-150 60>0]", Events(row));
     }
 
-    /// <summary>The channel-effect dialog's spinners run 0-100 % for intensity effects and 0-255 for DMX.</summary>
+    /// <summary>The channel-effect dialog's spinners run 0-100 % for intensity effects (DMX, 0-255, needs the licence).</summary>
     [Fact]
     public void ChannelEffectDialogSpinnersTakeTheRowsRange()
     {
@@ -65,9 +65,6 @@ public class Issue9GridEditingTests
         {
             using var dlg = new FormChannelEffect { StartIntensity = 250 };
             Assert.Equal(SequenceClass.MaxIntensity, dlg.StartIntensity);
-            dlg.Effect = ChannelEffectEnum.DMX;
-            dlg.EndIntensity = 250;
-            Assert.Equal(250, dlg.EndIntensity);
         });
     }
 
@@ -211,5 +208,49 @@ public class Issue9GridEditingTests
             }));
             return DialogResult.None;
         });
+    }
+
+    /// <summary>Unlicensed, the Channel Effect dialog (double-click on a cell) offers On, Shimmer and Twinkle, no DMX.</summary>
+    [Fact]
+    public void ChannelEffectDialogOffersNoDmxUnlicensed()
+    {
+        Init();
+        RunSta(() =>
+        {
+            using var dialog = new FormChannelEffect { Effect = ChannelEffectEnum.DMX };
+            Assert.Equal(new object[] { ChannelEffectEnum.On, ChannelEffectEnum.Shimmer, ChannelEffectEnum.Twinkle }, Field<ComboBox>(dialog, "comboBoxEffect").Items.Cast<object>());
+            Assert.Equal(ChannelEffectEnum.On, dialog.Effect);
+        });
+    }
+
+    /// <summary>A "Cells between copies" number typed into Paste Special (not set with the arrows) is the spacing read.</summary>
+    [Fact]
+    public void PasteSpecialTakesATypedSpacing()
+    {
+        RunSta(() =>
+        {
+            using var dialog = new FormPasteSpecial();
+            dialog.Show();
+            Field<NumericUpDown>(dialog, "numericUpDownSpacing").Controls.OfType<TextBox>().Single().Text = "2";
+            Assert.Equal(2, dialog.HorizontalSpacing);
+        });
+    }
+
+    /// <summary>
+    /// Drag Edges: a press just beside an edge moves that edge (the neighbour sharing it follows); a fade drawn from a handle
+    /// a little inside an effect ramps from the effect's own start (fade in) or to its own end (fade out).
+    /// </summary>
+    [Fact]
+    public void DragEdgesActOnTheEdgeNearestThePress()
+    {
+        var row = Row((100, 200, 100, 100), (200, 300, 100, 100));
+        row.MoveEffectBoundary(98, 120);
+        row.MoveEffectBoundary(203, 250);
+        Assert.Equal("[120-250 100>100] [250-300 100>100]", Events(row));
+
+        var fade = Row((100, 200, 100, 100));
+        fade.CreateFadeIn(103, 150);
+        fade.CreateFadeOut(197, 150);
+        Assert.Equal("[100-150 0>100] [150-200 100>0]", Events(fade));
     }
 }

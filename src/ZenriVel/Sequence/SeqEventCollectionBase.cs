@@ -287,20 +287,14 @@ public abstract class SeqEventCollectionBase<T> : ISeqEventCollection
         return next == null ? Math.Max(e.EndCSec, limit) : Math.Min(next.StartCSec, Math.Max(e.EndCSec, limit));
     }
 
-    // Drags the event edge that lies at fromCSec to toCSec; the neighbour sharing that edge follows.
+    // Drags the event edge nearest fromCSec (a grab handle is a few pixels wide, on either side of its edge) to toCSec;
+    // the neighbour sharing that edge follows.
     public void MoveEffectBoundary(int fromCSec, int toCSec)
     {
-        if (fromCSec == toCSec) return;
-        var ending = events.FirstOrDefault(e => e.EndCSec == fromCSec);
-        var starting = events.FirstOrDefault(e => e.StartCSec == fromCSec);
-        if (ending == null && starting == null)
-        {
-            int i = FindEventIndex(fromCSec);
-            if (i < 0) return;
-            var e = events[i];
-            if (fromCSec - e.StartCSec < e.EndCSec - fromCSec) starting = e; else ending = e;
-        }
-
+        if (fromCSec == toCSec || events.Count == 0) return;
+        int edge = NearestEdge(fromCSec, events.SelectMany(e => new[] { e.StartCSec, e.EndCSec }));
+        var ending = events.FirstOrDefault(e => e.EndCSec == edge);
+        var starting = events.FirstOrDefault(e => e.StartCSec == edge);
         int lo = ending?.StartCSec ?? events.Where(e => e.EndCSec <= starting!.StartCSec).Select(e => e.EndCSec).DefaultIfEmpty(0).Max();
         int hi = starting?.EndCSec ?? events.Where(e => e.StartCSec >= ending!.EndCSec).Select(e => e.StartCSec).DefaultIfEmpty(int.MaxValue).Min();
         toCSec = Math.Max(lo + 1, Math.Min(hi - 1, toCSec));
@@ -315,9 +309,12 @@ public abstract class SeqEventCollectionBase<T> : ISeqEventCollection
 
     public void CreateFadeOut(int startCSec, int endCSec) => CreateFade(startCSec, endCSec, false);
 
-    // Ramps the events in the dragged span from off up to their level (fade in) or down to off (fade out).
+    // Ramps the events from the pressed handle's edge (a fade-in handle is drawn just inside an event's start, a
+    // fade-out handle just inside its end) to endCSec, from off up to their level (fade in) or down to off (fade out).
     private void CreateFade(int startCSec, int endCSec, bool fadeIn)
     {
+        if (events.Count == 0) return;
+        startCSec = NearestEdge(startCSec, events.Select(e => fadeIn ? e.StartCSec : e.EndCSec));
         if (endCSec < startCSec) (startCSec, endCSec) = (endCSec, startCSec);
         if (endCSec == startCSec || !events.Any(e => e.Overlaps(startCSec, endCSec))) return;
         RecordUndo();
@@ -342,6 +339,8 @@ public abstract class SeqEventCollectionBase<T> : ISeqEventCollection
 
         OnEventsChanged();
     }
+
+    private static int NearestEdge(int cSec, IEnumerable<int> edges) => edges.OrderBy(c => Math.Abs(c - cSec)).First();
 
     // Lays a ramp over [startCSec, endCSec): existing events take the ramp's levels, empty stretches get new events.
     public virtual void ApplyRamp(int startCSec, int endCSec, int startIntensity255, int endIntensity255)
