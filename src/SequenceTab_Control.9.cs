@@ -819,9 +819,17 @@ namespace ZenriVel.Sequencer
          return result;
       }
 
+      // Keeps the beat tree's own edits (groups, names, hidden rows) in the sequence, from which LoadTree0 rebuilds it.
+      private void GridViewPopulateBeats()
+      {
+         if (Sequence != null && !Sequence.IsAnimation && treeView0.Visible)
+            Sequence.TreeRootBeats = GridViewCreateSegment(treeView0.Root);
+      }
+
       // we only populate the currently selected view
       private void GridViewPopulate(GridView view)
       {
+         GridViewPopulateBeats();
          if (null == view)
             return;
 

@@ -453,6 +453,7 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
             return;
 
          var color = frm.ChannelColor.ToSKColor();
+         GridViewPopulateBeats();
          foreach (var channelName in frm.ChannelName.Split(',').Select(n => n.Trim()).Where(n => n.Length > 0))
             Sequence.AddBeatChannel(Sequence.ImportBeatChannel(channelName, color, false));
       }

@@ -267,4 +267,31 @@ public class Issue10TreeViewTests
             Assert.Equal(tree.FirstVisibleRow, Field<VScrollBar>(tab, "vScrollBar1").Value);
         });
     }
+
+    /// <summary>A group made on the beat rows stays, unsaved, through a grid-view switch and an Add Beat Channel.</summary>
+    [Fact]
+    public void BeatRowGroupSurvivesViewSwitchAndAddedBeatChannel()
+    {
+        var seq = NewSequence(false, "Beat 1", "Beat 2");
+        WithTab(seq, tab =>
+        {
+            var tree = Tree(tab, 0);
+            tree.SelectedNode = tree.Root.Children[0];
+            Call(tab, "ConvertToGroupToolStripMenuItem_Click", null, EventArgs.Empty);
+            Call(tab, "ComboBoxGridViews_SelectedIndexChanging", null, new CancelEventArgs());
+            Call(tab, "ComboBoxGridViews_SelectedIndexChanged", null, EventArgs.Empty);
+            Assert.Equal(new[] { "Drums" }, Rows(tree.Root));
+            tab.AddBeatChannels("Beat 3");
+            Assert.Equal(new[] { "Drums", "Beat 3" }, Rows(tree.Root));
+        }, d =>
+        {
+            if (d is FormConvertToGroup)
+            {
+                Control<TextBox>(d, "textBoxName").Text = "Drums";
+                Control<CheckedListBox>(d, "checkedListBoxItems").SetItemChecked(1, true);
+            }
+
+            return DialogResult.OK;
+        });
+    }
 }
