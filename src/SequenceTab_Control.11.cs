@@ -459,6 +459,8 @@ namespace ZenriVel.Sequencer {
             bool wasActivated = base.IsActivated;            
             tooltipForm.Location = fr.Location;
             tooltipForm.Show();
+            // The new tip is filled even where the cursor has not moved since the last fill (key P).
+            tooltipLastCursorPosition = Point.Empty;
             UpdateGridTip();
             if (wasActivated) {
                 this.Focus();

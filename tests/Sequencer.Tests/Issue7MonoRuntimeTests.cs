@@ -311,4 +311,20 @@ public class Issue7MonoRuntimeTests
             Assert.Equal(0, okClicks);
         });
     }
+
+    /// <summary>Key P where a tip was just shown, the cursor not moved, opens the tip filled.</summary>
+    [Fact]
+    public void TipKeyFillsTheTipWhereTheCursorStays()
+    {
+        WithTab(_ => { }, (tab, _) =>
+        {
+            var tree = Field<TreeViewAdv>(tab, "treeView1");
+            tree.SelectedNode = tree.Root.Children[0];
+            Cursor.Position = Field<Control>(tab, "glControlGrid").PointToScreen(new Point(40, 40));
+            Call(tab, "OpenTooltip");
+            Call(tab, "OpenTooltip");
+            Assert.Equal("Arch", Field<FormSequenceGridTip>(tab, "tooltipForm").RowName);
+            Call(tab, "HideTooltip");
+        });
+    }
 }
