@@ -205,6 +205,8 @@ namespace ZenriVel.Sequencer
             // change here always forces existing rows to be recalculated and the headings rebuilt.
             if (newDeviceType != lastDeviceType || SourceProp.StringType != lastStringType)
             {
+                // An edit is ended before its column may be hidden: Mono would send the keys on to the hidden column's editor.
+                dataGridViewChannels.EndEdit();
                 switch (newDeviceType)
                 {
                     case LORDeviceType.LOR:

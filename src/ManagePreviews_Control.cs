@@ -422,10 +422,19 @@ namespace ZenriVel.Sequencer
             // form fills it, and a non-OK result leaves it unused.
             preview = new PreviewClass( (string?)null ) { Name = Path.GetFileNameWithoutExtension( filename ) };
             ILORActivation activation = Global.Services.GetRequiredService<ILORActivation>();
-            using (FormLoadLegacyAnim loadForm = new FormLoadLegacyAnim( new LegacySequenceUpgrader( filename, activation ), preview ))
+            try
             {
-                if (loadForm.ShowDialog( this ) != DialogResult.OK)
-                    preview = null;
+                using (FormLoadLegacyAnim loadForm = new FormLoadLegacyAnim( new LegacySequenceUpgrader( filename, activation ), preview ))
+                {
+                    if (loadForm.ShowDialog( this ) != DialogResult.OK)
+                        preview = null;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogUtils.Instance.SendErrorToLOR( logger, ex, "ImportAnimation" );
+                FlexibleMessageBox.Show( MainForm, TextUtils.GetExceptionMessage( "Unable to load:\n" + filename + "\n", ex ), DialogCaption );
+                return;
             }
             ShowNewPreview( preview, "Import of legacy animation cancelled." );
         }

@@ -195,4 +195,64 @@ public class Issue11PreviewDesignTests
             File.Delete(file);
         }
     }
+
+    /// <summary>
+    /// With a channel entered on every row the prop dialog's grid keeps each row's own entry; switched to DMX while a cell is
+    /// edited, the edit is ended before the network column is hidden (Mono sent the keys on to the hidden editor).
+    /// </summary>
+    [Fact]
+    public void ChannelGridKeepsEveryRowEntryAndEndsTheEditOnADeviceChange()
+    {
+        RunSta(() =>
+        {
+            var prop = SequenceJobsTests.ThreeChannelProp("Arch", 1);
+            prop.Update();
+            using var dialog = new FormPropDialog(null, prop);
+            dialog.Show();
+            var channels = Field<ChannelAssignmentControl>(dialog, "channelAssignment");
+            var grid = Field<DataGridViewWithClipboard>(channels, "dataGridViewChannels");
+            channels.IndividualStartChannels = true;
+            foreach (var (row, circuit) in new[] { (1, "9"), (2, "14") })
+            {
+                grid.CurrentCell = grid[2, row];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = circuit;
+                Call(grid, "ProcessDialogKey", Keys.Tab);
+            }
+
+            Assert.Equal(new object[] { 1, 9, 14 }, Enumerable.Range(0, 3).Select(r => grid[2, r].Value));
+            grid.CurrentCell = grid[0, 0];
+            grid.BeginEdit(true);
+            channels.DeviceType = LORDeviceType.SACN;
+            Call(channels, "ComboBoxNetworkType_SelectionChangeCommitted", null, EventArgs.Empty);
+            Assert.False(grid.IsCurrentCellInEditMode);
+        });
+    }
+
+    /// <summary>Import SE Animation of a file that is no legacy sequence says so and imports nothing; the program goes on.</summary>
+    [Fact]
+    public void ImportAnimationOfABadFileIsRefused()
+    {
+        var file = Path.Combine(Path.GetTempPath(), $"bad-{Guid.NewGuid():N}.las");
+        File.WriteAllText(file, "not a sequence");
+        try
+        {
+            var texts = RunSta(() =>
+            {
+                using var form = new Form1(null);
+                Call(form.PreviewMgmtWindow!, "ImportAnimationToolStripMenuItem_Click", null, EventArgs.Empty);
+            }, d =>
+            {
+                if (d.GetType().Name != "DialogForm") return DialogResult.OK;
+                TestHost.Controls(d).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                TestHost.Controls(d).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+                return DialogResult.None;
+            });
+            Assert.Contains(texts, t => t.Contains("Unable to load") && t.Contains(file));
+        }
+        finally
+        {
+            File.Delete(file);
+        }
+    }
 }

@@ -209,8 +209,9 @@ public class PropClass : PropOrGroupBase
     // Makes the grid hold one row per node (string), recomputes each row's end from its start, and
     // assigns the nodes' channels from it. With consecutive channels (not IndividualChannels) each
     // row starts right after the previous one, or on the next unit/universe with SeparateIds; with
-    // individual channels only new rows (or all, when forced) are numbered that way. An empty grid
-    // starts at originalStartChannel, or unit 1 circuit 1.
+    // individual channels only new rows are numbered that way, the others keep what was entered
+    // (forced, their colours are reset). An empty grid starts at originalStartChannel, or unit 1
+    // circuit 1.
     public void UpdateChannelGrid(bool forceRecalcExistingRows, ChannelGridItem? originalStartChannel)
     {
         var rows = ChannelInfo.ChannelList;
@@ -236,7 +237,7 @@ public class PropClass : PropOrGroupBase
         for (int i = 0; i < rows.Count; i++)
         {
             var row = rows[i];
-            if (i > 0 && (!IndividualChannels || i >= firstNewRow || forceRecalcExistingRows))
+            if (i > 0 && (!IndividualChannels || i >= firstNewRow))
             {
                 var prev = rows[i - 1];
                 row.LorNetwork = prev.LorNetwork;
