@@ -28,7 +28,7 @@ namespace ZenriVel.Sequencer.MotionEffectUI
 
             _listBox = new ListBox { Location = new Point(8, 8), Size = new Size(190, 210) };
             _pictureBox = new PictureBox { Location = new Point(206, 8), Size = new Size(206, 210), SizeMode = PictureBoxSizeMode.Zoom, BorderStyle = BorderStyle.FixedSingle };
-            var buttonOk = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(256, 226) };
+            var buttonOk = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(256, 226), Enabled = false };
             var buttonCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(337, 226) };
             Controls.AddRange(new Control[] { _listBox, _pictureBox, buttonOk, buttonCancel });
             AcceptButton = buttonOk;
@@ -43,6 +43,8 @@ namespace ZenriVel.Sequencer.MotionEffectUI
             }
 
             _listBox.SelectedIndexChanged += ListBox_SelectedIndexChanged;
+            // OK only with a picture chosen, so the effect's picture is not emptied.
+            _listBox.SelectedIndexChanged += (s, e) => buttonOk.Enabled = _listBox.SelectedItem != null;
             _listBox.DoubleClick += (s, e) => { if (_listBox.SelectedItem != null) { DialogResult = DialogResult.OK; } };
         }
 

@@ -224,4 +224,18 @@ public class Issue12MotionEffectTests
         });
         Assert.Contains(texts, t => t.StartsWith("Manage Picture Effects\nImage files of this sequence's Picture effects"));
     }
+
+    /// <summary>Select Image offers OK only once a picture is chosen: OK (or Enter) with none would empty the effect's picture.</summary>
+    [Fact]
+    public void SelectImageWithNothingChosenKeepsThePicture()
+    {
+        RunSta(() =>
+        {
+            using var dialog = new FormSelectEmbeddedPicture();
+            dialog.Show();
+            Assert.False(((Button)dialog.AcceptButton).Enabled);
+            Call(dialog, "ProcessDialogKey", Keys.Enter);
+            Assert.Equal(DialogResult.None, dialog.DialogResult);
+        });
+    }
 }
