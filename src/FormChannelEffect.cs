@@ -9,9 +9,12 @@ public partial class FormChannelEffect : CommonControls.FormFixedDialog
 {
     private static readonly ChannelEffectEnum[] Effects = { ChannelEffectEnum.On, ChannelEffectEnum.Shimmer, ChannelEffectEnum.Twinkle, ChannelEffectEnum.DMX };
 
+    private static readonly string[] EffectNames = { "On", "Shimmer", "Twinkle", "DMX" };
+
     public FormChannelEffect()
     {
         InitializeComponent();
+        ShowEffectNames(comboBoxEffect);
         // DMX is offered only where the activation supports DMX intensity, as on the tool strip.
         bool dmx = Global.Services.GetRequiredService<ILORActivation>().SupportsDMXIntensity;
         foreach (var effect in Effects.Where(e => dmx || e != ChannelEffectEnum.DMX))
@@ -24,6 +27,13 @@ public partial class FormChannelEffect : CommonControls.FormFixedDialog
             Effect == ChannelEffectEnum.DMX ? 255 : Sequence.SequenceClass.MaxIntensity;
         comboBoxEffect.SelectedIndex = 0;
         checkBoxChangeIntensity.CheckedChanged += (_, _) => numericUpDownStart.Enabled = numericUpDownEnd.Enabled = ChangeIntensity;
+    }
+
+    /// <summary>Lists the effects by the tool strip's names (Mono names an aliased value by another of its names: Intensity, SHIMMER).</summary>
+    internal static void ShowEffectNames(ComboBox comboBox)
+    {
+        comboBox.FormattingEnabled = true;
+        comboBox.Format += (_, e) => e.Value = EffectNames[Array.IndexOf(Effects, e.ListItem)];
     }
 
     public ChannelEffectEnum Effect

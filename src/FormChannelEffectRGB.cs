@@ -12,6 +12,7 @@ public partial class FormChannelEffectRGB : CommonControls.FormFixedDialog
     public FormChannelEffectRGB()
     {
         InitializeComponent();
+        FormChannelEffect.ShowEffectNames(comboBoxEffect);
         foreach (var effect in Effects)
         {
             comboBoxEffect.Items.Add(effect);

@@ -218,7 +218,8 @@ public class Issue9GridEditingTests
         RunSta(() =>
         {
             using var dialog = new FormChannelEffect { Effect = ChannelEffectEnum.DMX };
-            Assert.Equal(new object[] { ChannelEffectEnum.On, ChannelEffectEnum.Shimmer, ChannelEffectEnum.Twinkle }, Field<ComboBox>(dialog, "comboBoxEffect").Items.Cast<object>());
+            var effects = Field<ComboBox>(dialog, "comboBoxEffect");
+            Assert.Equal(new[] { "On", "Shimmer", "Twinkle" }, effects.Items.Cast<object>().Select(effects.GetItemText));
             Assert.Equal(ChannelEffectEnum.On, dialog.Effect);
         });
     }
