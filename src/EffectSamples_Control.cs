@@ -101,6 +101,8 @@ namespace ZenriVel.Sequencer
          // Unsubscribed because the activation service outlives this panel and would otherwise
          // keep it alive.
          lorActivation.ActivationUpdate -= Activation_ActivationUpdate;
+         SequenceCollections.ColorTransitions.ColorAdded -= ToolStripRadioButtonColorSolids_CheckedChanged;
+         SequenceCollections.ColorTransitions.TransitionAdded -= ToolStripRadioButtonColorTransitions_CheckedChanged;
         
         base.Dispose(disposing);
       }
@@ -383,7 +385,7 @@ namespace ZenriVel.Sequencer
               {
                   // The cache is keyed by the effect's string form, so two favorites whose effects
                   // stringify the same share one thumbnail.
-                  bitmapCache[fav.Effect.ToString()] = actual;
+                  lock (bitmapCache) { bitmapCache[fav.Effect.ToString()] = actual; }
                   fav.Bitmap = actual.ToSKBitmap();
               }
               re.ReleaseResources();
@@ -418,7 +420,7 @@ namespace ZenriVel.Sequencer
       {
          ClearBitmaps(motionFavoritesNode);
          ClearBitmaps(motionBuiltInNode);
-         bitmapCache.Clear();
+         lock (bitmapCache) { bitmapCache.Clear(); }
       }
 
       void ClearBitmaps(TreeNode treeNode)
@@ -545,7 +547,9 @@ namespace ZenriVel.Sequencer
          foreach (EffectFavorite ef in GetSelectedEffects(treeRoot).Where((EffectFavorite e) => e.Bitmap == null))
          {
             Bitmap bitmap;
-            if(bitmapCache.TryGetValue(ef.Effect.ToString(), out bitmap))
+            bool cached;
+            lock (bitmapCache) { cached = bitmapCache.TryGetValue(ef.Effect.ToString(), out bitmap); }
+            if(cached)
             {
                ef.Bitmap = bitmap.ToSKBitmap();
             }
