@@ -167,6 +167,8 @@ namespace ZenriVel.Sequencer
             {
                 Cursor.Current = oldCursor;
                 this.DisplayAndLogException("A problem occurred while opening the sequence", ex, nameof(AddSequenceControl));
+                newSeqControl?.Close();
+                newSeqControl = null;
             }
 
             return newSeqControl;
