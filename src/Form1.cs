@@ -1213,10 +1213,10 @@ official ZenriVel store preview to convert this sequence to the S5 format?", tit
                     // Check to see if there is currently an open window matching this filename
                     //
                     SequenceTab_Control curTab = currentSequence;
-                    // The duplicate check uses the name as typed in the dialog, not lorpath. It
+                    // The duplicate check uses lorpath, the name that will actually be written. It
                     // blocks saving over a file that is open in a different tab, while re-saving
                     // the active tab's own file is allowed.
-                    SequenceTab_Control tabMatch = FindSequenceByFilename(fileDialog.FileName);
+                    SequenceTab_Control tabMatch = FindSequenceByFilename(lorpath);
                     if (tabMatch != null && curTab != tabMatch)
                     {
                         //
