@@ -273,7 +273,7 @@ partial class FormPaletteManagement
 		// 
 		// FormPaletteManagement
 		// 
-		AcceptButton = buttonCancel;
+		AcceptButton = buttonOK;
 		AutoScaleDimensions = new SizeF(7F, 15F);
 		AutoScaleMode = AutoScaleMode.Font;
 		ClientSize = new Size(544, 311);
