@@ -48,6 +48,7 @@ namespace ZenriVel.Sequencer
                         {
                             checkBoxTiming.Checked = true;
                             radioButtonCurrentTimingGrid.Checked = true;
+                            UpdateTimingRadioButtons();
                             break;
                         }
                     case SkewTimingGrids.all:
