@@ -86,8 +86,10 @@ public class KeyMap
         // An action element attaches to the most recent key element, so the file must list each
         // key before its actions.
         Entry? mapEntry = null;
-        while (reader.Read())
+        var advanced = false;
+        while (advanced || reader.Read())
         {
+            advanced = false;
             if (reader.IsStartElement())
             {
                 switch (reader.Name)
@@ -114,8 +116,9 @@ public class KeyMap
                         break;
                     case "action":
                         // ReadElementContentAsString moves the reader past the action element, so
-                        // the next Read starts after it.
+                        // the loop examines the following node without another Read.
                         var content = reader.ReadElementContentAsString();
+                        advanced = true;
                         if (mapEntry != null &&
                             !string.IsNullOrEmpty(content) &&
                             Enum.TryParse(content, true, out KeyAction action))

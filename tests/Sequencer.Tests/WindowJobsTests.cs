@@ -123,6 +123,9 @@ public class WindowJobsTests
             next.Load();
             Assert.Equal(map.Name, next.CurrentMap.Name);
             Assert.Contains(next.CurrentMap.Mapping, m => m.Key == Keys.F9 && m.KeyActions.Contains(KeyAction.Help));
+            // A map written without indentation keeps each of a key's actions.
+            var packed = KeyMap.Load(System.Xml.XmlReader.Create(new StringReader("<keymap name=\"m\"><key base=\"F9\"><action>Help</action><action>Repeat</action></key></keymap>")));
+            Assert.Equal(new[] { KeyAction.Help, KeyAction.Repeat }, packed.Mapping.Single().KeyActions.ToArray());
         }
         finally
         {
