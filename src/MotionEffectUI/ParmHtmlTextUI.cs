@@ -31,6 +31,7 @@ namespace ZenriVel.Sequencer.MotionEffectUI
             _textBox = new HtmlEditControl
             {
                 Height = 120,
+                Enabled = _parameter.IsEnabled,
                 Dock = DockStyle.Fill
             };
             tableLayoutPanel.Controls.Add(_textBox);
