@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.Extensions.DependencyInjection;
@@ -102,7 +103,16 @@ static class Program
 
             // The handler is synchronous, so it blocks until the prompt is dismissed and any
             // report is sent. Only then does the application exit.
-            ProcessUnhandledException("Unhandled Exception", e.Exception, messageLine2).GetAwaiter().GetResult();
+            var uiContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                ProcessUnhandledException("Unhandled Exception", e.Exception, messageLine2).GetAwaiter().GetResult();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(uiContext);
+            }
 
             e.ExitApplication = true;
         }
