@@ -119,9 +119,9 @@ namespace ZenriVel.Sequencer
             var p1 = Math.Max(selectStartPropIdx, selectEndPropIdx);
             if (selectTree != null && p0 >= 0 && p1 < selectTree.RowMap.Count)
             {
-                // Walks from the lower selection row all the way to row 0, not just down to p0, so
-                // every row above the selection is yielded bottom-up.
-                for (var p = p1; p >= 0; p--)
+                // Walks from the lower selection row up to p0, so the selected rows are yielded
+                // bottom-up.
+                for (var p = p1; p >= p0; p--)
                 {
                     var node = selectTree.RowMap[p];
                     var displayedItem = GetDisplayedItem(node);
