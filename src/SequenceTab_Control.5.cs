@@ -326,7 +326,7 @@ namespace ZenriVel.Sequencer
 				else if (firstSeqRow is SeqEventCollectionChannel)
 				{
 					// Intensity row
-					applicableRows.AddRange(selectedRows.OfType<SeqEventCollectionChannel>());
+					applicableRows.AddRange(selectedRows.OfType<SeqEventCollectionChannel>().Where(ch => !ch.IsRgbChannel));
 				}
 			}
 			else
@@ -657,8 +657,8 @@ namespace ZenriVel.Sequencer
 			}
 			catch (Exception ex)
 			{
-				// Sequence is read here without the null check used above.
-				Sequence.IntensityDataState = IntensityDataStateEnum.ERROR_OCCURRED;
+				// Sequence is checked again here, as the editor may have closed.
+				if (Sequence != null) Sequence.IntensityDataState = IntensityDataStateEnum.ERROR_OCCURRED;
 				LogUtils.Instance.SendErrorToLOR(logger, ex, nameof(StartBackgroundCalcIntensities));
 
 				string message = "A problem occurred while calculating intensity data:\n\n" + ex.Message;
@@ -898,6 +898,7 @@ namespace ZenriVel.Sequencer
 			audioCancellationSource?.Cancel();
 			audioCancellationSource?.Dispose();
 			var tokenSource = audioCancellationSource = new CancellationTokenSource();
+			var token = tokenSource.Token;
 
 			stopwatch.Restart();
 
@@ -913,7 +914,7 @@ namespace ZenriVel.Sequencer
 			// The continuation runs on the UI synchronization context captured here, so it must be
 			// called from the UI thread; it also runs when the task faults or is cancelled, which
 			// is why each outcome is checked inside.
-			Task.Run(GetMediaDuration, tokenSource.Token).ContinueWith(task =>
+			Task.Run(GetMediaDuration, token).ContinueWith(task =>
 			{
 				// The old window is replaced, so the media is opened in a fresh player.
 				DisposeMediaWindow();
@@ -1011,11 +1012,11 @@ namespace ZenriVel.Sequencer
 
 				mediaFile = MediaFile.OpenMediaFile(Sequence.MediaFilename);
 				// The waveform is read here too, off the UI thread.
-				Sequence?.LoadMediaFile(null, tokenSource.Token);
+				Sequence?.LoadMediaFile(null, token);
 
 				// Cancellation is checked only after the file is opened, so a superseded load
 				// still opens its file but then ends as cancelled rather than returning a result.
-				tokenSource.Token.ThrowIfCancellationRequested();
+				token.ThrowIfCancellationRequested();
 
 				return Sequence?.MediaFilename;
 			}

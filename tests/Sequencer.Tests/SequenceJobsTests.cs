@@ -113,6 +113,42 @@ public class SequenceJobsTests
         Assert.Contains(texts, t => t.Contains("Red channel:") && t.Contains("Blue channel:"));
     }
 
+    /// <summary>Chase with "same row type" on, begun on an intensity row, chases the intensity rows and leaves the RGB row out.</summary>
+    [Fact]
+    public void ChaseOfOneRowTypeLeavesTheOtherTypeOut()
+    {
+        RunSta(() =>
+        {
+            using var mainForm = new Form1(null);
+            using var host = new Form { Size = new Size(1000, 700) };
+            var seq = new SequenceClass(null, false, Activation) { Preview = PreviewOf(ThreeChannelProp("Arch", 1)) };
+            seq.SetTotalCentiseconds(1000);
+            seq.FinishLoad();
+            seq.AddTimingGrid(new TimingGridFixed { Name = "Half", Spacing = 50 });
+            var tab = OpenTab(mainForm, host, seq);
+            var channels = seq.PreviewItems.Single().Channels;
+            channels[0].Add(0, 100, 100, 100, ChannelEffectEnum.On);
+            using (var frm = new FormRGBAggregate(channels.ToArray()) { AggregateName = "Arch RGB", Red = channels[0], Green = channels[1], Blue = channels[2] })
+            {
+                tab.ApplyRGBAggregate(null, frm);
+            }
+
+            var tree = Field<ZenriVel.CommonControls.TreeViewAdv.TreeViewAdv>(tab, "treeView1");
+            tree.ExpandAll();
+            int RowOf(ISeqEventCollection row) => tree.RowMap.ToList().FindIndex(n => (n.Tag as SequenceGridItem)?.EventCollection == row);
+            var aggregate = channels.Single(c => c.IsRgbAggregate);
+            var selection = new (string, object)[] { ("selectTree", tree), ("selectStartPropIdx", RowOf(channels[0])), ("selectEndPropIdx", RowOf(aggregate)), ("selectStartTime", 0), ("selectEndTime", 300) };
+            foreach (var (name, value) in selection)
+            {
+                typeof(SequenceTab_Control).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!.SetValue(tab, value);
+            }
+
+            Call(tab, "CreateChase", false);
+            Assert.All(channels.Skip(1).Take(2), c => Assert.NotEmpty(c.Events));
+            Assert.Empty(aggregate.Events);
+        });
+    }
+
     /// <summary>
     /// Sequence > Manage Archived Props lists the props that left the preview with their event counts (cancelled:
     /// nothing removed); the checked ones are removed with their rows and the others are kept.
