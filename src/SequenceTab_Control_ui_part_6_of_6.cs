@@ -514,7 +514,7 @@ namespace ZenriVel.Sequencer
 			this.toolStripButtonPreview.Name = "toolStripButtonPreview";
 			this.toolStripButtonPreview.Size = new System.Drawing.Size(142, 19);
 			this.toolStripButtonPreview.Text = "No     Preview     Selected";
-			this.toolStripButtonPreview.TextAlign = (System.Drawing.ContentAlignment)LoopEllipseTotalSegments;
+			this.toolStripButtonPreview.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.toolStripButtonPreview.ToolTipText = "Open Preview Design";
 			this.toolStripButtonPreview.Click += new System.EventHandler(this.ToolStripButtonPreview_Click);
 			// 
