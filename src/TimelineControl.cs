@@ -287,7 +287,7 @@ namespace ZenriVel.Sequencer
 
         public void ZoomPlayRange()
         {
-            int rangeMSec = TimelineMarkerMSec2 - TimelineMarkerMSec1;
+            int rangeMSec = Math.Abs(TimelineMarkerMSec2 - TimelineMarkerMSec1);
             if (!HasValidPlayRange || rangeMSec <= 0)
             {
                 return;
@@ -295,7 +295,7 @@ namespace ZenriVel.Sequencer
             // The margin is 1/30 of the range and at least 10 ms: a 3000 ms range gets 100 ms on
             // each side.
             int marginMSec = Math.Max(10, rangeMSec / 30);
-            ZoomMSec(TimelineMarkerMSec1 - marginMSec, TimelineMarkerMSec2 + marginMSec);
+            ZoomMSec(Math.Min(TimelineMarkerMSec1, TimelineMarkerMSec2) - marginMSec, Math.Max(TimelineMarkerMSec1, TimelineMarkerMSec2) + marginMSec);
         }
 
         //
