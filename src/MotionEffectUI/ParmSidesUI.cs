@@ -25,7 +25,7 @@ namespace ZenriVel.Sequencer.MotionEffectUI
 
             AddLabel(tableLayoutPanel, _parameter.Label);
 
-            _sideControl = new SideControl();
+            _sideControl = new SideControl { Enabled = _parameter.IsEnabled };
             // Filled before SideChanged is attached, so the load is not sent back to the
             // parameter.
             UpdateControlsFromParm();
