@@ -250,14 +250,14 @@ public sealed class TimelinePanel : UserControl
 
     public void ZoomPlayRange()
     {
-        var length = this.TimelineMarkerMSec2 - this.TimelineMarkerMSec1;
+        var length = Math.Abs(this.TimelineMarkerMSec2 - this.TimelineMarkerMSec1);
         if (!HasValidPlayRange || length <= 0)
         {
             return;
         }
         // add a little spacing
         var spacing = Math.Max(MinZoomMSec / 25, length / 30);
-        ZoomMSec(this.TimelineMarkerMSec1 - spacing, this.TimelineMarkerMSec2 + spacing);
+        ZoomMSec(Math.Min(this.TimelineMarkerMSec1, this.TimelineMarkerMSec2) - spacing, Math.Max(this.TimelineMarkerMSec1, this.TimelineMarkerMSec2) + spacing);
     }
 
     /// <summary>
