@@ -966,7 +966,7 @@ namespace ZenriVel.Sequencer
 					logger.LogInformation("Loading media file OK");
 					Sequence.OnAudioLabelInvalidated();
 
-					// Init leaves the waveform settings to this path (3.cs), as the waveform has
+					// Init leaves the waveform settings to this path, as the waveform has
 					// only now been read.
 					timeline_Control1.UserMessage = string.Empty;
 					timeline_Control1.ZoomSeconds(Sequence.SavedZoomWidth);
