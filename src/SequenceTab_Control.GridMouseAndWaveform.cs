@@ -421,9 +421,9 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
         }
         else
         {
-            // A drag from right to left can leave start after end. The values are swapped so the
-            // selection is stored in order, and rightToLeft still tells the tools which way the
-            // drag went.
+            // A selection dragged from right to left is stored reversed, start after end, as a
+            // freeform drag leaves it; a timing-grid drag leaves it in order, so it is swapped.
+            // Tools run later (Intelligent Fade, the keyboard moves) read the direction from it.
             bool rightToLeft = mouseDownPosition.X > mouseUpLocation.X;
             if (rightToLeft && selectStartTime < selectEndTime)
             {
@@ -613,8 +613,7 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
     {
         CurrentEffect currentEffect = await GetCurrentEffectAsync();
 
-        // Direction comes from the stored endpoints, so this must run before MouseUp swaps them
-        // into order.
+        // Direction comes from the stored endpoints: a right-to-left selection is stored reversed.
         bool rightToLeft = selectEndTime < selectStartTime;
         int startIntensity = rightToLeft ? currentEffect.MaxIntensity : currentEffect.MinIntensity;
         int endIntensity = rightToLeft ? currentEffect.MinIntensity : currentEffect.MaxIntensity;

@@ -760,7 +760,7 @@ namespace ZenriVel.Sequencer
             if (StartPlayback(true))
             {
                 PlayCount++;
-                // The sequence's shell command, if any, runs as it starts (when K3 allows it).
+                // The sequence's shell command, if any, runs as it starts (when the playback preferences allow it).
                 mainForm.RunShellCommand(Sequence);
             }
         }

@@ -926,7 +926,7 @@ namespace ZenriVel.Sequencer
 
         private static string FlipClipboardRow(string cells)
         {
-            // H2's row text: the span on the first line, then "start end startIntensity endIntensity effect".
+            // A clipboard row's text: the span on the first line, then "start end startIntensity endIntensity effect".
             string[] lines = cells.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
             if (lines.Length == 0 || !int.TryParse(lines[0].Trim(), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out int span))
             {
