@@ -108,7 +108,7 @@ public class WindowJobsTests
         var file = UserFile(PathIds.Workingfiles, "CustomKeyMaps.xml");
         var files = new[] { file, file + ".bak" }.ToDictionary(f => f, f => File.Exists(f) ? File.ReadAllBytes(f) : null);
         var (maps, before) = (KeyMaps.Instance, SeqRegistry.Instance.CurrentKeyMap);
-        var map = new KeyMap("H9 test map");
+        var map = new KeyMap("Test map");
         map.AddEntry(new KeyMap.Entry(Keys.F9, KeyAction.Help));
         try
         {

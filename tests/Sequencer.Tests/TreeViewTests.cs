@@ -12,7 +12,7 @@ using static Sequencer.Tests.TestHost;
 namespace Sequencer.Tests;
 
 /// <summary>The tree and grid views: loop levels, groups, beat channels, sorting, views, wheel and drag.</summary>
-public class Issue10TreeViewTests
+public class TreeViewTests
 {
     /// <summary>A sequence of four three-channel props (Arch 1-4) with the given beat channels.</summary>
     private static SequenceClass NewSequence(bool animation, params string[] beats)

@@ -13,7 +13,7 @@ using static Sequencer.Tests.TestHost;
 namespace Sequencer.Tests;
 
 /// <summary>The gradient picker, colour and motion-effect favourites, and the movie row of the effect settings.</summary>
-public class Issue12bFavoritesTests
+public class FavoritesTests
 {
 
     /// <summary>A palette swatch opens the gradient picker with its favourites list; its solid radio is the one labelled Solid.</summary>

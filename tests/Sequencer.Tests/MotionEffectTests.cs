@@ -11,7 +11,7 @@ using static Sequencer.Tests.TestHost;
 namespace Sequencer.Tests;
 
 /// <summary>Motion effects: the Picture and Text effects, mixing, SuperStar results and Manage Picture Effects.</summary>
-public class Issue12MotionEffectTests
+public class MotionEffectTests
 {
 
     /// <summary>Every cell of the effect's frame at tick 5 of 20 on a 16 x 16 matrix (or on prop over area).</summary>

@@ -11,7 +11,7 @@ using static Sequencer.Tests.TestHost;
 namespace Sequencer.Tests;
 
 /// <summary>The grid's editing rules and the timing-mark edits, as the tab calls them on the rows and the sequence.</summary>
-public class Issue9GridEditingTests
+public class GridEditingTests
 {
     private static SeqEventCollectionChannel Row(params (int S, int E, int I0, int I1)[] events)
     {

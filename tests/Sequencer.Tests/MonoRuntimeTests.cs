@@ -13,7 +13,7 @@ using static Sequencer.Tests.TestHost;
 namespace Sequencer.Tests;
 
 /// <summary>Jobs that Mono's runtime stood in the way of: the tab's tool panels, dialogs that refuse input, and the rest.</summary>
-public class Issue7MonoRuntimeTests
+public class MonoRuntimeTests
 {
 
     /// <summary>

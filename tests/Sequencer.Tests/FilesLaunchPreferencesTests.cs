@@ -13,7 +13,7 @@ using static Sequencer.Tests.TestHost;
 namespace Sequencer.Tests;
 
 /// <summary>New sequences, files, the status bar, launch, preferences and telemetry, through the main window's own handlers.</summary>
-public class Issue8FilesLaunchPreferencesTests
+public class FilesLaunchPreferencesTests
 {
     /// <summary>The main window, shown and ready for tabs as at start, without its start-up work (command line, messages).</summary>
     private static Form1 MainWindow()
@@ -88,7 +88,7 @@ public class Issue8FilesLaunchPreferencesTests
     [Fact]
     public void SecondLaunchFromAnotherFolderOpensItsRelativePathThere()
     {
-        var root = Path.Combine(Path.GetTempPath(), "issue8-launch-" + Guid.NewGuid().ToString("N"));
+        var root = Path.Combine(Path.GetTempPath(), "files-launch-" + Guid.NewGuid().ToString("N"));
         string home = Path.Combine(root, "home"), first = Path.Combine(root, "first"), second = Path.Combine(root, "second");
         foreach (var dir in new[] { home, first, second, Path.Combine(root, "tmp") }) Directory.CreateDirectory(dir);
         Process Launch(string folder, string args)
@@ -149,7 +149,7 @@ public class Issue8FilesLaunchPreferencesTests
     [Fact]
     public void ImportingTheSameGridTwiceGivesEachImportItsOwnId()
     {
-        var file = Path.Combine(Path.GetTempPath(), $"issue8-import-{Guid.NewGuid():N}{SequenceClass.FileExtension}");
+        var file = Path.Combine(Path.GetTempPath(), $"files-import-{Guid.NewGuid():N}{SequenceClass.FileExtension}");
         RunSta(() =>
         {
             var seq = new SequenceClass(null, false, Activation);
@@ -175,7 +175,7 @@ public class Issue8FilesLaunchPreferencesTests
     [Fact]
     public void LegacyUpgradeKeepsTheFixedTimingGrid()
     {
-        var file = Path.Combine(Path.GetTempPath(), $"issue8-legacy-{Guid.NewGuid():N}.las");
+        var file = Path.Combine(Path.GetTempPath(), $"files-legacy-{Guid.NewGuid():N}.las");
         File.WriteAllText(file, """
             <?xml version="1.0" encoding="utf-8"?>
             <sequence saveFileVersion="14">
@@ -212,7 +212,7 @@ public class Issue8FilesLaunchPreferencesTests
     public void ModifiedByTypedByTheUserIsKeptBySave()
     {
         Init();
-        var file = Path.Combine(Path.GetTempPath(), $"issue8-modified-{Guid.NewGuid():N}{SequenceClass.FileExtension}");
+        var file = Path.Combine(Path.GetTempPath(), $"files-modified-{Guid.NewGuid():N}{SequenceClass.FileExtension}");
         var seq = new SequenceClass(null, false, Activation) { ModifiedBy = "Typed Person" };
         seq.SaveFile_DoWork(null, new DoWorkEventArgs(new SequenceClass.SaveFileParameters(file, false)));
         var loaded = new SequenceClass(file, false, Activation);
@@ -227,7 +227,7 @@ public class Issue8FilesLaunchPreferencesTests
         RunSta(() =>
         {
             using var form = MainWindow();
-            var seq = (SequenceClass)Call(form, "NewSequence", new PreviewClass(Guid.NewGuid().ToString()) { Name = "Issue 8" }, false)!;
+            var seq = (SequenceClass)Call(form, "NewSequence", new PreviewClass(Guid.NewGuid().ToString()) { Name = "Files test" }, false)!;
             seq.ChangeMusicFile("/shows/song.wav");
             seq.SetTotalCentiseconds(1000);
             Call(form, "OpenNewSequence", seq);
@@ -240,7 +240,7 @@ public class Issue8FilesLaunchPreferencesTests
     [Fact]
     public void PlaybackRunsTheSequencesShellCommand()
     {
-        var ran = Path.Combine(Path.GetTempPath(), $"issue8-ran-{Guid.NewGuid():N}");
+        var ran = Path.Combine(Path.GetTempPath(), $"files-ran-{Guid.NewGuid():N}");
         var before = SeqRegistry.Instance.RunShellCommandsInSequencer;
         RunSta(() =>
         {
@@ -321,7 +321,7 @@ public class Issue8FilesLaunchPreferencesTests
     [Fact]
     public void SaveAlsoSavesACopyWhenThePreferenceIsOn()
     {
-        var folder = Path.Combine(Path.GetTempPath(), "issue8-copy-" + Guid.NewGuid().ToString("N"));
+        var folder = Path.Combine(Path.GetTempPath(), "files-copy-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
         var reg = SeqRegistry.Instance;
         var (onSave, suffix, copyFolder) = (reg.SaveCopyOnSave, reg.SaveCopySuffix, reg.SaveCopyFolder);
@@ -365,7 +365,7 @@ public class Issue8FilesLaunchPreferencesTests
             using var form = MainWindow();
             var telemetry = Telemetry.GetInstanceAsync().GetAwaiter().GetResult();
             typeof(Form1).GetField("telemetry", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!.SetValue(form, telemetry);
-            form.PreviewMgmtWindow!.ModifyPreview(new PreviewClass(Guid.NewGuid().ToString()) { Name = "Issue 8" });
+            form.PreviewMgmtWindow!.ModifyPreview(new PreviewClass(Guid.NewGuid().ToString()) { Name = "Files test" });
             Assert.True(Field<double>(telemetry, "previewDesignSeconds") > 0);
 
             var events = File.Exists(MixpanelClient.EventsFile) ? File.ReadAllLines(MixpanelClient.EventsFile).Length : 0;

@@ -9,7 +9,7 @@ using static Sequencer.Tests.TestHost;
 namespace Sequencer.Tests;
 
 /// <summary>The design view, the prop dialog's channel grid and the colours of legacy imports.</summary>
-public class Issue11PreviewDesignTests
+public class PreviewDesignTests
 {
     private static PropClass Bulb(string name, int circuit)
     {
