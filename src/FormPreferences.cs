@@ -35,8 +35,8 @@ namespace ZenriVel.Sequencer
             checkBoxEnableTooltips.Checked = SequenceTooltipSettings.TooltipsEnabled;
             // Tooltip delays are stored in hundredths of a second but edited in seconds. For
             // example, 80 becomes 0.8.
-            FormUtils.SetNumericUpDown(numericUpDownOpeningWaitTime, (decimal)SequenceTooltipSettings.TooltipsOpenCSec / 100m);
-            FormUtils.SetNumericUpDown(numericUpDownCloseWaitTime, (decimal)SequenceTooltipSettings.TooltipsCloseCSec / 100m);
+            FormUtils.SetNumericUpDown(numericUpDownOpeningWaitTime, SequenceTooltipSettings.TooltipsOpenCSec / 100m);
+            FormUtils.SetNumericUpDown(numericUpDownCloseWaitTime, SequenceTooltipSettings.TooltipsCloseCSec / 100m);
             checkBoxCloseWaitFlag.Checked = SequenceTooltipSettings.TooltipsCloseByTime;
             radioButtonCloseOnMouseOver.Checked = SequenceTooltipSettings.TooltipsCloseOnMouseover;
             radioButtonCloseOnClick.Checked = !SequenceTooltipSettings.TooltipsCloseOnMouseover;
@@ -104,7 +104,7 @@ namespace ZenriVel.Sequencer
             // The PasteMode values must stay in the same order as the comboBoxPasteMode items,
             // because the index is cast directly both ways.
             comboBoxPasteMode.SelectedIndex = (int)SeqRegistry.Instance.PasteModeDefault;
-            FormUtils.SetNumericUpDown(numericUpDownStartPageMaxFiles, (decimal)SeqRegistry.Instance.StartPageMaxFiles);
+            FormUtils.SetNumericUpDown(numericUpDownStartPageMaxFiles, SeqRegistry.Instance.StartPageMaxFiles);
 
             switch (SeqRegistry.Instance.EditCursor)
             {

@@ -178,11 +178,11 @@ namespace ZenriVel.Sequencer
                 {
                     // Below full brightness the alpha is scaled rather than the RGB, so a dimmed
                     // bulb blends with what is behind it instead of turning darker.
-                    useColor = ColorUtils.AdjustAlpha(colorList[(int)(idx % (int)colorList.Count)], brightness);
+                    useColor = ColorUtils.AdjustAlpha(colorList[idx % colorList.Count], brightness);
                 }
                 else
                 {
-                    useColor = colorList[(int)(idx % (int)colorList.Count)];
+                    useColor = colorList[idx % colorList.Count];
                 }
 
                 // Only all-black colors are skipped, and that is decided before opacity is

@@ -367,7 +367,7 @@ namespace ZenriVel.Sequencer
 			var color = StartColor;
 			var endColor = EndColor;
 			// fullIntensity is a percentage, so 75 darkens the colors to 0.75 of full brightness.
-			var brightnessIncrease = (double)fullIntensity / 100.0;
+			var brightnessIncrease = fullIntensity / 100.0;
 			var argbColor = color.DarkenOpaque(brightnessIncrease).ToArgb32();
 			var argbEndColor = endColor.DarkenOpaque(brightnessIncrease).ToArgb32();
 

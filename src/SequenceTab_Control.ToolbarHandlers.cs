@@ -224,7 +224,7 @@ namespace ZenriVel.Sequencer {
                     // Position of this block along the start-to-end color gradient, from 0 for the
                     // first block to 1 for the last. With 5 blocks, block 2 gets 0.5. When there
                     // is only one block, c is 0, so the zero-count denominator is never evaluated.
-                    double colorFrac = c == 0 ? 0 : ((double)c / ((double)BlockMaxValues.Count - 1.0));
+                    double colorFrac = c == 0 ? 0 : (c / (BlockMaxValues.Count - 1.0));
                     foreach (var row in effectsTargeted) {
                         if (row is ISeqEventCollectionEffects rowEffects) {
                             if (parms != null) {
@@ -274,7 +274,7 @@ namespace ZenriVel.Sequencer {
             // 1000, span 10000 ms, total 40000 ms gives LargeChange 250. The multiplication is
             // done in long to avoid overflow before the divide.
             int largeChange =
-                (int)((long)hScrollBar1.Maximum * (long)spanMsec / totalMSec);
+                (int)(hScrollBar1.Maximum * (long)spanMsec / totalMSec);
             hScrollBar1.LargeChange = largeChange;
 
             // The thumb is moved only when the sequence is longer than the visible span; otherwise

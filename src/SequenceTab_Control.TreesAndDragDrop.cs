@@ -135,7 +135,7 @@ namespace ZenriVel.Sequencer
                if (p >= 0)
                {
                   // draw a temporal timing mark line at the desired location.
-                  float tp = (float)p + 0.5f;
+                  float tp = p + 0.5f;
 
                   GL.Color4((byte)0, (byte)0, (byte)255, (byte)200);
                   GL.LineWidth(1f);

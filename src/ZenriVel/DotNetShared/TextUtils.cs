@@ -34,7 +34,7 @@ public static class TextUtils
     /// <summary>Upper-case hex of up to maxCount bytes from start, joined with the separator.</summary>
     public static string ByteArrayToHexString(IList<byte> bytes, string separator, int start, int maxCount)
     {
-        var end = (int)Math.Min((long)bytes.Count, (long)start + maxCount);
+        var end = (int)Math.Min(bytes.Count, (long)start + maxCount);
         var sb = new StringBuilder();
         for (var i = start; i < end; i++)
         {
