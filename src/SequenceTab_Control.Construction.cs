@@ -141,7 +141,7 @@ namespace ZenriVel.Sequencer
                 contextMenus = GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Select(f => f.GetValue(this)).OfType<ContextMenuStrip>().ToArray();
 
             this.mediaWindow = mediaWindow;
-            timerGridTip.Interval = FullPlaybackSpeed;
+            timerGridTip.Interval = SequenceTooltipSettings.TimerInterval;
 
             // The saved default paste mode picks the ribbon item. Any unknown value falls back to
             // paste by cell.

@@ -56,11 +56,11 @@ namespace ZenriVel.Sequencer
 
 				int startArgb;
 				// A negative intensity is taken as a ready-made ARGB value; the intensity passed
-				// on becomes 0 when that value is off and FullPlaybackSpeed otherwise.
+				// on becomes 0 when that value is off and SequenceClass.MaxIntensity otherwise.
 				if (startIntensity < 0)
 				{
 					startArgb = startIntensity;
-					startIntensity = SequenceUtils.IsOff(startArgb) ? 0 : FullPlaybackSpeed;
+					startIntensity = SequenceUtils.IsOff(startArgb) ? 0 : SequenceClass.MaxIntensity;
 				}
 				else
 				{
@@ -71,7 +71,7 @@ namespace ZenriVel.Sequencer
 				if (endIntensity < 0)
 				{
 					endArgb = endIntensity;
-					endIntensity = SequenceUtils.IsOff(endArgb) ? 0 : FullPlaybackSpeed;
+					endIntensity = SequenceUtils.IsOff(endArgb) ? 0 : SequenceClass.MaxIntensity;
 				}
 				else
 				{
@@ -127,7 +127,7 @@ namespace ZenriVel.Sequencer
 						{
 							if (Sequence.LoopChannels.CanAddEffect(row.Index, startTime, endTime))
 							{
-								row.Add(startTime, endTime, FullPlaybackSpeed, FullPlaybackSpeed, new LoopEffect(1), true, true, true, true);
+								row.Add(startTime, endTime, SequenceClass.MaxIntensity, SequenceClass.MaxIntensity, new LoopEffect(1), true, true, true, true);
 							}
 							else
 							{

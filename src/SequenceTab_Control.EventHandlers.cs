@@ -129,7 +129,7 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
                            }
                            else if (intens1 < intens2)
                               tooltipForm.EffectIntensity = "Fade up from " + intens1 + "% to " + intens2 + "%";
-                           else if (intens1 == FullPlaybackSpeed)
+                           else if (intens1 == SequenceClass.MaxIntensity)
                               tooltipForm.EffectIntensity = "completely on";
                            else if (intens1 == 0)
                               tooltipForm.EffectIntensity = "completely off";

@@ -747,8 +747,8 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
             GL.Vertex2(width - 2, y1);
             GL.Vertex2(width - 10, y2);
             GL.Vertex2(width - 10, y3);
-            GL.Vertex2(width - MinRowHeight, y3);
-            GL.Vertex2(width - MinRowHeight, y2);
+            GL.Vertex2(width - 14, y3);
+            GL.Vertex2(width - 14, y2);
             GL.End();
         }
     }
@@ -795,7 +795,7 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
 
             // Create a new texture
             double filterFreq = SpectrogramNoFilter ? -1 : MathUtils.MidiNoteToFreq(SpectrogramFilterCenter);
-            int filterWidth = SpectrogramNoFilter ? FullPlaybackSpeed : SpectrogramFilterWidth;
+            int filterWidth = SpectrogramNoFilter ? 100 : SpectrogramFilterWidth;
             Spectrogram.ImageInfo imageInfo = Sequence.Audio.GetSpectrogram(timeline_Control1.StartTime, timeline_Control1.EndTime,
                         filterFreq, filterWidth, ht, SpectrogramIntensity, DisplayType);
             // On failure the texture id stays 0 and the flag stays dirty, so creation is tried
@@ -834,7 +834,7 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
         GL.Disable(EnableCap.Texture2D);
 
         // Labels are drawn only when the strip is at least 50 px tall. The middle label also needs
-        // the height to reach FullPlaybackSpeed.
+        // the height to reach 100 px.
         if (ht >= 50)
         {
             var cm = Colormap.GetColormap(SeqRegistry.Instance.SpectrogramColorScheme);
@@ -842,7 +842,7 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
             Color foreColor = (cm != null && SeqRegistry.Instance.UseSpectrogramColors) ? cm.GetColor(255) : SeqRegistry.Instance.CustomMarkerColor.ToColor();
 
             PaintSpecLabel(spectrogramFreqLow, 5, foreColor, backColor);
-            if (ht >= FullPlaybackSpeed)
+            if (ht >= 100)
             {
                 PaintSpecLabel(spectrogramFreqMid, (ht / 2) - 9, foreColor, backColor);
             }

@@ -521,7 +521,7 @@ namespace ZenriVel.Sequencer
             // hScrollBar1
             //
             hScrollBar1.Dock = DockStyle.Bottom;
-            hScrollBar1.LargeChange = FullPlaybackSpeed;
+            hScrollBar1.LargeChange = 100;
             hScrollBar1.Location = new Point(0, 596);
             hScrollBar1.Maximum = 2000;
             hScrollBar1.Name = "hScrollBar1";

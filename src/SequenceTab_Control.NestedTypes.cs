@@ -22,8 +22,8 @@ namespace ZenriVel.Sequencer
 {
     public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback, IWaveformControl
     {
-        private static readonly float LoopEllipseSin = (float)Math.Sin(0.39269908169872414);
-        private static readonly float LoopEllipseCos = (float)Math.Cos(0.39269908169872414);
+        private static readonly float LoopEllipseSin = (float)Math.Sin(LoopEllipseRadians);
+        private static readonly float LoopEllipseCos = (float)Math.Cos(LoopEllipseRadians);
 
         private static readonly int[] DragSpeedFactor = { 1, 2, 4, 8, 32, 128 };
 

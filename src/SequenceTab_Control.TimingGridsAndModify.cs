@@ -668,7 +668,7 @@ public sealed partial class SequenceTab_Control : LORDockContent, IAudioPlayback
             {
                 LoopEffect effect = new(dlg.LoopBackCount, dlg.SpeedModifier);
                 // Add is used for both adding and modifying, always at full playback speed.
-                eventCollection.Add(selStartTime, selEndTime, FullPlaybackSpeed, FullPlaybackSpeed, effect,
+                eventCollection.Add(selStartTime, selEndTime, SequenceClass.MaxIntensity, SequenceClass.MaxIntensity, effect,
                     true,
                     true, true, true);
                 InvalidateGrid();

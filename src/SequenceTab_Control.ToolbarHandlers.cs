@@ -452,7 +452,7 @@ namespace ZenriVel.Sequencer {
 
             var cur = Cursor.Position;
             // Moves the tip down and to the right of the cursor, then keeps it fully on screen.
-            cur.Offset(LoopEllipseTotalSegments, LoopEllipseTotalSegments);
+            cur.Offset(16, 16);
             var fr = FormUtils.ConstrainToScreen(new Rectangle(cur, tooltipForm.Size));
             // Showing the tip form can take activation away, so this tab refocuses itself if it
             // was active before.

@@ -24,7 +24,7 @@ namespace ZenriVel.Sequencer
             int defaultValue = Math.Max(2, Sequence.BeatChannels.MaxDisplayedRows);
 
             if (InputNumber.ShowDialog("Beat Channels", "Maximum number of beat channel rows to display in the grid:",
-                2, FullPlaybackSpeed, defaultValue, false,
+                2, 100, defaultValue, false,
                 out int value) == DialogResult.OK)
             {
                 Sequence.BeatChannels.MaxDisplayedRows = value;
@@ -172,7 +172,7 @@ namespace ZenriVel.Sequencer
             for (int i = 0; i < IntensityRangeCollection.RangeData.Rows.Count; i++)
             {
                 // Rows with an empty name, values that are not ints, or values outside
-                // 0..FullPlaybackSpeed are skipped rather than added as broken presets.
+                // 0..SequenceClass.MaxIntensity are skipped rather than added as broken presets.
                 if (IntensityRangeCollection.RangeData.Rows[i][0] is not string name || string.IsNullOrEmpty(name))
                     continue;
 
@@ -182,7 +182,7 @@ namespace ZenriVel.Sequencer
                 if (IntensityRangeCollection.RangeData.Rows[i][2] is not int end)
                     continue;
 
-                if (start < 0 || start > FullPlaybackSpeed || end < 0 || end > FullPlaybackSpeed)
+                if (start < 0 || start > SequenceClass.MaxIntensity || end < 0 || end > SequenceClass.MaxIntensity)
                     continue;
 
                 var menuItem = new ToolStripMenuItem(name);

@@ -89,8 +89,8 @@ namespace ZenriVel.Sequencer
 
                   float p = posn + 0.5f;
 
-                  // A mark is major when its centisecond is a whole multiple of FullPlaybackSpeed.
-                  bool majorInterval = cs % FullPlaybackSpeed == 0;
+                  // A mark is major when it falls on a whole second (a multiple of 100 centiseconds).
+                  bool majorInterval = cs % 100 == 0;
 
                   if ((timingGrid is TimingGridFixed) && SeqRegistry.Instance.HighlightSecondMarks && majorInterval)
                   {

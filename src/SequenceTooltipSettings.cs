@@ -11,7 +11,7 @@ namespace ZenriVel.Sequencer
         /// <summary>
         /// Milliseconds per timer tick. Open delays are converted to ticks with this value.
         /// </summary>
-        internal const int TimerInternal = 100;
+        internal const int TimerInterval = 100;
 
         // Backing store for TooltipsOpenCSec property
         private static int tooltipsOpenCSec;
@@ -46,7 +46,7 @@ namespace ZenriVel.Sequencer
                 tooltipsOpenCSec = value;
                 // Centiseconds are converted to ticks with a floor of 2. For example, 80 cs gives
                 // 80*100/1000 = 8 ticks, and 10 cs gives 1, which is raised to 2.
-                TooltipsOpenTicks = Math.Max(2, (tooltipsOpenCSec * TimerInternal) / 1000);
+                TooltipsOpenTicks = Math.Max(2, (tooltipsOpenCSec * TimerInterval) / 1000);
             }
         }
 
