@@ -604,9 +604,9 @@ namespace ZenriVel.Sequencer
             // Fits the larger buffer dimension to the panel less a small margin, then scales by
             // zoom. Example: panel 373 wide, 50x20 buffer, zoom 1.0 gives a diagram 363 wide and
             // about 145 tall.
-            int wi = Convert.ToInt32(zoomFactor * (size.Width - ZoomPowerMax) * buffWidth / maxBuffDim);
+            int wi = Convert.ToInt32(zoomFactor * (size.Width - 10) * buffWidth / maxBuffDim);
             diagramWi = Math.Max(wi, 2);
-            int ht = Convert.ToInt32(zoomFactor * (size.Height - ZoomPowerMax) * buffHeight / maxBuffDim);
+            int ht = Convert.ToInt32(zoomFactor * (size.Height - 10) * buffHeight / maxBuffDim);
             diagramHt = Math.Max(ht, 2);
 
             int left = (size.Width - diagramWi) / 2;
@@ -712,7 +712,7 @@ namespace ZenriVel.Sequencer
 
                 // Below 3 pixels per cell, or with nothing selected, cells are too small to edit,
                 // so an outline overview is shown instead.
-                if ((pixelSize < 3) || (selected.Count == 0))
+                if ((pixelSize < MinPixelSize) || (selected.Count == 0))
                 {
                     // Condensed view so that it can be scrolled if too large to fit on the panel.
                     PaintCondenseView(e.Graphics);
@@ -920,7 +920,7 @@ namespace ZenriVel.Sequencer
         {
             // The whole diagram toolbar works only with exactly one editable custom row selected.
             toolStripDiagram.Enabled = (GetSingleCustomRow() != null);
-            bool isEnabled = (pixelSize >= 3);
+            bool isEnabled = (pixelSize >= MinPixelSize);
             toolStripRadioButtonDraw.Enabled = isEnabled;
             toolStripRadioButtonRect.Enabled = isEnabled;
             toolStripRadioButtonMove.Enabled = isEnabled;
@@ -955,7 +955,7 @@ namespace ZenriVel.Sequencer
             MotionRowNode? unique = GetSingleCustomRow();
             // x and y are relative to the grid's top-left. Positions off the grid or above the
             // buffer are ignored.
-            if ((x < 0) || (x >= diagramWi) || (y < 0) || (y >= diagramHt) || (unique is null) || (pixelSize < 3))
+            if ((x < 0) || (x >= diagramWi) || (y < 0) || (y >= diagramHt) || (unique is null) || (pixelSize < MinPixelSize))
             {
                 return;
             }
@@ -997,7 +997,7 @@ namespace ZenriVel.Sequencer
         /// </summary>
         private void ProcessDiagramMoveEvent(int dx, int dy)
         {
-            if (pixelSize < 3)
+            if (pixelSize < MinPixelSize)
             {
                 return;
             }
@@ -1055,7 +1055,7 @@ namespace ZenriVel.Sequencer
 
         private void DoubleBufferedPanel1_MouseDown(object sender, MouseEventArgs e)
         {
-            if ((e.Button != MouseButtons.Left) || (GetSingleCustomRow() is null) || (pixelSize < 3))
+            if ((e.Button != MouseButtons.Left) || (GetSingleCustomRow() is null) || (pixelSize < MinPixelSize))
             {
                 return;
             }
@@ -1113,7 +1113,7 @@ namespace ZenriVel.Sequencer
 
         private void DoubleBufferedPanel1_MouseMove(object sender, MouseEventArgs e)
         {
-            if (pixelSize < 3)
+            if (pixelSize < MinPixelSize)
             {
                 return;
             }
