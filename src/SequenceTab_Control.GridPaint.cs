@@ -410,7 +410,7 @@ namespace ZenriVel.Sequencer
                 // Nine points are traced, starting at the left end (-1, 0). Each step rotates the
                 // unit vector by the fixed LoopEllipseCos/LoopEllipseSin angle, and the result is
                 // scaled by the two radii.
-                for (var j = 0; j < 9; j++)
+                for (var j = 0; j < LoopEllipseDrawnPoints; j++)
                 {
                     OpenTK.Graphics.OpenGL.GL.Vertex2((x1 * xLen) + xMiddle, (y1 * yLen) + yMiddle);
                     var x2 = x1;
