@@ -537,6 +537,7 @@ namespace ZenriVel.Sequencer
             {
                 components.Dispose();
             }
+            lorActivation.ActivationUpdate -= LORActivation_ActivationUpdate;
             
             base.Dispose(disposing);
 
