@@ -465,7 +465,7 @@ namespace ZenriVel.Sequencer
 
                 // The half-pixel offset centres the one-pixel line on the row boundary. The last
                 // value is returned, and offsetY is returned when there are no visible nodes.
-                actualY = y - 0.5f;
+                actualY = y - SequenceGridVerticalOffset;
 
                 OpenTK.Graphics.OpenGL.GL.Color3(Color.Gray);
 

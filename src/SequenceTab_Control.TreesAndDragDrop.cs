@@ -31,8 +31,8 @@ namespace ZenriVel.Sequencer
       {
          GL.Color3(Color.Gray);
          GL.Begin(PrimitiveType.Lines);
-         GL.Vertex2(0, 0.5f);
-         GL.Vertex2(w, 0.5f);
+         GL.Vertex2(0, SequenceGridVerticalOffset);
+         GL.Vertex2(w, SequenceGridVerticalOffset);
          GL.End();
 
          int y = 0;
@@ -87,7 +87,7 @@ namespace ZenriVel.Sequencer
                   if (posn < 0)
                      continue;
 
-                  float p = posn + 0.5f;
+                  float p = posn + SequenceGridHorizontalOffset;
 
                   // A mark is major when it falls on a whole second (a multiple of 100 centiseconds).
                   bool majorInterval = cs % 100 == 0;
@@ -135,7 +135,7 @@ namespace ZenriVel.Sequencer
                if (p >= 0)
                {
                   // draw a temporal timing mark line at the desired location.
-                  float tp = p + 0.5f;
+                  float tp = p + SequenceGridHorizontalOffset;
 
                   GL.Color4((byte)0, (byte)0, (byte)255, (byte)200);
                   GL.LineWidth(1f);
@@ -156,7 +156,7 @@ namespace ZenriVel.Sequencer
             // draw playback marker
             if (currentCSec >= 0)
             {
-               float posn = timeline_Control1.Centisecond2Pixel(currentCSec) + 0.5f;
+               float posn = timeline_Control1.Centisecond2Pixel(currentCSec) + SequenceGridHorizontalOffset;
 
                var pmColor = SeqRegistry.Instance.PlaybackMarkerColor;
 
@@ -195,7 +195,7 @@ namespace ZenriVel.Sequencer
 
                         foreach (int i in around)
                         {
-                           float p = this.timeline_Control1.Centisecond2Pixel(timingGrid.GetCentisecond(i)) + 0.5f;
+                           float p = this.timeline_Control1.Centisecond2Pixel(timingGrid.GetCentisecond(i)) + SequenceGridHorizontalOffset;
 
                            GL.Vertex2(p, 0);
                            GL.Vertex2(p, h);
@@ -217,7 +217,7 @@ namespace ZenriVel.Sequencer
                            break;
 
                         pmColor = Color.White;
-                        posn = timeline_Control1.Centisecond2Pixel(closestCSec) + 0.5f;
+                        posn = timeline_Control1.Centisecond2Pixel(closestCSec) + SequenceGridHorizontalOffset;
 
                         GL.Color3(pmColor);
 
@@ -239,7 +239,7 @@ namespace ZenriVel.Sequencer
                            if (Math.Abs(currentCSec - closestCSec) <= 8)
                            {
                               pmColor = Color.White;
-                              posn = timeline_Control1.Centisecond2Pixel(closestCSec) + 0.5f;
+                              posn = timeline_Control1.Centisecond2Pixel(closestCSec) + SequenceGridHorizontalOffset;
                            }
                         }
 
@@ -267,7 +267,7 @@ namespace ZenriVel.Sequencer
 
                         foreach (int i in around1)
                         {
-                           float p = this.timeline_Control1.Centisecond2Pixel(timingGrid.GetCentisecond(i)) + 0.5f;
+                           float p = this.timeline_Control1.Centisecond2Pixel(timingGrid.GetCentisecond(i)) + SequenceGridHorizontalOffset;
 
                            GL.Vertex2(p, 0);
                            GL.Vertex2(p, h);
@@ -306,15 +306,15 @@ namespace ZenriVel.Sequencer
                int yTop = this.selectTree == this.treeView0 ? 0 : y;
                int yBot = this.selectTree == this.treeView0 ? y : int.MaxValue;
 
-               float px0 = this.timeline_Control1.Centisecond2Pixel(aCentiStart) + 0.5f;
-               float px1 = this.timeline_Control1.Centisecond2Pixel(aCentiEnd) + 0.5f;
+               float px0 = this.timeline_Control1.Centisecond2Pixel(aCentiStart) + SequenceGridHorizontalOffset;
+               float px1 = this.timeline_Control1.Centisecond2Pixel(aCentiEnd) + SequenceGridHorizontalOffset;
                // Rows are turned into pixels relative to the first visible row. For example, with
                // aRowStart 5, firstVisibleRow 3 and RowHeight 20, the box top is at 40 + 1 + yTop
                // - 0.5. The Max keeps the box from going above the tree's band when rows are
                // scrolled off.
-               float py0 = Math.Max(yTop, ((aRowStart - firstVisibleRow) * this.selectTree.RowHeight) + 1 + yTop - 0.5f);
+               float py0 = Math.Max(yTop, ((aRowStart - firstVisibleRow) * this.selectTree.RowHeight) + 1 + yTop - SequenceGridVerticalOffset);
                // Uses aRowEnd + 1 so the box covers the whole bottom row.
-               float py1 = Math.Min(yBot, ((aRowEnd - firstVisibleRow + 1) * this.selectTree.RowHeight) + 1 + yTop - 0.5f);
+               float py1 = Math.Min(yBot, ((aRowEnd - firstVisibleRow + 1) * this.selectTree.RowHeight) + 1 + yTop - SequenceGridVerticalOffset);
 
                GL.Begin(PrimitiveType.LineLoop);
                GL.Vertex2(px0, py0);
