@@ -109,12 +109,7 @@ public class GridEditingTests
                 Activator.CreateInstance(typeof(SequenceTab_Control).GetNestedType(type, BindingFlags.NonPublic)!, args)!;
             void Run(string worker, int t0, int t1, object parms)
             {
-                var selection = new[] { ("selectStartTime", t0), ("selectEndTime", t1), ("selectStartPropIdx", 0), ("selectEndPropIdx", 0), ("selectTree", Field<object>(tab, "treeView1")) };
-                foreach (var (name, value) in selection)
-                {
-                    typeof(SequenceTab_Control).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)!.SetValue(tab, value);
-                }
-
+                SelectCells(tab, t0, t1, 0, 0);
                 Call(tab, worker, null, new DoWorkEventArgs(parms));
             }
 

@@ -51,6 +51,16 @@ public class SequenceJobsTests
         return tab;
     }
 
+    /// <summary>Selects the grid's cells from t0 to t1 on rows p0 to p1 of the tab's main tree, as a drag with the mouse does.</summary>
+    internal static void SelectCells(SequenceTab_Control tab, int t0, int t1, int p0, int p1)
+    {
+        var selection = new (string, object)[] { ("selectStartTime", t0), ("selectEndTime", t1), ("selectStartPropIdx", p0), ("selectEndPropIdx", p1), ("selectTree", Field<object>(tab, "treeView1")) };
+        foreach (var (name, value) in selection)
+        {
+            typeof(SequenceTab_Control).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!.SetValue(tab, value);
+        }
+    }
+
     /// <summary>
     /// Add New > RGB Aggregate asks for a name and three channel rows (cancelled: nothing added); the dialog's answer adds
     /// an RGB row under the red channel's prop, a second answer changes it, and it survives a prop rebuild and a save and load.
@@ -137,12 +147,7 @@ public class SequenceJobsTests
             tree.ExpandAll();
             int RowOf(ISeqEventCollection row) => tree.RowMap.ToList().FindIndex(n => (n.Tag as SequenceGridItem)?.EventCollection == row);
             var aggregate = channels.Single(c => c.IsRgbAggregate);
-            var selection = new (string, object)[] { ("selectTree", tree), ("selectStartPropIdx", RowOf(channels[0])), ("selectEndPropIdx", RowOf(aggregate)), ("selectStartTime", 0), ("selectEndTime", 300) };
-            foreach (var (name, value) in selection)
-            {
-                typeof(SequenceTab_Control).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!.SetValue(tab, value);
-            }
-
+            SelectCells(tab, 0, 300, RowOf(channels[0]), RowOf(aggregate));
             Call(tab, "CreateChase", false);
             Assert.All(channels.Skip(1).Take(2), c => Assert.NotEmpty(c.Events));
             Assert.Empty(aggregate.Events);
