@@ -1406,14 +1406,16 @@ official ZenriVel store preview to convert this sequence to the S5 format?", tit
                             logger.LogInformation("CheckBeforeClosing: saving changes before closing");
 
                             // Sequences that must be saved as new open the Save New dialog rather
-                            // than writing in place. If the user cancels that dialog, closing
-                            // still goes ahead.
+                            // than writing in place; their tab is made the active one first, as
+                            // the dialog saves the active tab. If the user cancels that dialog,
+                            // closing still goes ahead.
                             if (sequenceControl.SaveAsNew == false)
                             {
                                 sequenceControl.SaveFile("", false);
                             }
                             else
                             {
+                                sequenceControl.Activate();
                                 this.SaveFileNew();
                             }
                             break;

@@ -146,6 +146,21 @@ public class FilesLaunchPreferencesTests
         }, _ => DialogResult.Cancel);
     }
 
+    /// <summary>Yes at the exit prompt of a new sequence that is not the active tab opens Save New for that sequence.</summary>
+    [Fact]
+    public void ExitSavesThePromptedTabNotTheActiveOne()
+    {
+        var texts = RunSta(() =>
+        {
+            using var form = MainWindow();
+            var first = NewAnimation(form, 1000).Sequence!;
+            (first.Filepath, first.SaveAsNew, first.UnsavedChanges) = (Path.Combine(Path.GetTempPath(), "files-first" + SequenceClass.FileExtension), true, true);
+            NewAnimation(form, 2000).Sequence!.UnsavedChanges = false;
+            Call(form, "Form1_FormClosing", form, new FormClosingEventArgs(CloseReason.UserClosing, false));
+        }, d => d.GetType().Name == "DialogForm" ? DialogResult.Cancel : DialogResult.Yes);
+        Assert.Contains(texts, t => t.StartsWith("Save New Sequence") && t.Contains("files-first"));
+    }
+
     [Fact]
     public void ImportingTheSameGridTwiceGivesEachImportItsOwnId()
     {
