@@ -87,7 +87,11 @@ namespace ZenriVel.Sequencer
             // here.
             if (rbHorizontal.Checked == solid)
             {
+                // The selection handler is detached, as in UpdateComboLists, so the matched list
+                // item does not overwrite the given colours.
+                lbxColorList.SelectedIndexChanged -= lbxSelectedItems_SelectedIndexChanged;
                 FindItemInComboBox();
+                lbxColorList.SelectedIndexChanged += lbxSelectedItems_SelectedIndexChanged;
             }
             else
             {
@@ -396,13 +400,16 @@ namespace ZenriVel.Sequencer
             }
             else
             {
+                // The list may hide partly transparent entries, so the selected item's index is
+                // looked up in the full palette.
+                var colors = SeqSettings.Instance.ColorTransitions;
                 if (rbVertical.Checked)
                 {
-                    SeqSettings.Instance.ColorTransitions.DeleteTransition(lbxColorList.SelectedIndex);
+                    colors.DeleteTransition(colors.TransitionList.IndexOf((ColorTransitionCollection.ColorTransition)lbxColorList.SelectedItem));
                 }
                 else
                 {
-                    SeqSettings.Instance.ColorTransitions.DeleteColor(lbxColorList.SelectedIndex);
+                    colors.DeleteColor(colors.ColorList.IndexOf((SKColor)lbxColorList.SelectedItem));
                 }
 
             }

@@ -34,6 +34,31 @@ public class FavoritesTests
             dialog.SetColors(Color.Red, Color.Red);
             Assert.Equal("Solid (Vertical)", Controls(dialog).OfType<RadioButton>().Single(r => r.Checked).Text);
         });
+
+        // With transparency off the list hides a see-through colour: Delete removes the selected one, and a
+        // see-through colour given to the picker keeps its alpha when it matches a listed one.
+        RunSta(() =>
+        {
+            var colours = SeqSettings.Instance.ColorTransitions;
+            var (listed, selected, seeThrough) = (new SKColor(4, 5, 6), new SKColor(1, 2, 3), new SKColor(7, 8, 9, 128));
+            foreach (var c in new[] { listed, selected, seeThrough }) colours.AddColor(c);
+            using var host = new Form();
+            var picker = new GradientPicker { TransparencyEnabled = false };
+            host.Controls.Add(picker);
+            host.Show();
+            try
+            {
+                picker.SetColors(Color.FromArgb(1, 2, 3), Color.FromArgb(1, 2, 3));
+                Call(picker, "btnDeleteFromPallette_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { seeThrough, listed }, colours.ColorList.Take(2));
+                picker.SetColors(Color.FromArgb(128, 4, 5, 6), Color.FromArgb(128, 4, 5, 6));
+                Assert.Equal(128, picker.StartColor.A);
+            }
+            finally
+            {
+                foreach (var c in new[] { listed, selected, seeThrough }) colours.DeleteColor(c);
+            }
+        });
     }
 
     /// <summary>A colour favourite is saved when the main window closes and is there at the next start.</summary>
