@@ -42,8 +42,8 @@ namespace ZenriVel.Sequencer {
             LoadTimingGrids(e.NewGrid);
         }
         private void SetIntensityDataIcon(IntensityDataStateEnum newstate) {
-            // Playback is allowed only when intensity data is Complete or not yet calculated.
-            // Error, Calculating and CompleteWithErrors all disable it.
+            // Playback is allowed when intensity data is Complete, CompleteWithErrors or not yet
+            // calculated. Error and Calculating disable it.
             switch (newstate) {
                 case IntensityDataStateEnum.Error:
                 toolStripPictureBoxPreviewCalc.PictureBoxImage = QuestionMark;
@@ -59,7 +59,7 @@ namespace ZenriVel.Sequencer {
                 break;
                 case IntensityDataStateEnum.CompleteWithErrors:
                 toolStripPictureBoxPreviewCalc.PictureBoxImage = WarningSign;
-                EnablePlaybackButtons(false);
+                EnablePlaybackButtons(true);
                 break;
                 case IntensityDataStateEnum.Uncalculated:
                 toolStripPictureBoxPreviewCalc.PictureBoxImage = pause20;

@@ -62,6 +62,11 @@ public class PlaybackTests
             var played = Stopwatch.StartNew();
             Assert.True(PumpUntil(() => tab.PlayState != PlayStateEnum.Playing, 5000), "playback never ended");
             Assert.InRange(played.ElapsedMilliseconds, 400, 5000);
+
+            // Intensity data that completed with errors (a background task failed) still lets the user play.
+            tab.Sequence!.IntensityDataState = IntensityDataStateEnum.CompleteWithErrors;
+            tab.ProcessKeyAction(KeyAction.Playback_Start_Stop);
+            Assert.Equal(PlayStateEnum.Playing, tab.PlayState);
         });
     }
 
